@@ -1,0 +1,288 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Repair_Model;
+using System.Data;
+using System.Text;
+
+public partial class sysadmin_Dashboard : System.Web.UI.Page
+{
+    public string dayString = string.Empty;
+    public string dayValueString = string.Empty;
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            NotAssigendPriorityGroupNumber();
+            RepairNotice(); 
+            RepeirCreateAndComplete();
+            RepairBadEvaluation();
+            PraisePercent();
+        }
+    }
+    //统计未指派优先级的数量
+    private void NotAssigendPriorityGroupNumber()
+    {
+        Repair_BLL.SOLLAZO_Repair_BLL bll = new Repair_BLL.SOLLAZO_Repair_BLL();
+        DataTable dt=bll.NotAssigendPriorityGroupNumber();
+        foreach (DataRow row in dt.Rows)
+        {
+            int priority = (int)row["r_priority"];
+            switch (priority)
+            {
+                case (int)Priority.LetItGo:
+                    litLiKE.Text = row["number"].ToString();
+                    break;
+                case (int)Priority.Urgent:
+                    litYouXian.Text = row["number"].ToString();
+                    break;
+                case (int)Priority.Normal:
+                    litPuTong.Text = row["number"].ToString();
+                    break;
+                case (int)Priority.Immediately:
+                    litZhanHuan.Text = row["number"].ToString();
+                    break;
+
+            }
+        }
+    }
+
+    //获取通知
+    private void RepairNotice()
+    {
+        Repair_BLL.SOLLAZO_Config_BLL bll = new Repair_BLL.SOLLAZO_Config_BLL();
+        this.litRepairNotice.Text = bll.GetModel(Repair_BLL.SOLLAZO_Config_BLL.BAO_XIU_XU_ZHI).cg_content;
+    }
+
+    //报修状态分布图
+    public string RepairChart()
+    {
+        Repair_BLL.SOLLAZO_Repair_BLL bll = new Repair_BLL.SOLLAZO_Repair_BLL();
+        DateTime beginDate = DateTime.Now.AddDays(-30);
+        DataTable dt = bll.RepairStateGroupNumber(beginDate, DateTime.Now);
+        float unAssignedSumNumber = 0;
+        List<string> unAssignedStateNameList = new List<string>();
+        List<string> unAssignedStateValueList = new List<string>();
+
+        float nodealSumNumber = 0;
+        List<string> nodealStateNameList = new List<string>();
+        List<string> nodealStateValueList = new List<string>();
+
+        float dealSumNumber = 0;
+        List<string> dealStateNameList = new List<string>();
+        List<string> dealStateValueList = new List<string>();
+
+        float completeSumNumber = 0;
+        List<string> completeStateNameList = new List<string>();
+        List<string> completeStateValueList = new List<string>();
+
+        float sumNumber = 0;
+        // 循环所有请求
+        foreach (DataRow row in dt.Rows)
+        {
+            int priority = (int)row["r_priority"];
+            int stateNumber = (int)row["stateNumber"];
+            sumNumber += stateNumber;
+            switch (priority)
+            {
+                case (int)Priority.LetItGo:
+                    unAssignedSumNumber += stateNumber;
+                    break;
+                case (int)Priority.Urgent:
+                    nodealSumNumber += stateNumber;
+                    break;
+                case (int)Priority.Normal:
+                    dealSumNumber += stateNumber;
+                    break;
+                case (int)Priority.Immediately:
+                    completeSumNumber += stateNumber;
+                    break;
+                default:
+                    break;
+            }
+        }
+        //已经统计报修单数量，将详细的报修状态添加到集合中
+        foreach (DataRow row in dt.Rows)
+        {
+            int priority = (int)row["r_priority"];
+           float stateNumber = (int)row["stateNumber"];
+           switch (priority)
+           {
+               case (int)Priority.LetItGo:
+                   FillStateNameValue(row, sumNumber, stateNumber, unAssignedStateNameList,unAssignedStateValueList);
+                   break;
+               case (int)Priority.Urgent:
+                   FillStateNameValue(row,sumNumber,stateNumber,nodealStateNameList,nodealStateValueList);
+                   break;
+               case (int)Priority.Normal:
+                   FillStateNameValue(row, sumNumber, stateNumber, dealStateNameList,dealStateValueList);
+                   break;
+               case (int)Priority.Immediately:
+                   FillStateNameValue(row, sumNumber, stateNumber, completeStateNameList,completeStateValueList);
+                   break;
+               default:
+                   break;
+           }
+        }
+        
+        //拼接成数据
+        StringBuilder sb = new StringBuilder();
+        sb.Append("[");
+        if (unAssignedSumNumber!=0)
+        {
+            sb.Append(string.Format(@"{{
+                y: {0},
+                color: '#d43f3a',
+                drilldown: {{
+                    name: '申请状态',
+                    categories: [{1}],
+                    data: [{2}]
+
+                }}
+            }},", (unAssignedSumNumber / sumNumber*100).ToString("0.00"), string.Join(",", unAssignedStateNameList.ToArray()), string.Join(",", unAssignedStateValueList.ToArray())));
+            
+        }
+        if (nodealSumNumber != 0)
+        {
+            sb.Append(string.Format(@"{{
+                y: {0},
+                color: '#eea236',
+                drilldown: {{
+                    name: '申请状态',
+                    categories: [{1}],
+                    data: [{2}]
+
+                }}
+            }},", (nodealSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", nodealStateNameList.ToArray()), string.Join(",", nodealStateValueList.ToArray())));
+        }
+
+        if (dealSumNumber != 0)
+        {
+            sb.Append(string.Format(@"{{
+                y: {0},
+                color: '#2e6da4',
+                drilldown: {{
+                    name: '申请状态',
+                    categories: [{1}],
+                    data: [{2}]
+
+                }}
+            }},", (dealSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", dealStateNameList.ToArray()), string.Join(",", dealStateValueList.ToArray())));
+        }
+
+        if (completeSumNumber != 0)
+        {
+            sb.Append(string.Format(@"{{
+                y: {0},
+                color: '#46b8da',
+                drilldown: {{
+                    name: '申请状态',
+                    categories: [{1}],
+                    data: [{2}]
+
+                }}
+            }},", (completeSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", completeStateNameList.ToArray()), string.Join(",", completeStateValueList.ToArray())));
+        }
+        //去除最后一个,
+        sb = sb.Length > 1 ? sb.Remove(sb.Length - 1, 1) : sb;
+        sb.Append("]");
+        return sb.ToString();
+    }
+
+    //将饼状图的第二层每一个细分块的数据存储
+    private void FillStateNameValue(DataRow row,float sumNumber,float stateNumber,List<string> name,List<string> value)
+    {
+        RepairState state = (RepairState)(int)row["r_state"];
+        float percent = 100;
+        switch (state)
+        {
+                //未指派
+            case RepairState.UnDeal:
+                name.Add("'未指派'");
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
+                break;
+                //已经完成未评价
+            case RepairState.Complete:
+                name.Add("'维修完成(未评价)'");
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
+                break;
+                //已经完成已评价
+            case RepairState.CompleteAndEvaluation:
+                name.Add("'维修完成(已评价)'");
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
+                break;
+                //新建待处理
+            case RepairState.Create:
+                name.Add("'待处理'");
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
+                break;
+                //正在处理
+            case RepairState.Doing:
+                name.Add("'处理中'");
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
+                break;
+                //申请驳回
+            case RepairState.Reject:
+                name.Add("'申请驳回'");
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
+                break;
+                //申请改派
+            case RepairState.Cancel:
+                name.Add("'申请改派'");
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
+                break;
+            default:
+                break;
+        }
+    }
+
+    //今天报修情况 折线图（今天向前推7天的各个报修数量，通过日期分组）
+    private void RepeirCreateAndComplete()
+    {
+        Repair_BLL.SOLLAZO_Repair_BLL bll = new Repair_BLL.SOLLAZO_Repair_BLL();
+        DateTime beginDate = DateTime.Now.AddDays(-7);
+        DataTable dt = bll.RepairCreateNumber(beginDate, DateTime.Now);
+        string[] days = new string[dt.Rows.Count];
+        string[] numbers = new string[dt.Rows.Count];
+        int count = 0;
+        foreach (DataRow row in dt.Rows)
+        {
+           string day=Convert.ToDateTime(row["date"]).ToString("MM/dd");
+           days[count] = string.Format("'{0}'",day);
+            numbers[count]=row["createNumber"].ToString();
+            count++;
+        }
+        dayString = string.Join(",", days);
+        dayValueString = string.Join(",", numbers);
+    }
+
+    //不满意评价的绑定
+    private void RepairBadEvaluation()
+    {
+        Repair_BLL.SOLLAZO_Repair_BLL bll = new Repair_BLL.SOLLAZO_Repair_BLL();
+        DataTable dt = bll.BadEvaluation(4);
+        this.rptBadEvaluation.DataSource = dt;
+        this.rptBadEvaluation.DataBind();
+    }
+
+    //表扬率
+    private void PraisePercent()
+    {
+        Repair_BLL.SOLLAZO_Repair_BLL bll = new Repair_BLL.SOLLAZO_Repair_BLL();
+        DataTable dt = null;
+        if (Cache["PraisePercent"] == null)
+        {
+            dt = bll.PraisePercent(6);
+            Cache.Insert("PraisePercent", dt, null, System.DateTime.Now.AddHours(12), System.Web.Caching.Cache.NoSlidingExpiration);
+        }
+        else
+        {
+            dt = (DataTable)Cache["PraisePercent"];
+        }
+        this.rptPraisePercent.DataSource = dt;
+        this.rptPraisePercent.DataBind(); 
+    }
+}

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+using Repair_BLL;
+using Repair_Model;
+using Repair_Common;
+
+/* -------------------------------------------------------------------
+ * 参数操作	方法			返回值	说明		功能
+ * ------------------------------------------------------------------
+ * POST		btnSubmit_Click	不返回值	 page_load	提交数据操作
+ * post		Save()			1添加成功	无			保存报修信息
+------------------------------------------------------------------- */
+
+public partial class user_Repair : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        // 判断是否已经登陆
+        SOLLAZO_User_BLL.NotLoginBack();
+
+        if (!IsPostBack)
+        {
+            // 输出注意事项
+            SOLLAZO_Config_BLL cbll = new SOLLAZO_Config_BLL();
+            SOLLAZO_Config_Model cm = cbll.GetModel(SOLLAZO_Config_BLL.BAO_XIU_XU_ZHI);
+            litRepairNote.Text = cm.cg_content;
+
+            // 如果登录则自动填写联系人与电话
+            SOLLAZO_User_BLL uBLL = new SOLLAZO_User_BLL();
+            SOLLAZO_User_Model uMdl = uBLL.GetModel(SOLLAZO_User_BLL.GetLoginKey());
+            txtr_linkMan.Text = uMdl.u_name;
+            txtr_phone.Text = uMdl.u_phone;
+        }
+    }
+
+    /* --------------------------------------------------------------------
+     * Function Name    : btnSubmit_Click
+     * Function Function: 提交数据操作
+     ---------------------------------------------------------------------*/
+    protected void btnSubmit_Click(object sender, EventArgs e)
+    {
+        int result = Save();
+        if (result == 1)
+        {
+            Response.Redirect("/user/Default.aspx?state=-1", true);
+        }
+        else if (result == 2)
+        {
+            MessageBox.Show(this, "错误！保存失败");
+        }
+    }
+
+    /// <summary>
+    /// 保存报修信息
+    /// </summary>
+    private int Save()
+    {
+        if (this.txtr_title.Text.Length > 255)
+        {
+            MessageBox.Show(this.Page, "标题最多只能填写255个字符！当前" + this.txtr_title.Text.Length + "字符");
+            return 3;
+        }
+        if (this.txtr_linkMan.Text.Length > 50)
+        {
+            MessageBox.Show(this.Page, "联系人最多只能填写50个字符！当前" + this.txtr_linkMan.Text.Length + "字符");
+            return 3;
+        }
+        if (this.txtr_phone.Text.Length > 50)
+        {
+            MessageBox.Show(this.Page, "联系人电话最多只能填写50个字符！当前" + this.txtr_phone.Text.Length + "字符");
+            return 3;
+        }
+        if (this.txtr_address.Text.Length > 50)
+        {
+            MessageBox.Show(this.Page, "报修地址最多只能填写50个字符！当前" + this.txtr_address.Text.Length + "字符");
+            return 3;
+        }
+        if (this.txtr_description.Text.Length > 500)
+        {
+            MessageBox.Show(this.Page, "报修描述最多只能填写500个字符！当前" + this.txtr_description.Text.Length + "字符");
+            return 3;
+        }
+
+        DateTime currentDt = DateTime.Now;
+        DateTime djsj = DateTime.Now;
+
+        // 获得登录用户信息作为报修人
+        Guid uid = SOLLAZO_User_BLL.GetLoginKey();
+
+        string title = PageValidate.InputText(txtr_title.Text, 255);
+        int priority = Convert.ToInt32(ddlPriority.SelectedValue);
+        string linkMan = PageValidate.InputText(this.txtr_linkMan.Text, 50);
+        string phone = PageValidate.InputText(this.txtr_phone.Text, 50);
+        string address = PageValidate.InputText(this.txtr_address.Text, 50);
+        string description = PageValidate.InputText(this.txtr_description.Text, 500);
+
+        SOLLAZO_Repair_Model model = new SOLLAZO_Repair_Model();
+        SOLLAZO_Repair_BLL bll = new SOLLAZO_Repair_BLL();
+
+        model.r_id = Guid.NewGuid();
+        model.r_state = -1;     // 未提交状态
+        model.r_cdate = currentDt;
+        model.r_udate = djsj;
+        model.r_uid = uid;
+        model.r_title = title;
+        model.r_priority = priority;
+        model.r_linkMan = linkMan;
+        model.r_phone = phone;
+        model.r_address = address;
+        model.r_description = description;
+
+        // 接收文件索引
+        string[] findex = Convert.ToString(Request["findex"]).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+        if (findex.Length > 0)
+        {
+            List<SOLLAZO_RepairPhoto_Model> phpLst = new List<SOLLAZO_RepairPhoto_Model>();
+            foreach (string index in findex)
+            {
+                HttpPostedFile f = Request.Files["file" + index];
+
+                string extension = System.IO.Path.GetExtension(f.FileName).Trim().ToLower();
+                if (!SOLLAZO_RepairPhoto_BLL.IsAllowImg(extension))
+                {
+                    MessageBox.Show(this, "图片格式无效！");
+                    return 3;
+                }
+
+                SOLLAZO_RepairPhoto_BLL pbll = new SOLLAZO_RepairPhoto_BLL();
+
+                Guid photoGuid = Guid.NewGuid();
+                string dir = pbll.GetSaveDir();
+
+                // 组合物理目录 Ex.D:/...../upload
+                string physicalDir = Server.MapPath(string.Format("~/{0}", dir));
+   
+                if (!System.IO.Directory.Exists(physicalDir))
+                {
+                    // /.../../upload/ 
+                    System.IO.Directory.CreateDirectory(physicalDir);
+                }
+
+                // d98e20ef-f84a-4296-9edc-ea3b5ed30ab3.jpg
+                string newFileName = string.Format("{0}/{1}{2}", physicalDir, photoGuid, extension);
+                f.SaveAs(newFileName);
+
+                // 构建图片表添加实例
+                string webDir = string.Format("{0}/{1}{2}", dir, photoGuid, extension);
+                SOLLAZO_RepairPhoto_Model pm = new SOLLAZO_RepairPhoto_Model();
+                pm.rp_id = photoGuid;
+                pm.rp_rid = model.r_id;
+                pm.rp_path = webDir;
+                pm.rp_cdate = DateTime.Now;
+
+                phpLst.Add(pm);             // 放进数组，后面准备添加
+            }
+
+            bool result = bll.AddRepair(model, phpLst);     // 添加报修单
+            if (!result)
+            {
+                foreach (SOLLAZO_RepairPhoto_Model m in phpLst)
+                {
+                    string f = Server.MapPath(string.Format("~/{0}", m.rp_path));
+                    if (System.IO.File.Exists(f))
+                    {
+                        System.IO.File.Delete(f);
+                    }
+                }
+            }
+
+            if (!result)
+            {
+                return 2;
+            }
+        }
+        else
+        {
+            bll.AddRepair(model);       // 添加报修单
+        }
+
+        return 1;
+    }
+}
