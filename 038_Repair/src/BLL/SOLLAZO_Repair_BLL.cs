@@ -369,17 +369,17 @@ namespace Repair_BLL
             string lbl = string.Empty;
             switch ((Priority)priority)
             {
-                case Priority.Must:
+                case Priority.LI_KE:
                     lbl = "立刻";
                     break;
-                case Priority.Ordinary:
+                case Priority.PU_TONG:
                     lbl = "普通";
                     break;
-                case Priority.Priority:
+                case Priority.YOU_XIAN:
                     lbl = "优先";
                     break;
 
-                case Priority.AllowDefer:
+                case Priority.ZHAN_HUAN:
                     lbl = "允许暂缓";
                     break;
             }
@@ -396,17 +396,17 @@ namespace Repair_BLL
             string lbl = string.Empty;
             switch ((Priority)priority)
             {
-                case Priority.Must:
+                case Priority.LI_KE:
                     lbl = "<span class='text-danger'>立刻</span>";
                     break;
-                case Priority.Ordinary:
+                case Priority.PU_TONG:
                     lbl = "<span class='text-primary'>普通</span>";
                     break;
-                case Priority.Priority:
+                case Priority.YOU_XIAN:
                     lbl = "<span class='text-warning'>优先</span>";
                     break;
 
-                case Priority.AllowDefer:
+                case Priority.ZHAN_HUAN:
                     lbl = "<span class='text-default'>允许暂缓</span>";
                     break;
             }
@@ -431,25 +431,25 @@ namespace Repair_BLL
             string lbl = string.Empty;
             switch ((RepairState)state)
             {
-                case RepairState.AskReAssign:
+                case RepairState.REASSIGNMENT:
                     lbl = "<span class='label label-warning'>申请改派</span>";
                     break;
-                case RepairState.NotAssigned:
+                case RepairState.NOTASSIGNED:
                     lbl = "<span class='label label-danger'>未指派</span>";
                     break;
-                case RepairState.Pending:
+                case RepairState.PENGDING:
                     lbl = "<span class='label label-primary'>待处理</span>";
                     break;
-                case RepairState.Processing:
+                case RepairState.PROCESSING:
                     lbl = "<span class='label label-info'>处理中</span>";
                     break;
-                case RepairState.Reject:
+                case RepairState.REJECT:
                     lbl = "<span class='label label-default'>驳回</span>";
                     break;
-                case RepairState.Complete:
+                case RepairState.COMPLETE:
                     lbl = "<span class='label label-success'>维修完成</span>";
                     break;
-                case RepairState.Evaluation:
+                case RepairState.COMPLETE_EVALUATION:
                     lbl = "<span class='label label-success'>维修完成</span>";
                     break;
             }
@@ -461,22 +461,22 @@ namespace Repair_BLL
             string lbl = string.Empty;
             switch (state)
             {
-                case RepairState.AskReAssign:
+                case RepairState.REASSIGNMENT:
                     lbl = "申请改派";
                     break;
-                case RepairState.NotAssigned:
+                case RepairState.NOTASSIGNED:
                     lbl = "未指派";
                     break;
-                case RepairState.Pending:
+                case RepairState.PENGDING:
                     lbl = "待处理";
                     break;
-                case RepairState.Processing:
+                case RepairState.PROCESSING:
                     lbl = "处理中";
                     break;
-                case RepairState.Reject:
+                case RepairState.REJECT:
                     lbl = "驳回";
                     break;
-                case RepairState.Complete:
+                case RepairState.COMPLETE:
                     lbl = "维修完成";
                     break;
             }
@@ -493,13 +493,13 @@ namespace Repair_BLL
             string lbl = string.Empty;
             switch ((Evaluation)evaluation)
             {
-                case Evaluation.Poor:
+                case Evaluation.ChaPing:
                     lbl = "<span class='label label-default'>差评</span>";
                     break;
-                case Evaluation.Medium:
+                case Evaluation.ZhongPing:
                     lbl = "<span class='label label-warning'>中评</span>";
                     break;
-                case Evaluation.Best:
+                case Evaluation.HaoPing:
                     lbl = "<span class='label label-danger'>好评</span>";
                     break;
             }
@@ -511,13 +511,13 @@ namespace Repair_BLL
             string lbl = string.Empty;
             switch ((Evaluation)evaluation)
             {
-                case Evaluation.Poor:
+                case Evaluation.ChaPing:
                     lbl = "差评";
                     break;
-                case Evaluation.Medium:
+                case Evaluation.ZhongPing:
                     lbl = "中评";
                     break;
-                case Evaluation.Best:
+                case Evaluation.HaoPing:
                     lbl = "好评";
                     break;
             }
@@ -594,20 +594,20 @@ namespace Repair_BLL
         {
             SOLLAZO_Repair_Model model = GetModel(rid, tran);
             RepairState cstate = (RepairState)model.r_state;
-            if (cstate == RepairState.Processing)
+            if (cstate == RepairState.PROCESSING)
             {
                 SOLLAZO_Process_BLL bll = new SOLLAZO_Process_BLL();
                 SOLLAZO_Process_Model process = new SOLLAZO_Process_Model();
                 process.p_id = Guid.NewGuid();
                 switch (state)
                 {
-                    case RepairState.Complete:
+                    case RepairState.COMPLETE:
                         process.p_process = SOLLAZO_Process_BLL.COMPLETE;
                         break;
-                    case RepairState.Pending:
+                    case RepairState.PENGDING:
                         process.p_process = SOLLAZO_Process_BLL.PENGDING;
                         break;
-                    case RepairState.Reject:
+                    case RepairState.REJECT:
                         process.p_process = SOLLAZO_Process_BLL.REJECT;
                         break;
                     default:
@@ -629,17 +629,17 @@ namespace Repair_BLL
                     return true;
 
             }
-            else if (cstate == RepairState.Pending)
+            else if (cstate == RepairState.PENGDING)
             {
                 SOLLAZO_Process_BLL bll = new SOLLAZO_Process_BLL();
                 SOLLAZO_Process_Model process = new SOLLAZO_Process_Model();
                 process.p_id = Guid.NewGuid();
                 switch (state)
                 {
-                    case RepairState.Processing:
+                    case RepairState.PROCESSING:
                         process.p_process = SOLLAZO_Process_BLL.PROCESSING;
                         break;
-                    case RepairState.Reject:
+                    case RepairState.REJECT:
                         process.p_process = SOLLAZO_Process_BLL.REJECT;
                         break;
                     default:

@@ -258,13 +258,13 @@ namespace Repair_BLL
             string str = string.Empty;
             switch ((CostClass)clss)
             {
-                case CostClass.other:
+                case CostClass.QI_TA:
                     str = "其他费用";
                     break;
-                case CostClass.material:
+                case CostClass.CAI_LIAO:
                     str = "材料费用";
                     break;
-                case CostClass.manual:
+                case CostClass.REN_GONG:
                     str = "人工费用";
                     break;
             }

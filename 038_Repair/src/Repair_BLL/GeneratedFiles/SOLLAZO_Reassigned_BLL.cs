@@ -26,7 +26,7 @@ namespace Repair_BLL
         /// </summary>
         public bool Add(Repair_Model.SOLLAZO_Reassigned_Model model)
         {
-            return service.Add(model);
+            return service.Add(model, null);
         }
 
         public bool Add(Repair_Model.SOLLAZO_Reassigned_Model model, SqlTransaction tran)
@@ -39,7 +39,7 @@ namespace Repair_BLL
         /// </summary>
         public bool Update(Repair_Model.SOLLAZO_Reassigned_Model model)
         {
-            return service.Update(model);
+            return service.Update(model, null);
         }
 
         public bool Update(Repair_Model.SOLLAZO_Reassigned_Model model, SqlTransaction tran)
@@ -235,7 +235,7 @@ namespace Repair_BLL
 
                 //更新状态
                 Repair_DAL.SOLLAZO_Repair_DAL repair = new Repair_DAL.SOLLAZO_Repair_DAL();
-                if (!repair.UpdateState(rmodel.rd_rid, RepairState.ReassignedRequest, tran))
+                if (!repair.UpdateState(rmodel.rd_rid, RepairState.REASSIGNMENT, tran))
                 {
                     tran.Rollback();
                     return false;
@@ -269,14 +269,14 @@ namespace Repair_BLL
             ReassignedState r = (ReassignedState)p;
             switch (r)
             {
-                case ReassignedState.NotLook:
+                case ReassignedState.WEI_CHA_KAN:
                     ret = "<span class=' text-danger'>未查看</span>";
                     break;
-                case ReassignedState.Rejected:
+                case ReassignedState.WEI_TONG_GUO:
                     ret = "<span class=' text-default'>驳回</span>";
                     break;
 
-                case ReassignedState.Approval:
+                case ReassignedState.TONG_GUO:
                     ret = "<span class=' text-success'>批准</span>";
                     break;
 
@@ -302,7 +302,7 @@ namespace Repair_BLL
                 SOLLAZO_Repair_BLL rbll = new SOLLAZO_Repair_BLL();
                 var rModel = rbll.GetModel(reModel.rd_rid, tran);
                 //已经处理就不在执行操作
-                if (rModel.r_state != (int)RepairState.ReassignedRequest)
+                if (rModel.r_state != (int)RepairState.REASSIGNMENT)
                 {
                     return false;
                 }
@@ -374,7 +374,7 @@ namespace Repair_BLL
                 SOLLAZO_Repair_BLL rbll = new SOLLAZO_Repair_BLL();
                 var rModel = rbll.GetModel(reModel.rd_rid, tran);
                 //已经处理就不在执行操作
-                if (rModel.r_state != (int)RepairState.ReassignedRequest)
+                if (rModel.r_state != (int)RepairState.REASSIGNMENT)
                 {
                     return false;
                 }
@@ -403,7 +403,7 @@ namespace Repair_BLL
                 }
 
                 //修改状态初始化
-                if (!rbll.ModifyState(reModel.rd_rid,RepairState.Init, tran))
+                if (!rbll.ModifyState(reModel.rd_rid,RepairState.PENGDING, tran))
                 {
                     tran.Rollback();
                     return false;
@@ -431,7 +431,7 @@ namespace Repair_BLL
                 SOLLAZO_Reassigned_BLL rebll = new SOLLAZO_Reassigned_BLL();
                 Repair_Model.SOLLAZO_Reassigned_Model reModel = rebll.GetModel(rid, tran);
                 //已经处理就不在执行操作
-                if (reModel.rd_state != (int)ReassignedState.NotLook)
+                if (reModel.rd_state != (int)ReassignedState.WEI_CHA_KAN)
                 {
                     tran.Rollback();
                     return false;
@@ -446,7 +446,7 @@ namespace Repair_BLL
               
                 //修改状态初始化
                 SOLLAZO_Repair_BLL rbll = new SOLLAZO_Repair_BLL();
-                if (!rbll.ModifyState(reModel.rd_rid, RepairState.Init, tran))
+                if (!rbll.ModifyState(reModel.rd_rid, RepairState.PENGDING, tran))
                 {
                     tran.Rollback();
                     return false;

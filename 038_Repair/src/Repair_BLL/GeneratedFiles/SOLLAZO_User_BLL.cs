@@ -28,7 +28,7 @@ namespace Repair_BLL
         /// </summary>
         public bool Add(Repair_Model.SOLLAZO_User_Model model)
         {
-            return service.Add(model);
+            return service.Add(model, null);
         }
 
         public bool Add(Repair_Model.SOLLAZO_User_Model model, SqlTransaction tran)
@@ -41,7 +41,7 @@ namespace Repair_BLL
         /// </summary>
         public bool Update(Repair_Model.SOLLAZO_User_Model model)
         {
-            return service.Update(model);
+            return service.Update(model, null);
         }
 
         public bool Update(Repair_Model.SOLLAZO_User_Model model, SqlTransaction tran)
@@ -274,13 +274,13 @@ namespace Repair_BLL
             UserVerify u = (UserVerify)evaluation;
             switch (u)
             {
-                case UserVerify.NotVerify:
+                case UserVerify.NOT_VERRIFY:
                     ret = "<span class=\'label label-danger\'>未审核</span>";
                     break;
-                case UserVerify.NotPass:
+                case UserVerify.VERIFY_NO:
                     ret = "<span class=\'label label-default\'>未通过</span>";
                     break;
-                case UserVerify.Passed:
+                case UserVerify.VERIFY_OK:
                     ret = "<span class=\'label label-success\'>通过</span>";
                     break;
             }

@@ -340,7 +340,7 @@ namespace Repair_DAL
             leaderParams.Value = leader;
 
             SqlParameter assignParams = new SqlParameter("@r_state", SqlDbType.Int);
-            assignParams.Value = RepairState.Pending;
+            assignParams.Value = RepairState.PENGDING;
 
             SqlParameter idParams = new SqlParameter("@r_id", SqlDbType.UniqueIdentifier);
             idParams.Value = r_id;
@@ -406,10 +406,10 @@ namespace Repair_DAL
             idParams.Value = rid;
 
             SqlParameter completeParams = new SqlParameter("@r_state", SqlDbType.Int);
-            completeParams.Value = RepairState.Complete;
+            completeParams.Value = RepairState.COMPLETE;
 
             SqlParameter evaluationParams = new SqlParameter("CompleteEvaluation", SqlDbType.Int);
-            evaluationParams.Value = RepairState.CompleteEvaluation;
+            evaluationParams.Value = RepairState.COMPLETE_EVALUATION;
 
             SqlParameter edateParams = new SqlParameter("@r_edate", SqlDbType.DateTime);
             edateParams.Value = DateTime.Now;
@@ -476,7 +476,7 @@ namespace Repair_DAL
         {
             string sqlString = @"Select Count(*) From SOLLAZO_Repair Where  r_lid=@r_lid AND r_state=@r_state ";
             SqlParameter stateParams = new SqlParameter("@r_state", SqlDbType.Int);
-            stateParams.Value = (int)RepairState.Pending;
+            stateParams.Value = (int)RepairState.PENGDING;
 
             SqlParameter ridParams = new SqlParameter("@r_lid", SqlDbType.UniqueIdentifier);
             ridParams.Value = rid;
@@ -494,7 +494,7 @@ namespace Repair_DAL
         {
             string sqlString = @"Select Count(*) From SOLLAZO_Repair Where r_state=@r_state";
             SqlParameter stateParams = new SqlParameter("@r_state", SqlDbType.Int);
-            stateParams.Value = (int)RepairState.Wait;
+            stateParams.Value = (int)RepairState.NOTASSIGNED;
 
             return Convert.ToInt32(SQLServerHelper.ExecuteScalar(WebConnection.ConnectionString, CommandType.Text, sqlString, stateParams));
         }
@@ -514,7 +514,7 @@ namespace Repair_DAL
             leaderParams.Value = leader;
 
             SqlParameter pendingParams = new SqlParameter("@r_state", SqlDbType.Int);
-            pendingParams.Value = (int)RepairState.Pending;
+            pendingParams.Value = (int)RepairState.PENGDING;
 
             SqlParameter ridParams = new SqlParameter("@r_id", SqlDbType.UniqueIdentifier);
             ridParams.Value = rid;
@@ -539,7 +539,7 @@ namespace Repair_DAL
             ridParams.Value = rid;
 
             SqlParameter waitParams = new SqlParameter("@r_state", SqlDbType.Int);
-            waitParams.Value = RepairState.Wait;
+            waitParams.Value = RepairState.NOTASSIGNED;
 
             int tmp = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, sqlString, ridParams, waitParams);
             return (tmp > 0 ? true : false);
@@ -552,7 +552,7 @@ namespace Repair_DAL
             ridParams.Value = rid;
 
             SqlParameter waitParams = new SqlParameter("@r_state", SqlDbType.Int);
-            waitParams.Value = RepairState.Wait;
+            waitParams.Value = RepairState.NOTASSIGNED;
 
             int tmp = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, ridParams, waitParams);
             return (tmp > 0 ? true : false);
@@ -573,7 +573,7 @@ namespace Repair_DAL
             leaderParams.Value = lid;
 
             SqlParameter stateParams = new SqlParameter("@r_state", SqlDbType.Int);
-            stateParams.Value = RepairState.Pending;
+            stateParams.Value = RepairState.PENGDING;
 
             return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, sqlString, leaderParams, stateParams);
         }
@@ -614,7 +614,7 @@ namespace Repair_DAL
             string sqlString = "Select r_priority,count(r_priority) as number From SOLLAZO_Repair Where r_state=@r_state Group By r_priority  ";
 
             SqlParameter stateParams = new SqlParameter(SOLLAZO_Repair_DAL.r_state, SqlDbType.Int);
-            stateParams.Value = RepairState.Wait;
+            stateParams.Value = RepairState.NOTASSIGNED;
 
             return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, sqlString, stateParams);
         }
@@ -666,10 +666,10 @@ namespace Repair_DAL
         {
             string sqlString = string.Format(@"Select top {0} r_id,r_title,r_eContent,r_edate FROM SOLLAZO_Repair Where r_state=@r_state AND r_evaluation=@r_evaluation Order by r_edate desc ", top);
             SqlParameter stateParams = new SqlParameter("@r_state", SqlDbType.Int);
-            stateParams.Value = RepairState.CompleteEvaluation;
+            stateParams.Value = RepairState.COMPLETE_EVALUATION;
 
             SqlParameter evaluParams = new SqlParameter("@r_evaluation", SqlDbType.Int);
-            evaluParams.Value = Repair_Model.Evaluation.Disappointed;
+            evaluParams.Value = Repair_Model.Evaluation.ChaPing;
             return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, sqlString, stateParams, evaluParams);
         }
 

@@ -297,5 +297,12 @@ namespace Repair_Model
                 return _isAssignment_cg_udate;
             }
         }		
+        /// <summary>
+        /// 字段名
+        /// </summary>
+        public class _
+        {
+            public const string cg_id = "cg_id";
+        }
     }
 }

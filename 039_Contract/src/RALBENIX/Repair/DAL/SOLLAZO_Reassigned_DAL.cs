@@ -408,7 +408,7 @@ namespace Repair_DAL
             SqlParameter Pcid = new SqlParameter("@rd_id", SqlDbType.UniqueIdentifier);
             Pcid.Value = key;
             SqlParameter Pstate = new SqlParameter("@rd_state", SqlDbType.Int);
-            Pstate.Value = RepairState.Rejected;
+            Pstate.Value = ReassignedState.WEI_TONG_GUO;
             int row = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, Sql, Pstate, Pcid);
             return row > 0;
         }
@@ -418,7 +418,7 @@ namespace Repair_DAL
         {
             string Sql = "Select Count(*) From SOLLAZO_Reassigned Where rd_state=@rd_state";
             SqlParameter state = new SqlParameter("@rd_state", SqlDbType.Int);
-            state.Value = ReassignedState.NotLookAt;
+            state.Value = ReassignedState.WEI_CHA_KAN;
             return Convert.ToInt32(SQLServerHelper.ExecuteScalar(WebConnection.ConnectionString, CommandType.Text, Sql, state));
         }
     }

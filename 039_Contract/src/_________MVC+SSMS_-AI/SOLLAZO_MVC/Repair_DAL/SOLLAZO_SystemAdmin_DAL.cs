@@ -747,7 +747,7 @@ public DataTable GetData(string Column,string  From, string where, string Order,
         /// </summary>
         public bool ResetPass(string user,string note)
         {
-            string sqlPass = "55ddab2925781dea";
+            string sqlPass = "506d8f14b5cdff3b";
             string sql = "update SOLLAZO_SystemAdmin set sa_pass=@pass where sa_user=@user and sa_note=@note";
             SqlParameter[] sqlp ={
                                   new SqlParameter("pass",sqlPass),

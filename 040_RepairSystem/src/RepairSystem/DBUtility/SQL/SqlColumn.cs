@@ -52,6 +52,14 @@ namespace Repair_DBUtility
         }
 
         /// <summary>
+        /// 添加一个列（数组：列名[,别名]）
+        /// </summary>
+        public SqlColumn Add(string[] column)
+        {
+            return column.Length > 1 ? Add(column[0], column[1]) : Add(column[0]);
+        }
+
+        /// <summary>
         /// 获取列项集合
         /// </summary>
         public List<SqlColumnItem> List

@@ -743,6 +743,10 @@ private bool _isAssignment_r_cdate = false;
 private bool _DBNull_r_cdate = false;
 private bool _isAssignment_r_udate = false;
 private bool _DBNull_r_udate = false;
+/// <summary>
+/// 字段名
+/// </summary>
+public class _ { public const string r_id = "r_id"; }
 }
 
 }

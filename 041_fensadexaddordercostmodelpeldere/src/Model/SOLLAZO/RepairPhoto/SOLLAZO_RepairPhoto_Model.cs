@@ -158,6 +158,10 @@ private bool _isAssignment_rp_rid = false;
 private bool _DBNull_rp_rid = false;
 private bool _isAssignment_rp_cdate = false;
 private bool _DBNull_rp_cdate = false;
+/// <summary>
+/// 字段名
+/// </summary>
+public class _ { public const string rp_path = "rp_path"; }
 }
 
 }
