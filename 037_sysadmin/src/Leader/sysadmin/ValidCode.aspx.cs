@@ -8,7 +8,7 @@ using System.IO;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 
-public class Order_admin_index_ValidCode : System.Web.UI.Page
+public class ValidCode : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
