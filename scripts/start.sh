@@ -9,7 +9,7 @@ WEB=${WEB:-$root/Web}; RUN=${RUN:-$root/.run}
 mkdir -p "$RUN/nginx/tmp"
 echo $$ > "$RUN/start.pid"
 trap 'trap - INT TERM EXIT; kill $(jobs -p) 2>/dev/null; wait' INT TERM EXIT
-dotnet "$root/stubs/SqlServer/bin/SqlServer.dll" "$DB_PORT" "$RUN/Repair.db" "$root/db/Repair.sql" &
+dotnet "$root/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "$DB_PORT" "$RUN/Repair.db" "$root/db/Repair.sql" &
 MONO_IOMAP=all fastcgi-mono-server4 --applications=/:"$WEB" --socket=tcp:127.0.0.1:"$FCGI_PORT" --printlog=false &
 sed -e "s|@PORT@|$PORT|" -e "s|@FCGI_PORT@|$FCGI_PORT|" -e "s|@WEB@|$WEB|" "$root/scripts/nginx.conf" > "$RUN/nginx/nginx.conf"
 nginx -p "$RUN/nginx" -c nginx.conf -e error.log -g 'daemon off;' &

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -32,16 +31,17 @@ public class SiteFixture : IDisposable
         Directory.CreateDirectory(Path.Combine(web, "__test"));
         File.WriteAllText(Path.Combine(web, "__test", "SetSession.aspx"),
             "<%@ Page Language=\"C#\" %><script runat=\"server\">void Page_Load(object s, EventArgs e) " +
-            "{ Session[Request[\"key\"]] = Request[\"value\"]; Response.Write(\"ok\"); }</script>");
+            "{ if (Request[\"value\"] != null) Session[Request[\"key\"]] = Request[\"value\"]; Response.Write(Session[Request[\"key\"]]); }</script>");
 
         int port = FreePort(), dbPort = FreePort(), fcgiPort = FreePort();
         string config = Path.Combine(web, "Web.config");
         File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), @"127\.0\.0\.1,\d+", "127.0.0.1," + dbPort));
         ConnectionString = Regex.Match(File.ReadAllText(config), "key=\"Q_ConnectionString\" value=\"([^\"]*)\"").Groups[1].Value;
-        var settings = ConfigurationManager.AppSettings;
-        typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false, null);
-        settings["Q_ConnectionString"] = ConnectionString;
-        settings["Q_ConStringEncrypt"] = "false";
+        // this process's appSettings (Mono keeps them in its ClientConfigurationSystem's Configuration)
+        var system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        var settings = ((Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system, null)).AppSettings.Settings;
+        settings.Remove("Q_ConnectionString");
+        settings.Add("Q_ConnectionString", ConnectionString);
 
         var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(root, "scripts", "start.sh") + "\"") { UseShellExecute = false };
         psi.EnvironmentVariables["PORT"] = port.ToString();

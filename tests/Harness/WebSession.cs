@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
-using System.Web;
 
 /// <summary>
 /// One browser: keeps cookies (and so the ASP.NET session), follows redirects, and does Web Forms postbacks.
@@ -58,6 +57,12 @@ public class WebSession
         Get("/__test/SetSession.aspx?key=" + Uri.EscapeDataString(key) + "&value=" + Uri.EscapeDataString(value));
     }
 
+    /// <summary>Reads a value of this browser's session through the test-only page.</summary>
+    public string GetSession(string key)
+    {
+        return Get("/__test/SetSession.aspx?key=" + Uri.EscapeDataString(key));
+    }
+
     string Send(HttpRequestMessage request)
     {
         using (var response = client.SendAsync(request).Result)
@@ -83,7 +88,7 @@ public class WebSession
         foreach (Match area in Regex.Matches(html, @"<textarea\b([^>]*)>(.*?)</textarea>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
         {
             string name = Attr(area.Groups[1].Value, "name");
-            if (name != null) form[name] = HttpUtility.HtmlDecode(area.Groups[2].Value);
+            if (name != null) form[name] = WebUtility.HtmlDecode(area.Groups[2].Value);
         }
         foreach (Match select in Regex.Matches(html, @"<select\b([^>]*)>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
         {
@@ -99,6 +104,6 @@ public class WebSession
     static string Attr(string tag, string name)
     {
         var m = Regex.Match(tag, @"\b" + name + @"\s*=\s*(""([^""]*)""|'([^']*)')", RegexOptions.IgnoreCase);
-        return m.Success ? HttpUtility.HtmlDecode(m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value) : null;
+        return m.Success ? WebUtility.HtmlDecode(m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value) : null;
     }
 }
