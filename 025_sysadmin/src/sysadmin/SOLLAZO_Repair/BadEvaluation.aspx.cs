@@ -36,9 +36,9 @@ public partial class sysadmin_SOLLAZO_Repair_BadEvaluation : System.Web.UI.Page
             Evaluation state = (Evaluation)((int)dr["r_evaluation"]);
             switch (state)
             {
-                case Evaluation.goodReputation: litHp.Text = dr["number"].ToString(); break;
-                case Evaluation.moderateReputation: litZp.Text = dr["number"].ToString(); break;
-                case Evaluation.badReputation: litCp.Text = dr["number"].ToString(); break;
+                case Evaluation.HaoPing: litHp.Text = dr["number"].ToString(); break;
+                case Evaluation.ZhongPing: litZp.Text = dr["number"].ToString(); break;
+                case Evaluation.ChaPing: litCp.Text = dr["number"].ToString(); break;
             }
         }
     }
@@ -121,14 +121,14 @@ public partial class sysadmin_SOLLAZO_Repair_BadEvaluation : System.Web.UI.Page
     private SqlWhere BuilderWhere()
     {
         SqlWhere where=new SqlWhere();
-        where.Add("r_state", RepairState.userEvaluation, OperType.Equal);
+        where.Add("r_state", RepairState.COMPLETE_EVALUATION, OperType.Equals);
         if (NotEmptyAndNull(Request["state"]))
         {
             int test=0;
             if (int.TryParse(Request["state"].ToString(),out test))
             {
                 state = test.ToString();
-                where.Add("r_evaluation", Convert.ToInt32(Request["state"].ToString().Trim()), OperType.Equal);
+                where.Add("r_evaluation", Convert.ToInt32(Request["state"].ToString().Trim()), OperType.Equals);
             }
         }
         return where;

@@ -23,17 +23,17 @@ public partial class sysadmin_RepairDetails : System.Web.UI.Page
             SOLLAZO_Repair_Model model = repair.GetModel(id);
             if (model != null)
             {
-                if (model.r_state == (int)RepairState.stateassigned || model.r_state == (int)RepairState.statedisposing)
+                if (model.r_state == (int)RepairState.PENGDING || model.r_state == (int)RepairState.PROCESSING)
                 {
                     hlsetState.NavigateUrl = string.Format("/sysadmin/SOLLAZO_Repair/RepairState.aspx?id={0}",model.r_id);
                     hlsetState.Visible = true;
                 }
-                if (model.r_state == (int)RepairState.stateundistributed)
+                if (model.r_state == (int)RepairState.NOTASSIGNED)
                 {
                     hlrepairAssigned.NavigateUrl = string.Format("/sysadmin/SOLLAZO_Repair/RepairAssigned.aspx?id={0}",model.r_id);
                     hlrepairAssigned.Visible = true;
                 }
-                if (model.r_state == (int)RepairState.statecomplete || model.r_state == (int)RepairState.userEvaluation)
+                if (model.r_state == (int)RepairState.COMPLETE || model.r_state == (int)RepairState.COMPLETE_EVALUATION)
                 {
                     hlcostCreate.NavigateUrl = string.Format("/sysadmin/SOLLAZO_Cost/SOLLAZO_Cost_Create.aspx?id={0}", model.r_id);
                     hlcostCreate.Visible = true;

@@ -47,13 +47,13 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
             RepairState state = (RepairState)((int)dr["r_state"]);
             switch (state)
             {
-                case RepairState.applyAmend: litstate_2.Text = dr["stateNumber"].ToString(); break;
-                case RepairState.stateundistributed: litstate_1.Text = dr["stateNumber"].ToString(); break;
-                case RepairState.stateassigned: litstate0.Text = dr["stateNumber"].ToString(); break;
-                case RepairState.statedisposing: litstate1.Text = dr["stateNumber"].ToString(); break;
-                case RepairState.statedenied: litstate2.Text = dr["stateNumber"].ToString(); break;
-                case RepairState.statecomplete: litstate3.Text = dr["stateNumber"].ToString(); break;
-                case RepairState.userEvaluation: litstate4.Text = dr["stateNumber"].ToString(); break;
+                case RepairState.REASSIGNMENT: litstate_2.Text = dr["stateNumber"].ToString(); break;
+                case RepairState.NOTASSIGNED: litstate_1.Text = dr["stateNumber"].ToString(); break;
+                case RepairState.PENGDING: litstate0.Text = dr["stateNumber"].ToString(); break;
+                case RepairState.PROCESSING: litstate1.Text = dr["stateNumber"].ToString(); break;
+                case RepairState.REJECT: litstate2.Text = dr["stateNumber"].ToString(); break;
+                case RepairState.COMPLETE: litstate3.Text = dr["stateNumber"].ToString(); break;
+                case RepairState.COMPLETE_EVALUATION: litstate4.Text = dr["stateNumber"].ToString(); break;
             }
         }
     }
@@ -216,7 +216,7 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
             int test = 0;
             if (int.TryParse(Request["r_index"].ToString(), out test))
             {
-                where.Add("r_index", Convert.ToInt32(Request["r_index"].ToString().Trim()), OperType.Equal);
+                where.Add("r_index", Convert.ToInt32(Request["r_index"].ToString().Trim()), OperType.Equals);
             } 
         }
         if (NotEmptyAndNull(Request["title"]))
@@ -229,13 +229,13 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
             int test = 0;
             if (int.TryParse(Request["priority"].ToString(), out test))
             {
-                where.Add("r_priority", Convert.ToInt32(Request["priority"].ToString().Trim()), OperType.Equal);
+                where.Add("r_priority", Convert.ToInt32(Request["priority"].ToString().Trim()), OperType.Equals);
             }
         }
         #endregion
         if (NotEmptyAndNull(Request["leader"]))
         {
-            where.Add("l_name", Request["leader"].ToString(), OperType.Equal);
+            where.Add("l_name", Request["leader"].ToString(), OperType.Equals);
         }
         #region 状态查询条件
         if (NotEmptyAndNull(Request["state"]))
@@ -244,7 +244,7 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
             if (int.TryParse(Request["state"].ToString(), out test))
             {
                 state = test.ToString();
-                where.Add("r_state", test, OperType.Equal);
+                where.Add("r_state", test, OperType.Equals);
             }
         }
         #endregion

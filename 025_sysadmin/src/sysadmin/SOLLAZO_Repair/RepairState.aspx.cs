@@ -55,28 +55,28 @@ public partial class sysadmin_SOLLAZO_Repair_RepairState : System.Web.UI.Page
 
             switch((RepairState)repairModel.r_state)
             {
-                case RepairState.applyAmend: 
+                case RepairState.REASSIGNMENT: 
                     {
                         Msg("当前报修申请状态改派申请，无需设置状态！");
                         break;
                     }
-                case RepairState.stateundistributed:
+                case RepairState.NOTASSIGNED:
                     //未指派
                     Msg("为什么出现了未指派的任务，系统流程错误！");
                     break;
-                case RepairState.stateassigned:  //指派状态
-                    AddItem(RepairState.statedisposing);
-                    AddItem(RepairState.statedenied);
+                case RepairState.PENGDING:  //指派状态
+                    AddItem(RepairState.PROCESSING);
+                    AddItem(RepairState.REJECT);
                     break;
-                case RepairState.statedisposing:  //处理中状态
-                    AddItem(RepairState.statecomplete);
-                    AddItem(RepairState.stateassigned);
-                    AddItem(RepairState.statedenied);
+                case RepairState.PROCESSING:  //处理中状态
+                    AddItem(RepairState.COMPLETE);
+                    AddItem(RepairState.PENGDING);
+                    AddItem(RepairState.REJECT);
                     break;
 
-                case RepairState.statedenied: Msg("报修申请已驳回，无需设置状态"); break;
-                case RepairState.statecomplete: Msg("报修已完成，无需设置状态"); break;
-                case RepairState.userEvaluation: Msg("报修已完成，无需设置状态"); break;
+                case RepairState.REJECT: Msg("报修申请已驳回，无需设置状态"); break;
+                case RepairState.COMPLETE: Msg("报修已完成，无需设置状态"); break;
+                case RepairState.COMPLETE_EVALUATION: Msg("报修已完成，无需设置状态"); break;
             }
         }
 
@@ -99,10 +99,10 @@ public partial class sysadmin_SOLLAZO_Repair_RepairState : System.Web.UI.Page
     {
         switch (state)
         {
-            case RepairState.stateassigned: ddlState.Items.Add(new ListItem(SOLLAZO_Repair_BLL.GetRepairStateName(RepairState.stateassigned), ((int)RepairState.stateassigned).ToString()));break;
-            case RepairState.statedenied: ddlState.Items.Add(new ListItem(SOLLAZO_Repair_BLL.GetRepairStateName(RepairState.statedenied), ((int)RepairState.statedenied).ToString())); break;
-            case RepairState.statedisposing: ddlState.Items.Add(new ListItem(SOLLAZO_Repair_BLL.GetRepairStateName(RepairState.statedisposing), ((int)RepairState.statedisposing).ToString())); break;
-            case RepairState.statecomplete: ddlState.Items.Add(new ListItem(SOLLAZO_Repair_BLL.GetRepairStateName(RepairState.statecomplete), ((int)RepairState.statecomplete).ToString())); break;
+            case RepairState.PENGDING: ddlState.Items.Add(new ListItem(SOLLAZO_Repair_BLL.GetRepairStateName(RepairState.PENGDING), ((int)RepairState.PENGDING).ToString()));break;
+            case RepairState.REJECT: ddlState.Items.Add(new ListItem(SOLLAZO_Repair_BLL.GetRepairStateName(RepairState.REJECT), ((int)RepairState.REJECT).ToString())); break;
+            case RepairState.PROCESSING: ddlState.Items.Add(new ListItem(SOLLAZO_Repair_BLL.GetRepairStateName(RepairState.PROCESSING), ((int)RepairState.PROCESSING).ToString())); break;
+            case RepairState.COMPLETE: ddlState.Items.Add(new ListItem(SOLLAZO_Repair_BLL.GetRepairStateName(RepairState.COMPLETE), ((int)RepairState.COMPLETE).ToString())); break;
         }
     }
     /// <summary>

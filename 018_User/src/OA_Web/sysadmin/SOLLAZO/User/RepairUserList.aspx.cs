@@ -58,13 +58,13 @@ public class sysadmin_SOLLAZO_User_RepairUserList : System.Web.UI.Page
 
             switch (verify)
             {
-                case Repair_Model.UserVerify.NotValid:
+                case Repair_Model.UserVerify.NOT_VERRIFY:
                     litNotValid.Text = dataRow["number"].ToString();
                     break;
-                case Repair_Model.UserVerify.VerifyNo:
+                case Repair_Model.UserVerify.VERIFY_NO:
                     litNo.Text = dataRow["number"].ToString();
                     break;
-                case Repair_Model.UserVerify.VerifyYes:
+                case Repair_Model.UserVerify.VERIFY_OK:
                     litYes.Text = dataRow["number"].ToString();
                     break;
             }
@@ -218,11 +218,11 @@ public class sysadmin_SOLLAZO_User_RepairUserList : System.Web.UI.Page
 
         if (NotEmptyAndNull(Request["u_name"]))
         {
-            sqlwhere.Add("u_name", Request["u_name"].ToString().Trim(), OperType.Like);
+            sqlwhere.Add("u_name", Request["u_name"].ToString().Trim(), OperType.Contains);
         }
         if (NotEmptyAndNull(Request["u_idNumber"]))
         {
-            sqlwhere.Add("u_idNumber", Request["u_idNumber"].ToString().Trim(), OperType.Like);
+            sqlwhere.Add("u_idNumber", Request["u_idNumber"].ToString().Trim(), OperType.Contains);
         }
         if (NotEmptyAndNull(Request["u_verify"]))
         {
@@ -230,12 +230,12 @@ public class sysadmin_SOLLAZO_User_RepairUserList : System.Web.UI.Page
             if (int.TryParse(Request["u_verify"].ToString(), out verify))
             {
                 this.verify = verify.ToString();
-                sqlwhere.Add("u_verify", verify, OperType.Like);
+                sqlwhere.Add("u_verify", verify, OperType.Equals);
             }
         }
         if (NotEmptyAndNull(Request["u_phone"]))
         {
-            sqlwhere.Add("u_phone", Request["u_phone"].ToString().Trim(), OperType.Like);
+            sqlwhere.Add("u_phone", Request["u_phone"].ToString().Trim(), OperType.Contains);
         }
 
         return sqlwhere;

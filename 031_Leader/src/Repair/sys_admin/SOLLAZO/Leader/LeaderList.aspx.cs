@@ -179,16 +179,16 @@ public partial class sysadmin_LeaderList : System.Web.UI.Page
 
         if (NotEmptyAndNull(Request["l_name"]))
         {
-            where.Add("l_name", Request["l_name"].ToString().Trim());
+            where.Add("l_name", Request["l_name"].ToString().Trim(), Repair_DBUtility.OperType.Contains);
         }
         if (NotEmptyAndNull(Request["l_idNumber"]))
         {
-            where.Add("l_idNumber", Request["l_idNumber"].ToString().Trim());
+            where.Add("l_idNumber", Request["l_idNumber"].ToString().Trim(), Repair_DBUtility.OperType.Contains);
         }
         if (NotEmptyAndNull(Request["l_specialty"]))
         {
 
-            where.Add("l_specialty", Request["l_specialty"].ToString().Trim(), Repair_DBUtility.OperType.Like);
+            where.Add("l_specialty", Request["l_specialty"].ToString().Trim(), Repair_DBUtility.OperType.Contains);
         }
 
         return where;
