@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -37,11 +38,11 @@ public class SiteFixture : IDisposable
         string config = Path.Combine(web, "Web.config");
         File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), @"127\.0\.0\.1,\d+", "127.0.0.1," + dbPort));
         ConnectionString = Regex.Match(File.ReadAllText(config), "key=\"Q_ConnectionString\" value=\"([^\"]*)\"").Groups[1].Value;
-        // this process's appSettings (Mono keeps them in its ClientConfigurationSystem's Configuration)
-        var system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        var settings = ((Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system, null)).AppSettings.Settings;
-        settings.Remove("Q_ConnectionString");
-        settings.Add("Q_ConnectionString", ConnectionString);
+        // this process's appSettings; System.Web swaps Mono's configuration system at its first use, so that happens first
+        System.Web.HttpUtility.HtmlDecode("");
+        var settings = ConfigurationManager.AppSettings;
+        typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false, null);
+        settings["Q_ConnectionString"] = ConnectionString;
 
         var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(root, "scripts", "start.sh") + "\"") { UseShellExecute = false };
         psi.EnvironmentVariables["PORT"] = port.ToString();

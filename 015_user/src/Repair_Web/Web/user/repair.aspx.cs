@@ -112,7 +112,7 @@ public class user_Repair : System.Web.UI.Page
         repairModel.r_phone = phone;
         repairModel.r_address = address;
         repairModel.r_description = description;
-        string findex = Request["findex"].ToString();
+        string findex = Convert.ToString(Request["findex"]);
 
         string[] filekeys = findex.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         if (filekeys.Length > 0)

@@ -39,25 +39,25 @@ public partial class RepairPerson_Default : System.Web.UI.Page
             myState = (RepairState)(int)d["r_state"];
             switch (myState)
             {
-                case RepairState.申请改派:
+                case RepairState.REASSIGNMENT:
                     litstate_2.Text = d["stateNumber"].ToString();
                     break;
-                case RepairState.未指派:
+                case RepairState.NOTASSIGNED:
                     litstate_1.Text = d["stateNumber"].ToString();
                     break;
-                case RepairState.待处理:
+                case RepairState.PENGDING:
                     litstate0.Text = d["stateNumber"].ToString();
                     break;
-                case RepairState.处理中:
+                case RepairState.PROCESSING:
                     litstate1.Text = d["stateNumber"].ToString();
                     break;
-                case RepairState.申请驳回:
+                case RepairState.REJECT:
                     litstate2.Text = d["stateNumber"].ToString();
                     break;
-                case RepairState.维修完成_未评价:
+                case RepairState.COMPLETE:
                     litstate3.Text = d["stateNumber"].ToString();
                     break;
-                case RepairState.维修完成_已评价:
+                case RepairState.COMPLETE_EVALUATION:
                     litstate4.Text = d["stateNumber"].ToString();
                     break;
                 default:
@@ -135,10 +135,10 @@ public partial class RepairPerson_Default : System.Web.UI.Page
     private SqlWhere BuilderWhere()
     {
         SqlWhere SqlWhere = new SqlWhere();
-        SqlWhere.Add("r_uid", SOLLAZO_User_BLL.GetLoginKey(), OperType.__, false);
+        SqlWhere.Add("r_uid", SOLLAZO_User_BLL.GetLoginKey(), OperType.Equals, false);
         if (NotEmptyAndNull(Request["title"]))
         {
-            SqlWhere.Add("r_title", Request["title"].ToString(), OperType._like_, false);
+            SqlWhere.Add("r_title", Request["title"].ToString(), OperType.Contains, false);
         }
 
         if (NotEmptyAndNull(Request["state"]))
@@ -147,7 +147,7 @@ public partial class RepairPerson_Default : System.Web.UI.Page
             if (int.TryParse(Request["state"].ToString(), out temp))
             {
                 state = temp.ToString();
-                SqlWhere.Add("r_state", temp, OperType.__, false);
+                SqlWhere.Add("r_state", temp, OperType.Equals, false);
             }
 
         }
@@ -186,16 +186,16 @@ public partial class RepairPerson_Default : System.Web.UI.Page
             Literal litEvaluation = (Literal)e.Item.FindControl("litEvaluation");
             DataRowView be = (DataRowView)e.Item.DataItem;
             int r_state = (int)be["r_state"];
-            if (r_state == (int)Repair_Model.RepairState.维修完成_未评价)
+            if (r_state == (int)Repair_Model.RepairState.COMPLETE)
             {
                 litEvaluation.Text = string.Format("<a href='Evaluation.aspx?id={0}' class='btn btn-default btn-xs'><span class='glyphicon glyphicon-star'aria-hidden='true'></span>评价 </a>", be["id"].ToString());
             }
-            else if (r_state == (int)Repair_Model.RepairState.维修完成_已评价)
+            else if (r_state == (int)Repair_Model.RepairState.COMPLETE_EVALUATION)
             {
                 int r_evaluation = (int)be["r_evaluation"];
                 litEvaluation.Text = SOLLAZO_Repair_BLL.GetEvaluationHtmlLabel(r_evaluation);
             }
-            else if (r_state == (int)Repair_Model.RepairState.未指派)
+            else if (r_state == (int)Repair_Model.RepairState.NOTASSIGNED)
             {
                 litEvaluation.Text = string.Format("<a href='RepairDelete.aspx?id={0}' class='btn btn-default btn-xs'><span class='glyphicon glyphicon-remove'aria-hidden='true'></span>取消报修 </a>", be["id"].ToString());
             }
@@ -235,18 +235,18 @@ public partial class RepairPerson_Default : System.Web.UI.Page
 
             switch ((Priority)priority)
             {
-                case Priority.不急:
+                case Priority.LI_KE:
 
                     Red += number;
 
                     break;
-                case Priority.一般:
+                case Priority.YOU_XIAN:
                     Yellow += number;
                     break;
-                case Priority.较急:
+                case Priority.PU_TONG:
                     Blue += number;
                     break;
-                case Priority.十万火急:
+                case Priority.ZHAN_HUAN:
                     Sky += number;
                     break;
 
@@ -263,16 +263,16 @@ public partial class RepairPerson_Default : System.Web.UI.Page
             float number = (int)row["stateNumber"];
             switch ((Priority)priority)
             {
-                case Priority.不急:
+                case Priority.LI_KE:
                     FillStateNameValue(row, Sum, number, redName, redValue);
                     break;
-                case Priority.一般:
+                case Priority.YOU_XIAN:
                     FillStateNameValue(row, Sum, number, yellowName, yellowValue);
                     break;
-                case Priority.较急:
+                case Priority.PU_TONG:
                     FillStateNameValue(row, Sum, number, blueName, blueValue);
                     break;
-                case Priority.十万火急:
+                case Priority.ZHAN_HUAN:
                     FillStateNameValue(row, Sum, number, skyName, skyValue);
                     break;
 
@@ -348,31 +348,31 @@ public partial class RepairPerson_Default : System.Web.UI.Page
         float red = 100F;
         switch (state)
         {
-            case RepairState.未指派:
+            case RepairState.NOTASSIGNED:
                 name.Add("'未指派'");
                 value.Add((stateNumber / sumNumber * red).ToString("0.00"));
                 break;
-            case RepairState.维修完成_未评价:
+            case RepairState.COMPLETE:
                 name.Add("'维修完成(未评价)'");
                 value.Add((stateNumber / sumNumber * red).ToString("0.00"));
                 break;
-            case RepairState.维修完成_已评价:
+            case RepairState.COMPLETE_EVALUATION:
                 name.Add("'维修完成(已评价)'");
                 value.Add((stateNumber / sumNumber * red).ToString("0.00"));
                 break;
-            case RepairState.待处理:
+            case RepairState.PENGDING:
                 name.Add("'待处理'");
                 value.Add((stateNumber / sumNumber * red).ToString("0.00"));
                 break;
-            case RepairState.处理中:
+            case RepairState.PROCESSING:
                 name.Add("'处理中'");
                 value.Add((stateNumber / sumNumber * red).ToString("0.00"));
                 break;
-            case RepairState.申请驳回:
+            case RepairState.REJECT:
                 name.Add("'申请驳回'");
                 value.Add((stateNumber / sumNumber * red).ToString("0.00"));
                 break;
-            case RepairState.申请改派:
+            case RepairState.REASSIGNMENT:
                 name.Add("'申请改派'");
                 value.Add((stateNumber / sumNumber * red).ToString("0.00"));
                 break;

@@ -45,7 +45,7 @@ public partial class RepairPerson_RepairDetails : System.Web.UI.Page
             //领导
             SOLLAZO_Leader_BLL leaderBll;
             SOLLAZO_Leader_Model leaderModel;
-            if (repairModel.r_state != (int)RepairState.未指派)
+            if (repairModel.r_state != (int)RepairState.NOTASSIGNED)
             {
                 leaderBll = new SOLLAZO_Leader_BLL();
                 leaderModel = leaderBll.GetModel(repairModel.r_lid);

@@ -20,7 +20,7 @@ public partial class user_Evaluation : System.Web.UI.Page
             this.ViewState["key"] = id;
             SOLLAZO_Repair_BLL repairBll = new SOLLAZO_Repair_BLL();
             Repair_Model.SOLLAZO_Repair_Model repairModel = repairBll.GetModel(new Guid(id));
-            if (repairModel.r_state == (int)Repair_Model.RepairState.维修完成_已评价)
+            if (repairModel.r_state == (int)Repair_Model.RepairState.COMPLETE_EVALUATION)
             {
                 Response.Redirect("EvaluationExist.aspx", true);
             }

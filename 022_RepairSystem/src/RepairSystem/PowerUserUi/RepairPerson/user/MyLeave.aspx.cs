@@ -60,7 +60,7 @@ public partial class user_MyLeave : System.Web.UI.Page
         SqlWhere sqlWhere = new SqlWhere();
         SqlOrder sqlOrder = new SqlOrder();
         string sqlFrom = "SOLLAZO_Leave inner join SOLLAZO_User on le_uid=u_id";
-        sqlWhere.Add("le_uid", SOLLAZO_User_BLL.GetLoginKey(), OperType.__);
+        sqlWhere.Add("le_uid", SOLLAZO_User_BLL.GetLoginKey(), OperType.Equals);
 
         //order
         sqlOrder.Add("le_index", true);
