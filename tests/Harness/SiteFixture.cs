@@ -53,23 +53,31 @@ public class SiteFixture : IDisposable
         start = Process.Start(psi);
         BaseUrl = "http://127.0.0.1:" + port;
 
-        // the first request compiles the markup: wait until the database port and a page answer
-        DateTime until = DateTime.Now.AddMinutes(3);
-        while (true)
+        try
         {
-            try { using (new TcpClient("127.0.0.1", dbPort)) break; }
-            catch (SocketException) when (DateTime.Now < until) { Thread.Sleep(300); }
-        }
-        while (true)
-        {
-            try
+            // the first request compiles the markup: wait until the database port and a page answer
+            DateTime until = DateTime.Now.AddMinutes(3);
+            while (true)
             {
-                var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/RegisterComplete.aspx");
-                request.Timeout = 60000;
-                using (var response = (HttpWebResponse)request.GetResponse())
-                    if (response.StatusCode == HttpStatusCode.OK) break;
+                try { using (new TcpClient("127.0.0.1", dbPort)) break; }
+                catch (SocketException) when (DateTime.Now < until) { Thread.Sleep(300); }
             }
-            catch (WebException) when (DateTime.Now < until) { Thread.Sleep(500); }
+            while (true)
+            {
+                try
+                {
+                    var request = (HttpWebRequest)WebRequest.Create(BaseUrl + "/RegisterComplete.aspx");
+                    request.Timeout = 60000;
+                    using (var response = (HttpWebResponse)request.GetResponse())
+                        if (response.StatusCode == HttpStatusCode.OK) break;
+                }
+                catch (WebException) when (DateTime.Now < until) { Thread.Sleep(500); }
+            }
+        }
+        catch
+        {
+            Dispose();
+            throw;
         }
     }
 

@@ -29,8 +29,8 @@ public partial class sysadmin_LeaveList : System.Web.UI.Page
        order.Add("le_index",true);
 
         //条件赋值
-        if (!string.IsNullOrEmpty(Request["title"])) { where.Add("le_title", Request["title"], OperType.like); }
-        if (!string.IsNullOrEmpty(Request["name"])) { where.Add("u_name", Request["name"], OperType.like); }
+        if (!string.IsNullOrEmpty(Request["title"])) { where.Add("le_title", Request["title"], OperType.Contains); }
+        if (!string.IsNullOrEmpty(Request["name"])) { where.Add("u_name", Request["name"], OperType.Contains); }
 
         int nowPage = 0;
 

@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-public partial class user_UpdatePassComplete : System.Web.UI.Page
+public partial class sysadmin_UpdatePassComplete : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

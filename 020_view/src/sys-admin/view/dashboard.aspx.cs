@@ -57,16 +57,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
             int priority = (int)dr["r_priority"];
             switch ((Priority)priority)
             {
-                case Priority.LiKE:
+                case Priority.LI_KE:
                     litLiKE.Text = dr["number"].ToString();
                     break;
-                case Priority.YouXian:
+                case Priority.YOU_XIAN:
                     litYouXian.Text = dr["number"].ToString();
                     break;
-                case Priority.PuTong:
+                case Priority.PU_TONG:
                     litPuTong.Text = dr["number"].ToString();
                     break;
-                case Priority.ZhanHuan:
+                case Priority.ZHAN_HUAN:
                     litZhanHuan.Text = dr["number"].ToString();
                     break;
             }
@@ -120,16 +120,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
             sumNumber += stateNumber1;
             switch ((Priority)priority)
             {
-                case Priority.LiKE:
+                case Priority.LI_KE:
                     liKeNumber += stateNumber1;
                     break;
-                case Priority.YouXian:
+                case Priority.YOU_XIAN:
                     youXianNumber += stateNumber1;
                     break;
-                case Priority.PuTong:
+                case Priority.PU_TONG:
                     puTongNumber += stateNumber1;
                     break;
-                case Priority.ZhanHuan:
+                case Priority.ZHAN_HUAN:
                     zhanHuanNumber += stateNumber1;
                     break;
             }
@@ -143,16 +143,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
             var stateNumber = (int)dr["stateNumber"];
             switch ((Priority)priority)
             {
-                case Priority.LiKE:
+                case Priority.LI_KE:
                     FillStateNameValue(dr, sumNumber, stateNumber, liKeNstateNames, liKeValues);
                     break;
-                case Priority.YouXian:
+                case Priority.YOU_XIAN:
                     FillStateNameValue(dr, sumNumber, stateNumber, youXianNstateNames, youXianValues);
                     break;
-                case Priority.PuTong:
+                case Priority.PU_TONG:
                     FillStateNameValue(dr, sumNumber, stateNumber, puTongNstateNames, puTongValues);
                     break;
-                case Priority.ZhanHuan:
+                case Priority.ZHAN_HUAN:
                     FillStateNameValue(dr, sumNumber, stateNumber, zhanHuanNstateNames, zhanHuanValues);
                     break;
             }
@@ -266,34 +266,34 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         float samllSpan = 100.0F;
         switch (repairState)
         {
-            case RepairState.AssignedAbort:
+            case RepairState.NOTASSIGNED:
                 name.Add("'未指派'");
                 value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
                 break;
 
-            case RepairState.WaitingEvaluate:
+            case RepairState.COMPLETE:
                 name.Add("'维修完成(未评价)'");
                 value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
                 break;
-            case RepairState.Evaluated:
+            case RepairState.COMPLETE_EVALUATION:
                 name.Add("'维修完成(已评价)'");
                 value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
                 break;
 
-            case RepairState.ToDo:
+            case RepairState.PENGDING:
                 name.Add("'待处理'");
                 value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
                 break;
-            case RepairState.Doing:
+            case RepairState.PROCESSING:
                 name.Add("'处理中'");
                 value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
                 break;
-            case RepairState.Reject:
+            case RepairState.REJECT:
                 name.Add("'申请驳回'");
                 value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
                 break;
 
-            case RepairState.Reassigning:
+            case RepairState.REASSIGNMENT:
                 name.Add("'申请改派'");
                 value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
                 break;

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="Order_admin_index_ValidCode" %>
