@@ -21,7 +21,7 @@ public class Leader_SOLLAZO_Reassigned_ReassignedCreate : System.Web.UI.Page, Sy
     /// 自动生成的字段。
     /// 若要进行修改，请将字段声明从设计器文件 移到代码隐藏文件。
     /// </remarks>
-    protected global::sysadmin_MainHeader MainHeader1;
+    protected global::leader_MainHeader MainHeader1;
     
     /// <summary>
     /// litMsg 控件

@@ -3,7 +3,7 @@
 /// <summary>
 /// sysadmin_SOLLAZO_Reassigned_Reassigned_List 的类
 /// </summary>
-public class sysadmin_SOLLAZO_Reassigned_Reassigned_List : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
+public class Leader_SOLLAZO_Reassigned_ReassignedList : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
     
     /// <summary>
     /// Head1 控件
@@ -21,7 +21,7 @@ public class sysadmin_SOLLAZO_Reassigned_Reassigned_List : System.Web.UI.Page, S
     /// 自动生成的字段。
     /// 若要进行修改，请将字段声明从设计器文件 移到代码隐藏文件。
     /// </remarks>
-    protected global::sysadmin_MainHeader MainHeader1;
+    protected global::leader_MainHeader MainHeader1;
     
     /// <summary>
     /// litState_1 控件
@@ -179,12 +179,12 @@ public class sysadmin_SOLLAZO_Reassigned_Reassigned_List : System.Web.UI.Page, S
 
     private global::Repair_DBUtility.SqlWhere BuilderWhere() {
         global::Repair_DBUtility.SqlWhere where = new global::Repair_DBUtility.SqlWhere();
-        where.Add("rd_lid", global::Repair_BLL.SOLLAZO_Leader_BLL.GetLoginKey(), global::Repair_DBUtility.OperType.Equal, false);
+        where.Add("rd_lid", global::Repair_BLL.SOLLAZO_Leader_BLL.GetLoginKey(), global::Repair_DBUtility.OperType.Equals, false);
         if (NotEmptyAndNull(Request["state"])) {
             int stateValue = 0;
             if (int.TryParse(Request["state"].ToString(), out stateValue)) {
                 state = stateValue.ToString();
-                where.Add("rd_state", stateValue, global::Repair_DBUtility.OperType.Equal, false);
+                where.Add("rd_state", stateValue, global::Repair_DBUtility.OperType.Equals, false);
             }
         }
         return where;
