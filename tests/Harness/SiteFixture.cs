@@ -6,6 +6,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -88,10 +89,13 @@ public class SiteFixture : IDisposable
 
     public void Dispose()
     {
-        Process.Start("kill", start.Id.ToString()).WaitForExit();
+        kill(start.Id, 15);   // SIGTERM: start.sh stops what it started
         start.WaitForExit(20000);
         try { Directory.Delete(temp, true); } catch (IOException) { }
     }
+
+    [DllImport("libc")]
+    static extern int kill(int pid, int signal);
 
     static int FreePort()
     {
