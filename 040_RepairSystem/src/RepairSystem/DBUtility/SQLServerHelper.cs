@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -28,7 +29,6 @@ namespace Repair_DBUtility
             {
                 da.Fill(dt);
             }
-            cmd.Parameters.Clear();
             return dt;
         }
 
@@ -37,13 +37,7 @@ namespace Repair_DBUtility
         /// </summary>
         public static DataTable DataTable(string connString, CommandType cmdType, string cmdText, params SqlParameter[] param)
         {
-            using (SqlConnection conn = new SqlConnection(connString))
-            using (SqlCommand cmd = new SqlCommand(cmdText, conn))
-            {
-                PrepareCommand(cmd, cmdType, param);
-                conn.Open();
-                return Fill(cmd);
-            }
+            return Run(connString, cmdType, cmdText, param, Fill);
         }
 
         /// <summary>
@@ -51,11 +45,7 @@ namespace Repair_DBUtility
         /// </summary>
         public static DataTable DataTable(SqlTransaction tran, CommandType cmdType, string cmdText, params SqlParameter[] param)
         {
-            using (SqlCommand cmd = new SqlCommand(cmdText, tran.Connection, tran))
-            {
-                PrepareCommand(cmd, cmdType, param);
-                return Fill(cmd);
-            }
+            return Run(tran, cmdType, cmdText, param, Fill);
         }
 
         /// <summary>
@@ -72,15 +62,7 @@ namespace Repair_DBUtility
         /// </summary>
         public static int ExecuteNonQuery(string connString, CommandType cmdType, string cmdText, params SqlParameter[] param)
         {
-            using (SqlConnection conn = new SqlConnection(connString))
-            using (SqlCommand cmd = new SqlCommand(cmdText, conn))
-            {
-                PrepareCommand(cmd, cmdType, param);
-                conn.Open();
-                int val = cmd.ExecuteNonQuery();
-                cmd.Parameters.Clear();
-                return val;
-            }
+            return Run(connString, cmdType, cmdText, param, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>
@@ -88,13 +70,7 @@ namespace Repair_DBUtility
         /// </summary>
         public static int ExecuteNonQuery(SqlTransaction tran, CommandType cmdType, string cmdText, params SqlParameter[] param)
         {
-            using (SqlCommand cmd = new SqlCommand(cmdText, tran.Connection, tran))
-            {
-                PrepareCommand(cmd, cmdType, param);
-                int val = cmd.ExecuteNonQuery();
-                cmd.Parameters.Clear();
-                return val;
-            }
+            return Run(tran, cmdType, cmdText, param, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>
@@ -102,15 +78,7 @@ namespace Repair_DBUtility
         /// </summary>
         public static object ExecuteScalar(string connString, CommandType cmdType, string cmdText, params SqlParameter[] param)
         {
-            using (SqlConnection conn = new SqlConnection(connString))
-            using (SqlCommand cmd = new SqlCommand(cmdText, conn))
-            {
-                PrepareCommand(cmd, cmdType, param);
-                conn.Open();
-                object val = cmd.ExecuteScalar();
-                cmd.Parameters.Clear();
-                return val;
-            }
+            return Run(connString, cmdType, cmdText, param, cmd => cmd.ExecuteScalar());
         }
 
         /// <summary>
@@ -118,10 +86,34 @@ namespace Repair_DBUtility
         /// </summary>
         public static object ExecuteScalar(SqlTransaction tran, CommandType cmdType, string cmdText, params SqlParameter[] param)
         {
+            return Run(tran, cmdType, cmdText, param, cmd => cmd.ExecuteScalar());
+        }
+
+        /// <summary>
+        /// 打开连接执行命令，执行后移除参数（参数对象会被重复使用）
+        /// </summary>
+        private static T Run<T>(string connString, CommandType cmdType, string cmdText, SqlParameter[] param, Func<SqlCommand, T> execute)
+        {
+            using (SqlConnection conn = new SqlConnection(connString))
+            using (SqlCommand cmd = new SqlCommand(cmdText, conn))
+            {
+                PrepareCommand(cmd, cmdType, param);
+                conn.Open();
+                T val = execute(cmd);
+                cmd.Parameters.Clear();
+                return val;
+            }
+        }
+
+        /// <summary>
+        /// 在事务的连接上执行命令，执行后移除参数
+        /// </summary>
+        private static T Run<T>(SqlTransaction tran, CommandType cmdType, string cmdText, SqlParameter[] param, Func<SqlCommand, T> execute)
+        {
             using (SqlCommand cmd = new SqlCommand(cmdText, tran.Connection, tran))
             {
                 PrepareCommand(cmd, cmdType, param);
-                object val = cmd.ExecuteScalar();
+                T val = execute(cmd);
                 cmd.Parameters.Clear();
                 return val;
             }
