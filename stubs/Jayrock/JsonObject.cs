@@ -5,7 +5,6 @@ using System.Text;
 using System.Web.Script.Serialization;
 
 // A namespace only exists in an assembly when a type is in it.
-namespace Jayrock { internal static class NamespaceMarker { } }
 namespace Jayrock.Json.Conversion { internal static class NamespaceMarker { } }
 namespace Jayrock.JsonRpc { internal static class NamespaceMarker { } }
 
@@ -19,22 +18,10 @@ namespace Jayrock.Json
         private readonly List<KeyValuePair<string, object>> members = new List<KeyValuePair<string, object>>();
 
         /// <summary>
-        /// Adds a member; a second value for the same name turns the member into an array, as Jayrock does.
+        /// Adds a member.
         /// </summary>
         public void Accumulate(string name, object value)
         {
-            for (int i = 0; i < members.Count; i++)
-            {
-                if (members[i].Key != name) continue;
-                List<object> list = members[i].Value as List<object>;
-                if (list == null)
-                {
-                    list = new List<object> { members[i].Value };
-                    members[i] = new KeyValuePair<string, object>(name, list);
-                }
-                list.Add(value);
-                return;
-            }
             members.Add(new KeyValuePair<string, object>(name, value));
         }
 

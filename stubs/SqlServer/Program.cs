@@ -67,16 +67,14 @@ static class Program
         using var conn = Open(dbFile, SqliteOpenMode.ReadWriteCreate);
         using (var cmd = conn.CreateCommand()) { cmd.CommandText = "PRAGMA journal_mode=WAL"; cmd.ExecuteNonQuery(); }
         using var tx = conn.BeginTransaction();
-        foreach (var chunk in System.Text.RegularExpressions.Regex.Split(script, @"^\s*GO\s*$",
-                     System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            foreach (var st in Tsql.Translate(chunk))
-                foreach (var sql in st.Sql)
-                {
-                    using var cmd = conn.CreateCommand();
-                    cmd.Transaction = tx;
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
-                }
+        foreach (var st in Tsql.Translate(script))
+            foreach (var sql in st.Sql)
+            {
+                using var cmd = conn.CreateCommand();
+                cmd.Transaction = tx;
+                cmd.CommandText = sql;
+                cmd.ExecuteNonQuery();
+            }
         tx.Commit();
     }
 }

@@ -56,7 +56,7 @@ sealed class Session
                     case 0x03: Rpc(d); break;
                     case 0x0E: Tm(d); break;
                     case 0x06: Done(0xFD, 0x20, 0, 0); break;           // attention: statements already ran to the end
-                    default: Error(50000, "unsupported TDS message type 0x" + type.ToString("X2")); Done(0xFD, 0x02, 0, 0); break;
+                    default: Error("unsupported TDS message type 0x" + type.ToString("X2")); Done(0xFD, 0x02, 0, 0); break;
                 }
                 Send();
             }
@@ -136,12 +136,12 @@ sealed class Session
         B(nv.Length); w.Write(nv); B(ov.Length); w.Write(ov);
     }
 
-    void Error(int number, string msg)
+    void Error(string msg)
     {
         string server = "SqlServer";
         B(0xAA);
         U16(4 + 1 + 1 + 2 + 2 * msg.Length + 1 + 2 * server.Length + 1 + 4);
-        w.Write(number); B(1); B(16);
+        w.Write(50000); B(1); B(16);
         U16(msg.Length); Chars(msg);
         BVar(server); BVar("");
         w.Write(1);
@@ -180,18 +180,13 @@ sealed class Session
         try
         {
             if (type == 5) BeginTx(d[p]);
-            else if (type == 7 || type == 8)
-            {
-                p += 1 + 2 * d[p];                                   // transaction name
-                EndTx(type == 7);
-                if (p < d.Length && d[p] != 0) BeginTx(d[p + 1]);    // fBeginXact: begin a new one at once
-            }
-            else throw new SqlError(50000, "unsupported transaction manager request " + type);
+            else if (type == 7 || type == 8) EndTx(type == 7);
+            else throw new SqlError("unsupported transaction manager request " + type);
             Done(0xFD, 0, 0, 0);
         }
         catch (Exception e)
         {
-            Error(e is SqlError se ? se.Number : 50000, e.Message);
+            Error(e.Message);
             Done(0xFD, 0x02, 0, 0);
         }
     }
@@ -222,25 +217,7 @@ sealed class Session
         int code = raw.sqlite3_extended_errcode(db);
         string msg = raw.sqlite3_errmsg(db).utf8_to_string();
         Console.Error.WriteLine("error " + code + ": " + msg + " in: " + sql);
-        int number = code switch
-        {
-            787 => 547, 1555 or 2067 => 2627, 1299 => 515,
-            _ when (code & 0xFF) == 19 => 547,
-            _ when (code & 0xFF) is 5 or 6 => 1222,
-            _ when msg.StartsWith("no such table") => 208,
-            _ when msg.StartsWith("no such column") => 207,
-            _ when (code & 0xFF) == 1 => 102,
-            _ => 50000,
-        };
-        string text = number switch
-        {
-            547 => "The statement conflicted with a FOREIGN KEY or CHECK constraint (" + msg + "). The statement has been terminated.",
-            2627 => "Violation of PRIMARY KEY or UNIQUE constraint (" + msg + "). Cannot insert duplicate key. The statement has been terminated.",
-            515 => "Cannot insert the value NULL into a column that does not allow nulls (" + msg + "). The statement has been terminated.",
-            1222 => "Lock request time out period exceeded (" + msg + ").",
-            _ => msg,
-        };
-        return new SqlError(number, text);
+        return new SqlError(msg);
     }
 
     // ---- RPC ------------------------------------------------------------------------------------
@@ -270,12 +247,12 @@ sealed class Session
             if (p < d.Length) p++;                                      // batch separator
             bool last = p >= d.Length;
             if (bad == null && !proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
-                bad = new SqlError(2812, "Could not find stored procedure '" + proc + "'.");
+                bad = new SqlError("Could not find stored procedure '" + proc + "'.");
             if (bad == null && (vals.Count == 0 || vals[0].Value is not string))
-                bad = new SqlError(214, "Procedure expects parameter '@statement' of type 'ntext/nchar/nvarchar'.");
+                bad = new SqlError("Procedure expects parameter '@statement' of type 'ntext/nchar/nvarchar'.");
             if (bad != null)
             {
-                Error(bad is SqlError se ? se.Number : 50000, bad.Message);
+                Error(bad.Message);
                 Done(0xFE, 0x02 | (last ? 0 : 1), 0, 0);
                 continue;
             }
@@ -297,25 +274,14 @@ sealed class Session
         switch (t)
         {
             case 0x1F: return null;
-            case 0x30: return Fixed('i', 1, d, ref p);
-            case 0x34: return Fixed('i', 2, d, ref p);
-            case 0x38: return Fixed('i', 4, d, ref p);
-            case 0x7F: return Fixed('i', 8, d, ref p);
-            case 0x32: return Fixed('b', 1, d, ref p);
-            case 0x3B: return Fixed('f', 4, d, ref p);
-            case 0x3E: return Fixed('f', 8, d, ref p);
-            case 0x3A: return Fixed('d', 4, d, ref p);
-            case 0x3D: return Fixed('d', 8, d, ref p);
-            case 0x7A: return Fixed('m', 4, d, ref p);
-            case 0x3C: return Fixed('m', 8, d, ref p);
-            case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
+            case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24:
                 {
                     p++;                                                // max length
                     int n = d[p++];
-                    char k = t switch { 0x26 => 'i', 0x68 => 'b', 0x6D => 'f', 0x6E => 'm', 0x6F => 'd', _ => 'g' };
+                    char k = t switch { 0x26 => 'i', 0x68 => 'b', 0x6D => 'f', 0x6F => 'd', _ => 'g' };
                     return n == 0 ? null : Fixed(k, n, d, ref p);
                 }
-            case 0x6A: case 0x6C:
+            case 0x6C:
                 {
                     p += 2;                                             // max length, precision
                     int scale = d[p++], n = d[p++];
@@ -326,30 +292,10 @@ sealed class Session
                     p += n;
                     return v;
                 }
-            case 0x28:
-                {
-                    int n = d[p++];
-                    if (n == 0) return null;
-                    int days = d[p] | d[p + 1] << 8 | d[p + 2] << 16;
-                    p += 3;
-                    return DateTime.MinValue.AddDays(days);
-                }
-            case 0x2A:
-                {
-                    int scale = d[p++], n = d[p++];
-                    if (n == 0) return null;
-                    long time = 0;
-                    for (int i = n - 4; i >= 0; i--) time = time << 8 | d[p + i];
-                    int days = d[p + n - 3] | d[p + n - 2] << 8 | d[p + n - 1] << 16;
-                    p += n;
-                    return DateTime.MinValue.AddDays(days).AddTicks(time * (long)Math.Pow(10, 7 - scale));
-                }
-            case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+            case 0xE7:
                 {
                     int max = BitConverter.ToUInt16(d, p);
-                    p += 2;
-                    bool chars = t is not (0xA5 or 0xAD);
-                    if (chars) p += 5;                                  // collation
+                    p += 7;                                             // max length, collation
                     byte[] b;
                     if (max == 0xFFFF) b = Plp(d, ref p);
                     else
@@ -359,21 +305,19 @@ sealed class Session
                         b = n == 0xFFFF ? null : d.AsSpan(p, n).ToArray();
                         if (b != null) p += n;
                     }
-                    if (b == null || !chars) return b;
-                    return t is 0xE7 or 0xEF ? Encoding.Unicode.GetString(b) : Encoding.Latin1.GetString(b);
+                    return b == null ? null : Encoding.Unicode.GetString(b);
                 }
-            case 0x63: case 0x23: case 0x22:
+            case 0x63:
                 {
-                    p += 4;                                             // max length
-                    if (t != 0x22) p += 5;
+                    p += 9;                                             // max length, collation
                     int n = BitConverter.ToInt32(d, p);
                     p += 4;
                     if (n < 0) return null;
                     var b = d.AsSpan(p, n).ToArray();
                     p += n;
-                    return t == 0x63 ? Encoding.Unicode.GetString(b) : t == 0x23 ? Encoding.Latin1.GetString(b) : b;
+                    return Encoding.Unicode.GetString(b);
                 }
-            default: throw new SqlError(8016, "parameter of TDS type 0x" + t.ToString("X2") + " is not supported");
+            default: throw new SqlError("parameter of TDS type 0x" + t.ToString("X2") + " is not supported");
         }
     }
 
@@ -396,11 +340,8 @@ sealed class Session
         {
             case 'i': return n switch { 1 => (int)s[0], 2 => BitConverter.ToInt16(s), 4 => BitConverter.ToInt32(s), _ => (object)BitConverter.ToInt64(s) };
             case 'b': return s[0] != 0;
-            case 'f': return n == 4 ? BitConverter.ToSingle(s) : BitConverter.ToDouble(s);
-            case 'm': return n == 4 ? BitConverter.ToInt32(s) / 10000m : ((long)BitConverter.ToInt32(s) << 32 | BitConverter.ToUInt32(s[4..])) / 10000m;
-            case 'd':
-                return n == 4 ? Epoch.AddDays(BitConverter.ToUInt16(s)).AddMinutes(BitConverter.ToUInt16(s[2..]))
-                              : Epoch.AddDays(BitConverter.ToInt32(s)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(s[4..]) * 10 / 3.0));
+            case 'f': return BitConverter.ToDouble(s);
+            case 'd': return Epoch.AddDays(BitConverter.ToInt32(s)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(s[4..]) * 10 / 3.0));
             default: return new Guid(s);
         }
     }
@@ -413,7 +354,7 @@ sealed class Session
         int inner = rpc ? 0xFF : 0xFD;
         List<Tsql.Stmt> stmts;
         try { stmts = Tsql.Translate(sql); }
-        catch (SqlError e) { Error(e.Number, e.Message); Done(rpc ? 0xFE : 0xFD, 0x02 | (last ? 0 : 1), 0, 0); return; }
+        catch (SqlError e) { Error(e.Message); Done(rpc ? 0xFE : 0xFD, 0x02 | (last ? 0 : 1), 0, 0); return; }
         for (int i = 0; i < stmts.Count; i++)
         {
             long mark = o.Position;
@@ -421,7 +362,7 @@ sealed class Session
             try
             {
                 var st = stmts[i];
-                int cmd = st.Verb switch { "select" or "with" => 0xC1, "insert" => 0xC3, "delete" => 0xC4, "update" => 0xC5, _ => 0 };
+                int cmd = st.Verb switch { "select" => 0xC1, "insert" => 0xC3, "delete" => 0xC4, "update" => 0xC5, _ => 0 };
                 long count = -1;
                 foreach (var q in st.Sql) count = Step(q, pars);
                 if (count < 0 && cmd is 0xC3 or 0xC4 or 0xC5) count = raw.sqlite3_changes(db);
@@ -432,7 +373,7 @@ sealed class Session
             {
                 w.Flush(); o.SetLength(mark); o.Position = mark;
                 if (e is not SqlError) Console.Error.WriteLine(e);
-                Error(e is SqlError se ? se.Number : 50000, e.Message);
+                Error(e.Message);
                 Done(rpc ? 0xFE : 0xFD, 0x02 | (last ? 0 : 1), 0, 0);
                 return;
             }
@@ -452,7 +393,7 @@ sealed class Session
             {
                 string name = raw.sqlite3_bind_parameter_name(st, i).utf8_to_string();
                 if (!pars.TryGetValue(name.ToLowerInvariant(), out object v))
-                    throw new SqlError(137, "Must declare the scalar variable \"" + name + "\".");
+                    throw new SqlError("Must declare the scalar variable \"" + name + "\".");
                 Bind(st, i, v);
             }
             int nc = raw.sqlite3_column_count(st);
@@ -467,7 +408,6 @@ sealed class Session
                         raw.SQLITE_INTEGER => raw.sqlite3_column_int64(st, c),
                         raw.SQLITE_FLOAT => raw.sqlite3_column_double(st, c),
                         raw.SQLITE_TEXT => raw.sqlite3_column_text(st, c).utf8_to_string(),
-                        raw.SQLITE_BLOB => raw.sqlite3_column_blob(st, c).ToArray(),
                         _ => null,
                     };
                 rows.Add(r);
@@ -488,13 +428,12 @@ sealed class Session
             case Guid g: raw.sqlite3_bind_text(st, i, g.ToString("D")); break;
             case DateTime t: raw.sqlite3_bind_text(st, i, Tsql.Date(t)); break;
             case bool b: raw.sqlite3_bind_int64(st, i, b ? 1 : 0); break;
-            case byte[] b: raw.sqlite3_bind_blob(st, i, b); break;
             case double or float or decimal: raw.sqlite3_bind_double(st, i, Convert.ToDouble(v, Inv)); break;
             default: raw.sqlite3_bind_int64(st, i, Convert.ToInt64(v, Inv)); break;
         }
     }
 
-    // result column kinds: i int, l bigint, b bit, g guid, d datetime, m decimal, f float, s nvarchar(max), x varbinary(max)
+    // result column kinds: i int, l bigint, b bit, g guid, d datetime, m decimal, f float, s nvarchar(max)
     void Result(sqlite3_stmt st, int nc, List<object[]> rows)
     {
         var kinds = new char[nc];
@@ -506,22 +445,19 @@ sealed class Session
             string baseType = decl == null ? "" : Regex.Match(decl, @"^\s*(\w+)").Groups[1].Value;
             char k = baseType switch
             {
-                "int" or "integer" or "smallint" or "tinyint" => 'i',
-                "bigint" => 'l',
+                "int" => 'i',
                 "bit" => 'b',
                 "uniqueidentifier" => 'g',
-                "datetime" or "smalldatetime" or "date" or "datetime2" => 'd',
-                "decimal" or "numeric" or "money" or "smallmoney" => 'm',
-                "float" or "real" or "double" => 'f',
-                "nvarchar" or "varchar" or "nchar" or "char" or "ntext" or "text" or "xml" or "sysname" => 's',
-                "varbinary" or "binary" or "image" or "blob" => 'x',
+                "datetime" => 'd',
+                "decimal" => 'm',
+                "nvarchar" or "ntext" => 's',
                 _ => Infer(rows, c),
             };
             kinds[c] = k;
             if (k == 'm')
             {
                 var sc = Regex.Match(decl, @",\s*(\d+)");
-                scales[c] = sc.Success ? int.Parse(sc.Groups[1].Value) : baseType.Contains("money") ? 4 : 0;
+                scales[c] = sc.Success ? int.Parse(sc.Groups[1].Value) : 0;
             }
             w.Write(0u); U16(0x0001);                                   // user type, flags: nullable
             switch (k)
@@ -533,8 +469,7 @@ sealed class Session
                 case 'd': B(0x6F); B(8); break;
                 case 'm': B(0x6A); B(17); B(38); B(scales[c]); break;
                 case 'f': B(0x6D); B(8); break;
-                case 's': B(0xE7); U16(0xFFFF); w.Write(Collation); break;
-                default: B(0xA5); U16(0xFFFF); break;
+                default: B(0xE7); U16(0xFFFF); w.Write(Collation); break;
             }
             string name = raw.sqlite3_column_name(st, c).utf8_to_string() ?? "";
             BVar(Regex.IsMatch(name, @"^[\p{L}_@#][\p{L}\p{N}_@#$]*$") ? name : "");
@@ -554,7 +489,6 @@ sealed class Session
             switch (r[c])
             {
                 case string: return 's';
-                case byte[]: return 'x';
                 case double: any = dbl = true; break;
                 case long v: any = true; big |= v < int.MinValue || v > int.MaxValue; break;
             }
@@ -564,13 +498,13 @@ sealed class Session
 
     void Value(char k, int scale, object v)
     {
-        if (v == null) { if (k is 's' or 'x') w.Write(ulong.MaxValue); else B(0); return; }
+        if (v == null) { if (k == 's') w.Write(ulong.MaxValue); else B(0); return; }
         switch (k)
         {
             case 'i': B(4); w.Write(Convert.ToInt32(v, Inv)); break;
             case 'l': B(8); w.Write(Convert.ToInt64(v, Inv)); break;
             case 'b': B(1); B(v is string sb ? (bool.Parse(sb) ? 1 : 0) : Convert.ToInt64(v, Inv) != 0 ? 1 : 0); break;
-            case 'g': B(16); w.Write(v is byte[] gb && gb.Length == 16 ? gb : Guid.Parse(Convert.ToString(v, Inv)).ToByteArray()); break;
+            case 'g': B(16); w.Write(Guid.Parse(Convert.ToString(v, Inv)).ToByteArray()); break;
             case 'd':
                 {
                     var t = DateTime.Parse(Convert.ToString(v, Inv), Inv);
@@ -592,7 +526,7 @@ sealed class Session
             case 'f': B(8); w.Write(Convert.ToDouble(v, Inv)); break;
             default:
                 {
-                    byte[] b = v as byte[] ?? (k == 's' ? Encoding.Unicode : Encoding.UTF8).GetBytes(Convert.ToString(v, Inv));
+                    byte[] b = Encoding.Unicode.GetBytes(Convert.ToString(v, Inv));
                     w.Write((ulong)b.Length);
                     if (b.Length > 0) { w.Write(b.Length); w.Write(b); }
                     w.Write(0);

@@ -1,5 +1,5 @@
 // T-SQL -> SQLite rewriting for the statements the Repair site sends (and db/Repair.sql's DDL):
-// TOP n -> LIMIT n, CONVERT(...), "alias = expr" select items, ISNULL/LEN/GETDATE, [names], N'...', dbo.,
+// TOP n -> LIMIT n, CONVERT(...), "alias = expr" select items, N'...',
 // CREATE TABLE with IDENTITY(1,1) (filled by a trigger), NOCASE collation on text and GUID columns,
 // datetime literals in the stored form 'yyyy-MM-dd HH:mm:ss.fff'. Parameter names are lower-cased.
 using System.Text;
@@ -8,17 +8,16 @@ using System.Text.RegularExpressions;
 sealed class Tok
 {
     public string T;   // text as emitted
-    public char K;     // w word, q quoted name, s string, n number, p @param, o operator, ' ' space
-    public string N;   // lower-case name of a word / quoted name
-    public Tok(string t, char k, string n = null) { T = t; K = k; N = n ?? (k == 'w' ? t.ToLowerInvariant() : null); }
+    public char K;     // w word, s string, n number, p @param, o operator, ' ' space
+    public string N;   // lower-case name of a word
+    public Tok(string t, char k) { T = t; K = k; N = k == 'w' ? t.ToLowerInvariant() : null; }
 }
 
 sealed class Grp : List<object> { }   // a parenthesised group: tokens and nested groups
 
 sealed class SqlError : Exception
 {
-    public int Number;
-    public SqlError(int number, string message) : base(message) { Number = number; }
+    public SqlError(string message) : base(message) { }
 }
 
 static class Tsql
@@ -54,7 +53,6 @@ static class Tsql
         var words = toks.Where(t => t.K != ' ').ToList();
         if (words.Count == 0) return null;
         string verb = words[0].N ?? "";
-        if (verb is "set" or "use" or "print" or "go") return new Stmt("", new List<string>());
         var tree = Tree(toks);
         if (verb == "create" && words.Count > 1 && words[1].N == "table") return new Stmt(verb, CreateTable(tree));
         Rw(tree);
@@ -98,7 +96,7 @@ static class Tsql
                 var sb = new StringBuilder();
                 while (true)
                 {
-                    if (i >= n) throw new SqlError(105, "Unclosed quotation mark after the character string '" + sb + "'.");
+                    if (i >= n) throw new SqlError("Unclosed quotation mark after the character string '" + sb + "'.");
                     if (s[i] == '\'')
                     {
                         if (At(i + 1) == '\'') { sb.Append('\''); i += 2; continue; }
@@ -111,14 +109,6 @@ static class Tsql
                 var m = DateLit.Match(str);
                 if (m.Success) str = m.Groups[1].Value + " " + m.Groups[2].Value + "." + m.Groups[3].Value.PadRight(3, '0');
                 r.Add(new Tok(Quote(str), 's'));
-            }
-            else if (c == '[' || c == '"')
-            {
-                int e = s.IndexOf(c == '[' ? ']' : '"', i + 1);
-                if (e < 0) throw new SqlError(105, "Unclosed quoted identifier.");
-                string name = s[(i + 1)..e];
-                i = e + 1;
-                r.Add(new Tok("\"" + name.Replace("\"", "\"\"") + "\"", 'q', name.ToLowerInvariant()));
             }
             else if (c == '@')
             {
@@ -140,8 +130,6 @@ static class Tsql
             {
                 string two = s.Substring(i, Math.Min(2, n - i));
                 if (two is "<>" or ">=" or "<=" or "!=" or "||") i += 2;
-                else if (two == "!<") { i += 2; two = ">="; }
-                else if (two == "!>") { i += 2; two = "<="; }
                 else { i++; two = c.ToString(); }
                 r.Add(new Tok(two, 'o'));
             }
@@ -158,14 +146,14 @@ static class Tsql
             if (t.K == 'o' && t.T == "(") { stack.Push(g); g = new Grp(); }
             else if (t.K == 'o' && t.T == ")")
             {
-                if (stack.Count == 0) throw new SqlError(102, "Incorrect syntax near ')'.");
+                if (stack.Count == 0) throw new SqlError("Incorrect syntax near ')'.");
                 var inner = g;
                 g = stack.Pop();
                 g.Add(inner);
             }
             else g.Add(t);
         }
-        if (stack.Count > 0) throw new SqlError(102, "Incorrect syntax: missing ')'.");
+        if (stack.Count > 0) throw new SqlError("Incorrect syntax: missing ')'.");
         return g;
     }
 
@@ -208,20 +196,11 @@ static class Tsql
     {
         foreach (var x in g) if (x is Grp c) Rw(c);
 
-        for (int i = 0; i < g.Count; i++)
-        {
-            // dbo.Name -> Name ; WITH (NOLOCK) -> nothing
-            if (g[i] is Tok d && (d.K == 'w' || d.K == 'q') && d.N == "dbo" && Op(At(g, i + 1), ".")) { g.RemoveRange(i, 2); i--; continue; }
-            if (W(g[i], "with") && At(g, Next(g, i)) is Grp h && Emit(h).Trim().Equals("nolock", StringComparison.OrdinalIgnoreCase))
-            { g.RemoveRange(i, Next(g, i) - i + 1); i--; continue; }
-        }
-
         string limit = null;
         for (int i = 0; i < g.Count; i++)
         {
             if (!W(g[i], "select")) continue;
             int j = Next(g, i);
-            if (W(At(g, j), "distinct")) j = Next(g, j);
             if (W(At(g, j), "top"))
             {
                 int k = Next(g, j);
@@ -241,19 +220,9 @@ static class Tsql
         for (int i = 0; i < g.Count; i++)
         {
             int a = Next(g, i);
-            if (g[i] is not Tok f || f.K != 'w' || At(g, a) is not Grp args) continue;
-            string repl = f.N switch
-            {
-                "convert" => Convert(args),
-                "isnull" => "ifnull" + "(" + Emit(args) + ")",
-                "len" => "length(" + Emit(args) + ")",
-                "getdate" => "strftime('%Y-%m-%d %H:%M:%f','now','localtime')",
-                "newid" => "lower(hex(randomblob(4))||'-'||hex(randomblob(2))||'-'||hex(randomblob(2))||'-'||hex(randomblob(2))||'-'||hex(randomblob(6)))",
-                _ => null,
-            };
-            if (repl == null) continue;
+            if (!W(g[i], "convert") || At(g, a) is not Grp args) continue;
             g.RemoveRange(i, a - i + 1);
-            g.Insert(i, new Tok(repl, 'x'));
+            g.Insert(i, new Tok(Convert(args), 'x'));
         }
         if (limit != null) g.Add(new Tok(" LIMIT " + limit, 'x'));
     }
@@ -262,7 +231,7 @@ static class Tsql
     static List<object> AliasItem(List<object> item)
     {
         var t = Trim(item);
-        if (t.Count < 3 || t[0] is not Tok a || (a.K != 'w' && a.K != 'q')) return item;
+        if (t.Count < 3 || t[0] is not Tok a || a.K != 'w') return item;
         int eq = Next(t, 0);
         if (!Op(At(t, eq), "=")) return item;
         var expr = Trim(t.GetRange(eq + 1, t.Count - eq - 1));
@@ -278,7 +247,7 @@ static class Tsql
     static string Convert(Grp args)
     {
         var parts = Split(args, 0, args.Count).Select(p => Emit(Trim(p))).ToList();
-        if (parts.Count < 2) throw new SqlError(102, "Incorrect syntax near 'CONVERT'.");
+        if (parts.Count < 2) throw new SqlError("Incorrect syntax near 'CONVERT'.");
         string type = Regex.Replace(parts[0], @"\s", "").ToLowerInvariant(), x = parts[1];
         string style = parts.Count > 2 ? parts[2].Trim() : null;
         string baseType = Regex.Match(type, @"^\w+").Value;
@@ -286,28 +255,20 @@ static class Tsql
         switch (baseType)
         {
             case "float": case "real": case "decimal": case "numeric": case "money": return "CAST(" + x + " AS REAL)";
-            case "int": case "bigint": case "smallint": case "tinyint": case "bit": return "CAST(" + x + " AS INTEGER)";
             case "varchar": case "nvarchar": case "char": case "nchar":
-                string s = style switch
-                {
-                    "111" => "replace(substr(" + x + ",1,10),'-','/')",
-                    "112" => "replace(substr(" + x + ",1,10),'-','')",
-                    "23" or "120" or "121" or "20" or "21" => "substr(" + x + ",1,23)",
-                    "108" or "8" => "substr(" + x + ",12,8)",
-                    _ => "CAST(" + x + " AS TEXT)",
-                };
+                string s = style == "111" ? "replace(substr(" + x + ",1,10),'-','/')" : "CAST(" + x + " AS TEXT)";
                 return len.Success ? "substr(" + s + ",1," + len.Groups[1].Value + ")" : s;
             default: return x;
         }
     }
 
     // ---- DDL -----------------------------------------------------------------------------------
-    static readonly string[] TextTypes = { "nvarchar", "varchar", "nchar", "char", "ntext", "text", "uniqueidentifier", "sysname", "xml" };
+    static readonly string[] TextTypes = { "nvarchar", "varchar", "nchar", "char", "ntext", "text", "uniqueidentifier" };
 
     static List<string> CreateTable(Grp tree)
     {
         int gi = tree.FindIndex(x => x is Grp);
-        if (gi < 0) throw new SqlError(102, "Incorrect syntax near 'TABLE'.");
+        if (gi < 0) throw new SqlError("Incorrect syntax near 'TABLE'.");
         int ti = tree.FindIndex(x => W(x, "table"));
         var nameNodes = tree.GetRange(ti + 1, gi - ti - 1);
         var nameGrp = new Grp(); nameGrp.AddRange(nameNodes); Rw(nameGrp);
@@ -316,7 +277,7 @@ static class Tsql
         var identity = new List<string>();
         foreach (var raw in Split((Grp)tree[gi], 0, ((Grp)tree[gi]).Count))
         {
-            var d = Trim(raw).Where(x => !W(x, "clustered", "nonclustered", "rowguidcol")).ToList();
+            var d = Trim(raw);
             if (d.Count == 0) continue;
             if (W(d[0], "constraint", "primary", "foreign", "unique", "check")) { defs.Add(Emit(d)); continue; }
             int ty = Next(d, 0);

@@ -14,7 +14,7 @@ namespace Repair_Common
         private static readonly byte[] cookieKey = new byte[] { 24, 23, 22, 21, 20, 19, 18, 17, 16, 15, 14, 13, 12, 11, 10, 9, 8, 7, 6, 5, 4, 3, 2, 1 };
 
         /// <summary>
-        /// 读取并解密Cookie值，不存在或无法解密时返回空字符串
+        /// 读取并解密Cookie值，不存在时返回空字符串
         /// </summary>
         public static string GetEncryptedCookieValue(string name)
         {
@@ -23,14 +23,7 @@ namespace Repair_Common
             {
                 return string.Empty;
             }
-            try
-            {
-                return EncryptString.Decrypt(cookie.Value, cookieKey);
-            }
-            catch
-            {
-                return string.Empty;
-            }
+            return EncryptString.Decrypt(cookie.Value, cookieKey);
         }
 
         /// <summary>

@@ -12,14 +12,10 @@ namespace Repair_Common
     public class StaticOper
     {
         /// <summary>
-        /// 把站点内路径（/x.aspx 或 ~/x.aspx）转为带应用程序根路径的绝对路径
+        /// 把站点内路径（/x.aspx）转为带应用程序根路径的绝对路径
         /// </summary>
         public static string ResolveUrl(string url)
         {
-            if (url.StartsWith("~/"))
-            {
-                return VirtualPathUtility.ToAbsolute(url);
-            }
             if (url.StartsWith("/"))
             {
                 string root = HttpRuntime.AppDomainAppVirtualPath ?? string.Empty;
