@@ -23,6 +23,13 @@ public class SqlBuilderTests
     }
 
     [Fact]
+    public void Where_from_a_request_takes_the_value_of_the_column()
+    {
+        System.Web.HttpRequest request = new System.Web.HttpRequest("", "http://localhost/a.aspx?r_title=灯", "r_title=灯");
+        Assert.Equal("灯", new SqlWhere().Add("r_title", request, OperType.Equals).ToParameter()[0].Value);
+    }
+
+    [Fact]
     public void Where_with_OR_and_brackets()
     {
         SqlWhere where = new SqlWhere().Add("a", 1, OperType.GreaterThanAndEquals, false, true, false)

@@ -106,7 +106,11 @@ public class LeaderTests
     public void AskForReassignment_ListsRequest_AndMarksRepair()
     {
         SOLLAZO_Leader_Model l = NewLeader();
-        Guid rid = NewAssignedRepair(l.l_id, "改派" + Unique());
+        string title = "改派" + Unique();
+        Guid rid = NewAssignedRepair(l.l_id, title);
+        WebSession other = SignIn(NewLeader());
+        Assert.DoesNotContain(title, other.Get("/Leader/SOLLAZO_Reassigned/ReassignedCreate.aspx?id=" + rid));
+        Assert.Equal("/Leader/SOLLAZO_Repair/RepairList.aspx", other.LastUrl.AbsolutePath);
         WebSession s = SignIn(l);
         string why = "不在我的区域" + Unique();
         string body = s.PostBack("/Leader/SOLLAZO_Reassigned/ReassignedCreate.aspx?id=" + rid,

@@ -37,6 +37,12 @@ public class PublicTests
 
         body = site.NewSession().PostBack("/Register.aspx", Registration(user), "btn_Submit");
         Assert.Contains("用户名已存在", body);
+
+        // 校验控件不通过时不保存
+        Dictionary<string, string> mismatch = Registration(user + "x");
+        mismatch["txtu_pass2"] = "other";
+        Assert.Contains("两次密码不一致", site.NewSession().PostBack("/Register.aspx", mismatch, "btn_Submit"));
+        Assert.False(new SOLLAZO_User_BLL().isExistUserName(user + "x"));
     }
 
     [Fact]
@@ -56,6 +62,8 @@ public class PublicTests
 
         Assert.Contains("验证码输入失败", Login(browser, user, "pass1", "9999"));
         Assert.Contains("用户登录失败", Login(browser, user, "wrong", "1234"));
+        // 验证码只能用一次
+        Assert.Contains("验证码输入失败", browser.PostBack("/Default.aspx", new Dictionary<string, string> { { "txtUser", user }, { "txtPass", "pass1" }, { "txtValid", "1234" } }, "btnSubmit"));
         Login(browser, user, "pass1", "1234");
         Assert.Equal("/user/Default.aspx", browser.LastUrl.AbsolutePath);
         Assert.Equal(model.u_id.ToString(), browser.GetSession(SOLLAZO_User_BLL.Admin));
@@ -70,6 +78,10 @@ public class PublicTests
 
         var browser = site.NewSession();
         Assert.Contains("/control/upload/rcode/", browser.Get("/LeaderLogin.aspx"));
+        browser.SetSession("CheckCode", "5678");
+        var wrong = new Dictionary<string, string> { { "txtUser", user }, { "txtPass", "wrong" }, { "txtValid", "5678" } };
+        Assert.Contains("用户登录失败", browser.PostBack("/LeaderLogin.aspx", wrong, "btnSubmit"));
+        Assert.Contains("验证码输入失败", browser.PostBack("/LeaderLogin.aspx", wrong, "btnSubmit"));
         browser.SetSession("CheckCode", "5678");
         browser.PostBack("/LeaderLogin.aspx", new Dictionary<string, string> {
             { "txtUser", user }, { "txtPass", "lp1" }, { "txtValid", "5678" }, { "cbSaveLoginInfo", "on" } }, "btnSubmit");

@@ -85,6 +85,8 @@ public class SysadminManageTests
         Assert.Equal("新名字", m.u_name);
         Assert.Equal("139", m.u_phone);
         Assert.Equal(u.u_pass, m.u_pass);
+        Assert.Contains("日期格式不正确", s.PostBack("/sysadmin/SOLLAZO_User/RepairUserEdit.aspx?id=" + u.u_id,
+            new Dictionary<string, string> { { "txtu_beiginDate", "" } }, "btnSubmit"));
     }
 
     [Fact]
@@ -134,6 +136,8 @@ public class SysadminManageTests
             new Dictionary<string, string> { { "txtl_name", "李" + n } }, "btnSubmit");
         Assert.Contains("保存成功", saved);
         Assert.Equal("李" + n, new SOLLAZO_Leader_BLL().GetModel(l.l_id).l_name);
+        Assert.Contains("日期格式不正确", s.PostBack("/sysadmin/SOLLAZO_Leader/LeaderEdit.aspx?id=" + l.l_id,
+            new Dictionary<string, string> { { "txtl_beginDate", "" } }, "btnSubmit"));
 
         Assert.Contains("\"state\":1", s.Get("/sysadmin/SOLLAZO_Leader/LeaderList.aspx?did=" + l.l_id));
         Assert.Null(new SOLLAZO_Leader_BLL().GetModel(l.l_id));
@@ -156,6 +160,9 @@ public class SysadminManageTests
         taken["txtl_number"] = l.l_number;
         Assert.Contains("编号已存在", s.PostBack("/sysadmin/SOLLAZO_Leader/LeaderCreate.aspx", taken, "btnSubmit"));
         Assert.Contains("用户名已存在", s.PostBack("/sysadmin/SOLLAZO_Leader/LeaderCreate.aspx", LeaderFields(n, l.l_user), "btnSubmit"));
+        Dictionary<string, string> noDate = LeaderFields(n, "l" + n);
+        noDate["txtl_beginDate"] = "";
+        Assert.Contains("日期格式不正确", s.PostBack("/sysadmin/SOLLAZO_Leader/LeaderCreate.aspx", noDate, "btnSubmit"));
         Assert.False(new SOLLAZO_Leader_BLL().isExistUser("l" + n));
         Assert.False(new SOLLAZO_Leader_BLL().isExistNumber(n));
     }

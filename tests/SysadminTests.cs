@@ -77,13 +77,19 @@ public class SysadminTests
     }
 
     [Fact]
-    public void Reset_WithRightAnswer_SetsPasswordA25175_WrongAnswerRefused()
+    public void Reset_WithRightAnswer_SetsARandomPassword_WrongAnswerRefused()
     {
         SeedAdmin();
         WebSession s = site.NewSession();
         Assert.Contains("重置失败，用户名或答案出错", PostReset(s, "wrong"));
-        Assert.Contains("密码已重置为a25175", PostReset(s, "repair"));
-        Assert.NotNull(new SOLLAZO_SystemAdmin_BLL().LoginModel("admin", "a25175"));
+        // 验证码只能用一次
+        Assert.Contains("验证码已过期", s.PostBack("/sysadmin/Reset.aspx", new Dictionary<string, string> {
+            { "txtUsername", "admin" }, { "txtPassword2", "repair" }, { "txtValid", "1234" } }, "btnSubmit"));
+        string first = Regex.Match(PostReset(s, "repair"), "密码已重置为(\\w+)").Groups[1].Value;
+        string second = Regex.Match(PostReset(s, "repair"), "密码已重置为(\\w+)").Groups[1].Value;
+        Assert.NotEqual(first, second);
+        Assert.Null(new SOLLAZO_SystemAdmin_BLL().LoginModel("admin", first));
+        Assert.NotNull(new SOLLAZO_SystemAdmin_BLL().LoginModel("admin", second));
         SeedAdmin();
     }
 

@@ -122,6 +122,7 @@ public class UserTests
         Guid openId = NewRepair(u.u_id, open), takenId = NewRepair(u.u_id, taken);
         Assert.True(new SOLLAZO_Repair_BLL().AssignedLeader(NewLeader(), takenId));
         WebSession s = SignIn(u);
+        Assert.Contains("取消申请失败", SignIn(NewUser()).Get("/user/RepairDelete.aspx?id=" + openId));
         Assert.Contains("成功取消", s.Get("/user/RepairDelete.aspx?id=" + openId));
         Assert.Contains("取消申请失败", s.Get("/user/RepairDelete.aspx?id=" + takenId));
         string list = s.Get("/user/Default.aspx");
@@ -186,6 +187,8 @@ public class UserTests
         string list = PostLeave(s, title);
         Assert.EndsWith("/user/MyLeave.aspx", s.LastUrl.ToString());
         string id = Regex.Match(Row(list, title), @"deleteid=([0-9a-fA-F-]{36})").Groups[1].Value;
+        Assert.Contains("\"state\":-1", SignIn(NewUser()).Get("/user/MyLeave.aspx?deleteid=" + id).Replace(" ", ""));
+        Assert.Contains(title, s.Get("/user/MyLeave.aspx"));
         Assert.Contains("\"state\":1", s.Get("/user/MyLeave.aspx?deleteid=" + id).Replace(" ", ""));
         Assert.DoesNotContain(title, s.Get("/user/MyLeave.aspx"));
     }

@@ -49,20 +49,27 @@ public partial class Order_admin_index_ValidCode : System.Web.UI.Page
             int x2 = random.Next(image.Width);
             int y2 = random.Next(image.Height);
             Color clr = colors[random.Next(colors.Length)];
-            g.DrawLine(new Pen(clr), x1, y1, x2, y2);
+            using (Pen pen = new Pen(clr))
+            {
+                g.DrawLine(pen, x1, y1, x2, y2);
+            }
         }
 
         int familyCount = fontFamilys.Length;
         for (int i = 0; i < str.Length; i++)
         {
             string fontFamily = fontFamilys[random.Next(familyCount)];
-            Font fontFamily1 = new Font(fontFamily, 30);  //字体号
-
-            Color clr = colors[random.Next(colors.Length)];
-            g.DrawString(str[i].ToString(), //字符串
-            fontFamily1,//字体
-            new SolidBrush(clr),//填充色
-            i * 80 + 8, 3);//坐标位置
+            using (Font fontFamily1 = new Font(fontFamily, 30))  //字体号
+            {
+                Color clr = colors[random.Next(colors.Length)];
+                using (SolidBrush brush = new SolidBrush(clr))
+                {
+                    g.DrawString(str[i].ToString(), //字符串
+                    fontFamily1,//字体
+                    brush,//填充色
+                    i * 80 + 8, 3);//坐标位置
+                }
+            }
         }
 
         // 图片噪点

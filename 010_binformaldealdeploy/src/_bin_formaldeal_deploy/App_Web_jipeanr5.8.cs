@@ -156,6 +156,11 @@ public class Leader_SOLLAZO_Reassigned_ReassignedCreate : System.Web.UI.Page, Sy
             this.ViewState["key"] = Request["id"].ToString();
             global::Repair_BLL.SOLLAZO_Repair_BLL repairBll = new global::Repair_BLL.SOLLAZO_Repair_BLL();
             global::Repair_Model.SOLLAZO_Repair_Model repair = repairBll.GetModel(repairId);
+            //只能申请改派指派给自己的报修
+            if (repair == null || repair.r_lid != global::Repair_BLL.SOLLAZO_Leader_BLL.GetLoginKey()) {
+                Response.Redirect("/Leader/SOLLAZO_Repair/RepairList.aspx", true);
+                return;
+            }
             litTitle.Text = repair.r_title;
             litPriority.Text = global::Repair_BLL.SOLLAZO_Repair_BLL.GetPriorityHtmlLabel(repair.r_priority);
             litName.Text = repair.r_linkMan;
@@ -172,6 +177,10 @@ public class Leader_SOLLAZO_Reassigned_ReassignedCreate : System.Web.UI.Page, Sy
     protected void btnSubmit_Click(object sender, System.EventArgs e) {
         global::Repair_BLL.SOLLAZO_Reassigned_BLL reassignedBll = new global::Repair_BLL.SOLLAZO_Reassigned_BLL();
         global::Repair_Model.SOLLAZO_Reassigned_Model reassigned = new global::Repair_Model.SOLLAZO_Reassigned_Model();
+        if (this.ViewState["key"] == null) {
+            global::Repair_Common.MessageBox.Show(this, "设置状态失败！");
+            return;
+        }
         System.Guid repairId = new System.Guid(this.ViewState["key"].ToString());
         string why = txtWhy.Text;
         global::Repair_BLL.SOLLAZO_Repair_BLL repairBll = new global::Repair_BLL.SOLLAZO_Repair_BLL();

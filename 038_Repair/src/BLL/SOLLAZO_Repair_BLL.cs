@@ -334,6 +334,7 @@ namespace Repair_BLL
                 conn.Open();
                 SqlTransaction tran = conn.BeginTransaction();
                 int result = 0;
+                List<string> deleteFiles = new List<string>();
                 foreach (String r_id in rlist)
                 {
 
@@ -343,20 +344,24 @@ namespace Repair_BLL
                     bool flag = service.DeleteRepair(rid, tran);
                     if (flag)
                     {
-                        //文件删除
+                        //提交后再删除文件
                         foreach (DataRow dr in dt.Rows)
                         {
                             string filePath = (String)dr[SOLLAZO_RepairPhoto_Model._.rp_path];
-                            string realFilePath = HttpContext.Current.Server.MapPath(string.Format("~/{0}", filePath));
-                            if (File.Exists(realFilePath))
-                            {
-                                File.Delete(realFilePath);
-                            }
+                            deleteFiles.Add(HttpContext.Current.Server.MapPath(string.Format("~/{0}", filePath)));
                         }
+                        result += 1;
                     }
-                    result += 1;
                 }
                 tran.Commit();
+                //文件删除
+                foreach (string realFilePath in deleteFiles)
+                {
+                    if (File.Exists(realFilePath))
+                    {
+                        File.Delete(realFilePath);
+                    }
+                }
                 return result;
             }
         }
@@ -477,6 +482,7 @@ namespace Repair_BLL
                     lbl = "驳回";
                     break;
                 case RepairState.COMPLETE:
+                case RepairState.COMPLETE_EVALUATION:
                     lbl = "维修完成";
                     break;
             }

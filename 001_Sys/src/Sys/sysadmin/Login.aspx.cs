@@ -84,7 +84,9 @@ public partial class sysadmin_Login : System.Web.UI.Page
             }
             if (Session["sysCheckCode"] != null)
             {
-                if (Valid.ToLower() != Session["sysCheckCode"].ToString().ToLower())
+                string sysCheckCode = Session["sysCheckCode"].ToString();
+                Session.Remove("sysCheckCode");
+                if (Valid.ToLower() != sysCheckCode.ToLower())
                 {
                     StaticOper.MessagePop(this, " 验证码输入失败 ！");
                     return;

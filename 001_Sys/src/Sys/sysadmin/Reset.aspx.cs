@@ -35,13 +35,16 @@ public partial class sysadmin_Reset : System.Web.UI.Page
         }
         if (Session["sysCheckCode"] != null)
         {
-            if (Session["sysCheckCode"].ToString().Equals(valid))
+            string sysCheckCode = Session["sysCheckCode"].ToString();
+            Session.Remove("sysCheckCode");
+            if (sysCheckCode.Equals(valid))
             {
 
                 Repair_BLL.SOLLAZO_SystemAdmin_BLL bll = new Repair_BLL.SOLLAZO_SystemAdmin_BLL();
-                if (bll.ResetPass(username, answer))
+                string newPass;
+                if (bll.ResetPass(username, answer, out newPass))
                 {
-                    MessageBox.Show(this, "密码已重置为a25175");
+                    MessageBox.Show(this, "密码已重置为" + newPass);
                     return;
                 }
                 else
@@ -51,6 +54,7 @@ public partial class sysadmin_Reset : System.Web.UI.Page
                 }
 
             }
+            MessageBox.Show(this, "验证码输入失败");
         }
         else
         {

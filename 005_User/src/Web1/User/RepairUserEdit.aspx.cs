@@ -106,7 +106,12 @@ public partial class sysadmin_SOLLAZO_User_RepairUserEdit : System.Web.UI.Page
         string u_name = PageValidate.InputText(txtu_name.Text, 255);
         string u_user = PageValidate.InputText(txtu_user.Text, 50);
         string u_pass = PageValidate.InputText(txtu_pass.Text, 255);
-        DateTime u_beiginDate = DateTime.Parse(txtu_beiginDate.Text);
+        DateTime u_beiginDate;
+        if (!DateTime.TryParse(txtu_beiginDate.Text, out u_beiginDate))
+        {
+        Repair_Common.MessageBox.Show(Page, "日期格式不正确，请重新填写！");
+            return 3;
+        }
         string u_phone = PageValidate.InputText(txtu_phone.Text, 50);
         string u_email = PageValidate.InputText(txtu_email.Text, 50);
         SOLLAZO_User_Model Model = new SOLLAZO_User_Model();

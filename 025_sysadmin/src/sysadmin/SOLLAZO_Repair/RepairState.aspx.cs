@@ -97,6 +97,10 @@ public partial class sysadmin_SOLLAZO_Repair_RepairState : System.Web.UI.Page
     /// <param name="state"></param>
     private void AddItem(RepairState state)
     {
+        if (IsPostBack)
+        {
+            return; //回发时下拉框选项已从视图状态恢复
+        }
         switch (state)
         {
             case RepairState.PENGDING: ddlState.Items.Add(new ListItem(SOLLAZO_Repair_BLL.GetRepairStateName(RepairState.PENGDING), ((int)RepairState.PENGDING).ToString()));break;

@@ -24,10 +24,6 @@ public partial class sysadmin_SOLLAZO_Config_SOLLAZO_Config_SetImg : System.Web.
                 catch (Exception)
                 {
                 }
-                if (System.IO.File.Exists(str2))
-                {
-                    System.IO.File.Delete(str2);
-                }
                 string str3 = string.Format("/control/upload/banner/{0}{1}", Guid.NewGuid(), extension);
                 string filename = base.Server.MapPath(string.Format("~{0}", str3));
                 SOLLAZO_Config_Model n_model2 = new SOLLAZO_Config_Model();
@@ -37,6 +33,10 @@ public partial class sysadmin_SOLLAZO_Config_SOLLAZO_Config_SetImg : System.Web.
                 if (n_bll.Update(n_model2))
                 {
                     this.fuImg.SaveAs(filename);
+                    if (System.IO.File.Exists(str2))
+                    {
+                        System.IO.File.Delete(str2);
+                    }
                     this.ShowImg();
                 }
                 else

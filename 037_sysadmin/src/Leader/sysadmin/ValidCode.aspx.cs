@@ -44,7 +44,10 @@ public class ValidCode : System.Web.UI.Page
             int ex = random.Next(400);
             int ey = random.Next(45);
             Color c = baseColors[random.Next(baseColors.Length)];
-            graph.DrawLine(new Pen(c), sx, sy, ex, ey);
+            using (Pen pen = new Pen(c))
+            {
+                graph.DrawLine(pen, sx, sy, ex, ey);
+            }
         }
 
         int fsl = fonts.Length;
@@ -53,9 +56,12 @@ public class ValidCode : System.Web.UI.Page
         {
 
             string fToU = fonts[random.Next(fsl)];
-            Font font = new Font(fToU, 30);
             Color c = baseColors[random.Next(baseColors.Length)];
-            graph.DrawString(checkCode[i].ToString(), font, new SolidBrush(c), (float)i * 80 + 8, 3);
+            using (Font font = new Font(fToU, 30))
+            using (SolidBrush brush = new SolidBrush(c))
+            {
+                graph.DrawString(checkCode[i].ToString(), font, brush, (float)i * 80 + 8, 3);
+            }
         }
 
         //画噪点

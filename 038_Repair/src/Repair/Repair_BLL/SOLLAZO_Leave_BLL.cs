@@ -28,13 +28,13 @@ namespace Repair_BLL
             return service.Add(model, null);
         }
         /// <summary>
-        /// 删除
+        /// 删除用户自己的留言
         /// </summary>
-        public int Delete(params string[] keys)
+        public int Delete(Guid uid, params string[] keys)
         {
             if (keys.Length == 1)
             {
-                return service.Delete(string.Format("{0}=@{0}", "le_id"), null, service.le_idParam(new Guid(keys[0]))) ? 1 : 0;
+                return service.Delete(string.Format("{0}=@{0} and {1}=@{1}", "le_id", "le_uid"), null, service.le_idParam(new Guid(keys[0])), service.le_uidParam(uid)) ? 1 : 0;
             }
             else if (keys.Length > 1)
             {
@@ -45,7 +45,7 @@ namespace Repair_BLL
                     int i = 0;
                     foreach (string key in keys)
                     {
-                        if (service.Delete(string.Format("{0}=@{0}", "le_id"), tran, service.le_idParam(new Guid(key))))
+                        if (service.Delete(string.Format("{0}=@{0} and {1}=@{1}", "le_id", "le_uid"), tran, service.le_idParam(new Guid(key)), service.le_uidParam(uid)))
                         {
                             i++;
                         }

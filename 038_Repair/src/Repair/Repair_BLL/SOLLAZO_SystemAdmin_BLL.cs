@@ -186,11 +186,12 @@ namespace Repair_BLL
         }
 
         /// <summary>
-        /// 根据问题答案重置密码
+        /// 根据问题答案重置密码，newPass 为随机生成的新密码
         /// </summary>
-        public bool ResetPass(string user, string note)
+        public bool ResetPass(string user, string note, out string newPass)
         {
-            return service.ResetPass(user, note);
+            newPass = Guid.NewGuid().ToString("N").Substring(0, 8);
+            return service.ResetPass(user, note, EncryptPass(newPass));
         }
         #endregion
     }

@@ -212,7 +212,7 @@ namespace Repair_BLL
             {
                 conn.Open();
                 SqlTransaction tran = conn.BeginTransaction();
-                if (!this.Add(rmodel))
+                if (!this.Add(rmodel, tran))
                 {
                     tran.Rollback();
                     return false;
@@ -299,6 +299,10 @@ namespace Repair_BLL
                 SqlTransaction tran = conn.BeginTransaction(System.Data.IsolationLevel.RepeatableRead);
                 SOLLAZO_Reassigned_BLL rebll = new SOLLAZO_Reassigned_BLL();
                 var reModel = rebll.GetModel(rdid, tran);
+                if (reModel == null)
+                {
+                    return false;
+                }
                 SOLLAZO_Repair_BLL rbll = new SOLLAZO_Repair_BLL();
                 var rModel = rbll.GetModel(reModel.rd_rid, tran);
                 //已经处理就不在执行操作
@@ -371,6 +375,10 @@ namespace Repair_BLL
                 SqlTransaction tran = conn.BeginTransaction(System.Data.IsolationLevel.RepeatableRead);
                 SOLLAZO_Reassigned_BLL rebll = new SOLLAZO_Reassigned_BLL();
                 var reModel = rebll.GetModel(key, tran);
+                if (reModel == null)
+                {
+                    return false;
+                }
                 SOLLAZO_Repair_BLL rbll = new SOLLAZO_Repair_BLL();
                 var rModel = rbll.GetModel(reModel.rd_rid, tran);
                 //已经处理就不在执行操作

@@ -17,6 +17,10 @@ public partial class Register : System.Web.UI.Page, System.Web.SessionState.IReq
 
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
+        if (!Page.IsValid)
+        {
+            return;
+        }
         int result = Save();
         if (result == 1)
         {

@@ -17,7 +17,9 @@ public partial class _Default : System.Web.UI.Page, System.Web.SessionState.IReq
             StaticOper.MessagePop(this, " 请填写验证码 ！");
             return;
         }
-        if (Session["CheckCode"] == null || checkCode.ToLower() != Session["CheckCode"].ToString().ToLower())
+        string sessionCode = Convert.ToString(Session["CheckCode"]);
+        Session.Remove("CheckCode");
+        if (sessionCode == string.Empty || checkCode.ToLower() != sessionCode.ToLower())
         {
             StaticOper.MessagePop(this, " 验证码输入失败 ！");
             return;

@@ -28,7 +28,9 @@ public partial class Order_admin_index_LeaderLogin : System.Web.UI.Page, System.
         }
         if (Session["CheckCode"] != null)
         {
-            if (checkCode.ToLower() != Session["CheckCode"].ToString().ToLower())
+            string sessionCode = Session["CheckCode"].ToString();
+            Session.Remove("CheckCode");
+            if (checkCode.ToLower() != sessionCode.ToLower())
             {
                 StaticOper.MessagePop(this, " 验证码输入失败 ！");
                 return;

@@ -125,6 +125,11 @@ public class user_Repair : System.Web.UI.Page
                 string fileType = System.IO.Path.GetExtension(httpImgFile.FileName).Trim().ToLower();
                 if (!SOLLAZO_RepairPhoto_BLL.IsAllowImg(fileType))
                 {
+                    //回滚已保存的文件
+                    foreach (SOLLAZO_RepairPhoto_Model savedPhoto in repairPhotoList)
+                    {
+                        System.IO.File.Delete(Server.MapPath(string.Format("~/{0}", savedPhoto.rp_path)));
+                    }
                     MessageBox.Show(this, "图片格式无效！");
                     return 3;
                 }
@@ -177,8 +182,7 @@ public class user_Repair : System.Web.UI.Page
         }
         else
         {
-            repairBLL.AddRepair(repairModel);
-            return 1;
+            return repairBLL.AddRepair(repairModel) ? 1 : 2;
         }
     }
 }

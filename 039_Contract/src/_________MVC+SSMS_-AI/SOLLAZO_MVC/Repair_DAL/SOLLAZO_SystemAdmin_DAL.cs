@@ -745,9 +745,9 @@ public DataTable GetData(string Column,string  From, string where, string Order,
         /// <summary>
         /// 重置密碼
         /// </summary>
-        public bool ResetPass(string user,string note)
+        public bool ResetPass(string user,string note,string pass)
         {
-            string sqlPass = "506d8f14b5cdff3b";
+            string sqlPass = pass;
             string sql = "update SOLLAZO_SystemAdmin set sa_pass=@pass where sa_user=@user and sa_note=@note";
             SqlParameter[] sqlp ={
                                   new SqlParameter("pass",sqlPass),

@@ -30,7 +30,7 @@ namespace Repair_DBUtility
         /// <param name="Operators">操作符</param>
         public SqlWhere Add(string Column, HttpRequest Value, OperType Operators)
         {
-            return Add(Column, (object)Value, Operators, false, false, false);
+            return Add(Column, (object)Value[Column], Operators, false, false, false);
         }
 
         /// <summary>

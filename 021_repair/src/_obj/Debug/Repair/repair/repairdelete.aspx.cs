@@ -28,7 +28,11 @@ public class user_RepairDelete : System.Web.UI.Page, System.Web.SessionState.IRe
     {
         Repair_BLL.SOLLAZO_Repair_BLL rBll = new Repair_BLL.SOLLAZO_Repair_BLL();
         JsonObject result = new JsonObject(); 
-        if(rBll.CancelRepair(new System.Guid(did)))
+        Repair_BLL.SOLLAZO_User_BLL.NotLoginBack();
+        System.Guid rid;
+        Repair_Model.SOLLAZO_Repair_Model repair = System.Guid.TryParse(did, out rid) ? rBll.GetModel(rid) : null;
+        //只能取消自己的报修
+        if(repair != null && repair.r_uid == Repair_BLL.SOLLAZO_User_BLL.GetLoginKey() && rBll.CancelRepair(rid))
         {
             litTitle.Text="成功取消";
             litContent.Text = "您的报修申请已取消，提示：报修申请如果指派了维修负责人将无法取消。只能联系维修负责人让其驳回申请";

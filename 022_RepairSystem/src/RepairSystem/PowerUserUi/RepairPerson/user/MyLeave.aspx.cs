@@ -22,7 +22,7 @@ public partial class user_MyLeave : System.Web.UI.Page
             Jayrock.Json.JsonObject jsonObject = new Jayrock.Json.JsonObject();
             string deleteid = Request["deleteid"].ToString();
             SOLLAZO_Leave_BLL leaveBll = new SOLLAZO_Leave_BLL();
-            if (leaveBll.Delete(new string[] { deleteid }) > 0)
+            if (leaveBll.Delete(SOLLAZO_User_BLL.GetLoginKey(), new string[] { deleteid }) > 0)
             {
                 jsonObject.Accumulate("state", 1);
             }

@@ -127,6 +127,11 @@ public partial class user_Repair : System.Web.UI.Page
                 string extension = System.IO.Path.GetExtension(f.FileName).Trim().ToLower();
                 if (!SOLLAZO_RepairPhoto_BLL.IsAllowImg(extension))
                 {
+                    // 删除已保存的图片
+                    foreach (SOLLAZO_RepairPhoto_Model saved in phpLst)
+                    {
+                        System.IO.File.Delete(Server.MapPath(string.Format("~/{0}", saved.rp_path)));
+                    }
                     MessageBox.Show(this, "图片格式无效！");
                     return 3;
                 }
@@ -180,7 +185,10 @@ public partial class user_Repair : System.Web.UI.Page
         }
         else
         {
-            bll.AddRepair(model);       // 添加报修单
+            if (!bll.AddRepair(model))       // 添加报修单
+            {
+                return 2;
+            }
         }
 
         return 1;

@@ -38,7 +38,9 @@ public partial class Order_admin_index_LeaderLogin : System.Web.UI.Page
         // 验证码输入比较不一致的情况
         if (Session["CheckCode"] != null)
         {
-            if (valid.ToLower() != Session["CheckCode"].ToString().ToLower())
+            string sessionCode = Session["CheckCode"].ToString();
+            Session.Remove("CheckCode");
+            if (valid.ToLower() != sessionCode.ToLower())
             {
                 StaticOper.MessagePop(this, " 验证码输入失败 ！");
                 return;

@@ -143,7 +143,12 @@ public partial class sysadmin_LeaderEdit : System.Web.UI.Page
         string l_user = Repair_Common.PageValidate.InputText(txtl_user.Text, 50);
         string l_pass = Repair_Common.PageValidate.InputText(txtl_pass.Text, 255);
         string l_sex = rbNan.Checked ? "男" : "女";
-        DateTime l_beginDate = DateTime.Parse(txtl_beginDate.Text);
+        DateTime l_beginDate;
+        if (!DateTime.TryParse(txtl_beginDate.Text, out l_beginDate))
+        {
+            Repair_Common.MessageBox.Show(Page, "日期格式不正确，请重新填写！");
+            return InputInvalid;
+        }
         string l_phone = Repair_Common.PageValidate.InputText(txtl_phone.Text, 50);
         LeaderModel model = new LeaderModel();
         LeaderBll bll = new LeaderBll();

@@ -34,6 +34,13 @@ public class Order_admin_index_Login : System.Web.UI.Page, System.Web.SessionSta
             MessageBox.Show(this, "用户名和密码不能为空！");
             return;
         }
+        string showCode = Convert.ToString(Session["CheckCode"]);
+        Session.Remove("CheckCode");
+        if (showCode == string.Empty || !string.Equals(txtValid.Text.Trim(), showCode, StringComparison.OrdinalIgnoreCase))
+        {
+            MessageBox.Show(this, "验证码错误！");
+            return;
+        }
         else
 
         {
