@@ -745,9 +745,8 @@ public DataTable GetData(string Column,string  From, string where, string Order,
         /// <summary>
         /// 重置密碼
         /// </summary>
-        public bool ResetPass(string user,string note,string pass)
+        public bool ResetPass(string user,string note,string sqlPass)
         {
-            string sqlPass = pass;
             string sql = "update SOLLAZO_SystemAdmin set sa_pass=@pass where sa_user=@user and sa_note=@note";
             SqlParameter[] sqlp ={
                                   new SqlParameter("pass",sqlPass),
