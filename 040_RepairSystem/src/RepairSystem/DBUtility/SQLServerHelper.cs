@@ -90,7 +90,7 @@ namespace Repair_DBUtility
         }
 
         /// <summary>
-        /// 打开连接执行命令，执行后移除参数（参数对象会被重复使用）
+        /// 打开连接执行命令，执行后（出错时也）移除参数（参数对象会被重复使用）
         /// </summary>
         private static T Run<T>(string connString, CommandType cmdType, string cmdText, SqlParameter[] param, Func<SqlCommand, T> execute)
         {
@@ -98,10 +98,15 @@ namespace Repair_DBUtility
             using (SqlCommand cmd = new SqlCommand(cmdText, conn))
             {
                 PrepareCommand(cmd, cmdType, param);
-                conn.Open();
-                T val = execute(cmd);
-                cmd.Parameters.Clear();
-                return val;
+                try
+                {
+                    conn.Open();
+                    return execute(cmd);
+                }
+                finally
+                {
+                    cmd.Parameters.Clear();
+                }
             }
         }
 
@@ -113,9 +118,14 @@ namespace Repair_DBUtility
             using (SqlCommand cmd = new SqlCommand(cmdText, tran.Connection, tran))
             {
                 PrepareCommand(cmd, cmdType, param);
-                T val = execute(cmd);
-                cmd.Parameters.Clear();
-                return val;
+                try
+                {
+                    return execute(cmd);
+                }
+                finally
+                {
+                    cmd.Parameters.Clear();
+                }
             }
         }
     }
