@@ -109,7 +109,7 @@ public partial class sysadmin_SOLLAZO_User_RepairUserEdit : System.Web.UI.Page
         DateTime u_beiginDate;
         if (!DateTime.TryParse(txtu_beiginDate.Text, out u_beiginDate))
         {
-        Repair_Common.MessageBox.Show(Page, "日期格式不正确，请重新填写！");
+            Repair_Common.MessageBox.Show(Page, "日期格式不正确，请重新填写！");
             return 3;
         }
         string u_phone = PageValidate.InputText(txtu_phone.Text, 50);
