@@ -26,11 +26,11 @@ namespace Repair_DBUtility
         /// 添加查询条件,自动生成参数，如果是个参数化查询，调另外的函数,默认与的关心,此函数在与重复使用很方便
         /// </summary>
         /// <param name="Column">查询的列</param>
-        /// <param name="Value">请求</param>
+        /// <param name="Request">请求</param>
         /// <param name="Operators">操作符</param>
-        public SqlWhere Add(string Column, HttpRequest Value, OperType Operators)
+        public SqlWhere Add(string Column, HttpRequest Request, OperType Operators)
         {
-            return Add(Column, (object)Value[Column], Operators, false, false, false);
+            return Add(Column, Request[Column], Operators, false, false, false);
         }
 
         /// <summary>
