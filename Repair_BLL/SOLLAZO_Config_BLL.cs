@@ -72,8 +72,8 @@ namespace Repair_BLL
                     Conn.Open();
                     SqlTransaction Tran = Conn.BeginTransaction();
                     int result = 0;
-                    foreach (String m_id in keys)
-                        if (Delete(new Guid(m_id), Tran))
+                    foreach (String key in keys)
+                        if (Delete(new Guid(key), Tran))
                             result += 1;
                     Tran.Commit();
                     return result;
