@@ -59,8 +59,8 @@ namespace Repair_BLL
                     Conn.Open();
                     SqlTransaction Tran = Conn.BeginTransaction();
                     int result = 0;
-                    foreach (String m_id in keys)
-                        if (Delete(new Guid(m_id), Tran))
+                    foreach (String key in keys)
+                        if (Delete(new Guid(key), Tran))
                             result += 1;
                     Tran.Commit();
                     return result;
@@ -745,10 +745,10 @@ namespace Repair_BLL
         /// <summary>
         /// 组长的工单数量统计
         /// </summary>
-        /// <returns>rid 组长编号</returns>
-        public int GetStatePendingNumber(Guid rid)
+        /// <returns>lid 组长编号</returns>
+        public int GetStatePendingNumber(Guid lid)
         {
-            return service.GetStatePendingNumber(rid);
+            return service.GetStatePendingNumber(lid);
         }
 
         /// <summary>
@@ -855,11 +855,11 @@ namespace Repair_BLL
         /// <summary>
         /// 差评统计
         /// </summary>
-        /// <param name="p"></param>
+        /// <param name="top"></param>
         /// <returns></returns>
-        public DataTable BadEvaluation(int p)
+        public DataTable BadEvaluation(int top)
         {
-            return service.BadEvaluation(p);
+            return service.BadEvaluation(top);
         }
 
         /// <summary>
