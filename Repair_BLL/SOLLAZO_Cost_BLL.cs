@@ -251,12 +251,12 @@ namespace Repair_BLL
         /// <summary>
         /// 根据费用类别返回类别的描述
         /// </summary>
-        /// <param name="clss"></param>
+        /// <param name="costClass"></param>
         /// <returns></returns>
-        public static string GetCostClassName(int clss)
+        public static string GetCostClassName(int costClass)
         {
             string str = string.Empty;
-            switch ((CostClass)clss)
+            switch ((CostClass)costClass)
             {
                 case CostClass.QI_TA:
                     str = "其他费用";
