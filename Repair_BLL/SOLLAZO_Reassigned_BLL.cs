@@ -60,9 +60,9 @@ namespace Repair_BLL
                     conn.Open();
                     SqlTransaction tran = conn.BeginTransaction();
                     int count = 0;
-                    foreach (string num in keys)
+                    foreach (string key in keys)
                     {
-                        bool flag = Delete(new Guid(num), tran);
+                        bool flag = Delete(new Guid(key), tran);
                         if (flag) count++;
                     }
                     tran.Commit();
@@ -261,13 +261,12 @@ namespace Repair_BLL
         /// <summary>
         /// 获取改派状态标签
         /// </summary>
-        /// <param name="p"></param>
+        /// <param name="state"></param>
         /// <returns></returns>
-        public static string GetStateHtmlLabel(int p)
+        public static string GetStateHtmlLabel(int state)
         {
             string ret = string.Empty;
-            ReassignedState r = (ReassignedState)p;
-            switch (r)
+            switch ((ReassignedState)state)
             {
                 case ReassignedState.WEI_CHA_KAN:
                     ret = "<span class=' text-danger'>未查看</span>";
@@ -428,16 +427,16 @@ namespace Repair_BLL
         /// <summary>
         /// 删除改派并更新维修单状态为默认
         /// </summary>
-        /// <param name="rid"></param>
+        /// <param name="rdid"></param>
         /// <returns></returns>
-        public bool DeleteReassigned(Guid rid)
+        public bool DeleteReassigned(Guid rdid)
         {
             using (SqlConnection conn = new SqlConnection(WebConnection.ConnectionString))
             {
                 conn.Open();
                 SqlTransaction tran = conn.BeginTransaction(System.Data.IsolationLevel.RepeatableRead);
                 SOLLAZO_Reassigned_BLL rebll = new SOLLAZO_Reassigned_BLL();
-                Repair_Model.SOLLAZO_Reassigned_Model reModel = rebll.GetModel(rid, tran);
+                Repair_Model.SOLLAZO_Reassigned_Model reModel = rebll.GetModel(rdid, tran);
                 //已经处理就不在执行操作
                 if (reModel.rd_state != (int)ReassignedState.WEI_CHA_KAN)
                 {
@@ -446,7 +445,7 @@ namespace Repair_BLL
                 }
 
                 //删除改派
-                if (!this.Delete(rid, tran))
+                if (!this.Delete(rdid, tran))
                 {
                     tran.Rollback();
                     return false;
