@@ -62,9 +62,9 @@ namespace Repair_BLL
                     conn.Open();
                     SqlTransaction tran = conn.BeginTransaction();
                     int count = 0;
-                    foreach (string num in keys)
+                    foreach (string key in keys)
                     {
-                        bool flag = Delete(new Guid(num), tran);
+                        bool flag = Delete(new Guid(key), tran);
                         if (flag) count++;
                     }
                     tran.Commit();
@@ -266,13 +266,12 @@ namespace Repair_BLL
         /// <summary>
         /// 获取验证状态
         /// </summary>
-        /// <param name="evaluation"></param>
+        /// <param name="verify"></param>
         /// <returns></returns>
-        public static string GetValidHtmlLabel(int evaluation)
+        public static string GetValidHtmlLabel(int verify)
         {
             string ret = string.Empty;
-            UserVerify u = (UserVerify)evaluation;
-            switch (u)
+            switch ((UserVerify)verify)
             {
                 case UserVerify.NOT_VERRIFY:
                     ret = "<span class=\'label label-danger\'>未审核</span>";
@@ -361,9 +360,9 @@ namespace Repair_BLL
             {
 
                 string LoginPage = StaticOper.ResolveUrl("/Default.aspx");
-                string mag = "登陆超时，请重新登陆！";
-                string s = ("<Script Language='JavaScript'>" + ("if ( window.confirm('" + (mag + ("！')) { top.location.href='" + (LoginPage + ("\' }else{ top.location.href=\'" + (LoginPage + "\' } </script>")))))));
-                HttpContext.Current.Response.Write(s);
+                string message = "登陆超时，请重新登陆！";
+                string script = "<Script Language='JavaScript'>if ( window.confirm('" + message + "！')) { top.location.href='" + LoginPage + "' }else{ top.location.href='" + LoginPage + "' } </script>";
+                HttpContext.Current.Response.Write(script);
                 HttpContext.Current.Response.End();
             }
         }
@@ -377,9 +376,9 @@ namespace Repair_BLL
             {
 
                 string LoginPage = StaticOper.ResolveUrl("/Default.aspx");
-                string mag = "登陆超时，请重新登陆！";
-                string s = ("<Script Language='JavaScript'>" + ("if ( window.confirm('" + (mag + ("！')) { top.location.href='" + (LoginPage + ("\' }else{ top.location.href=\'" + (LoginPage + "\' } </script>")))))));
-                HttpContext.Current.Response.Write(s);
+                string message = "登陆超时，请重新登陆！";
+                string script = "<Script Language='JavaScript'>if ( window.confirm('" + message + "！')) { top.location.href='" + LoginPage + "' }else{ top.location.href='" + LoginPage + "' } </script>";
+                HttpContext.Current.Response.Write(script);
                 HttpContext.Current.Response.End();
             }
         }
@@ -412,8 +411,8 @@ namespace Repair_BLL
         {
             HttpContext.Current.Session[Admin] = null;
             string LoginPage = StaticOper.ResolveUrl("/Default.aspx");
-            string s = ("<Script Language='JavaScript'>" + (" top.location.href='" + (LoginPage + "'  </script>")));
-            HttpContext.Current.Response.Write(s);
+            string script = "<Script Language='JavaScript'> top.location.href='" + LoginPage + "'  </script>";
+            HttpContext.Current.Response.Write(script);
             HttpContext.Current.Response.End();
         }
 
