@@ -445,7 +445,7 @@ namespace Repair_BLL
         /// 验证组数量
         /// </summary>
         /// <returns></returns>
-        public DataTable VerifyGruopNumber()
+        public DataTable VerifyGroupNumber()
         {
             return service.VerifyGroupNumber();
         }

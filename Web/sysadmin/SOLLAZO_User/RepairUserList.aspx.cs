@@ -51,7 +51,7 @@ public class sysadmin_SOLLAZO_User_RepairUserList : System.Web.UI.Page
     private void VerifyGruopNumber()
     {
         SOLLAZO_User_BLL SOLLAZO_User_BLL = new SOLLAZO_User_BLL();
-        DataTable dataTable = SOLLAZO_User_BLL.VerifyGruopNumber();
+        DataTable dataTable = SOLLAZO_User_BLL.VerifyGroupNumber();
         foreach (DataRow dataRow in dataTable.Rows)
         {
             Repair_Model.UserVerify verify = (Repair_Model.UserVerify)(int)dataRow["u_verify"];
