@@ -169,66 +169,66 @@ namespace Repair_DAL
         public bool Add(SOLLAZO_Leave_Model model, SqlTransaction tran)
         {
             List<SqlParameter> param = new List<SqlParameter>();
-            List<string> toInsertFlags = new List<string>();
+            List<string> columns = new List<string>();
             
             if (model.IsAssignment_le_id)
             {
-                toInsertFlags.Add(le_id);
-                param.Add(le_idParam(model.DBNull_le_id ? System.Convert.DBNull : (object)model.le_id));    
+                columns.Add(le_id);
+                param.Add(le_idParam(model.DBNull_le_id ? System.Convert.DBNull : model.le_id));    
             }
             if (model.IsAssignment_le_title)
             {
-                toInsertFlags.Add(le_title);
+                columns.Add(le_title);
                 param.Add(le_titleParam(model.DBNull_le_title ? System.Convert.DBNull : model.le_title));    
             }
             if (model.IsAssignment_le_uid)
             {
-                toInsertFlags.Add(le_uid);
-                param.Add(le_uidParam(model.DBNull_le_uid ? System.Convert.DBNull : (object)model.le_uid));    
+                columns.Add(le_uid);
+                param.Add(le_uidParam(model.DBNull_le_uid ? System.Convert.DBNull : model.le_uid));    
             }
             if (model.IsAssignment_le_phone)
             {
-                toInsertFlags.Add(le_phone);
+                columns.Add(le_phone);
                 param.Add(le_phoneParam(model.DBNull_le_phone ? System.Convert.DBNull : model.le_phone));    
             }
             if (model.IsAssignment_le_name)
             {
-                toInsertFlags.Add(le_name);
+                columns.Add(le_name);
                 param.Add(le_nameParam(model.DBNull_le_name ? System.Convert.DBNull : model.le_name));    
             }
             if (model.IsAssignment_le_time1)
             {
-                toInsertFlags.Add(le_time1);
-                param.Add(le_time1Param(model.DBNull_le_time1 ? System.Convert.DBNull : (object)model.le_time1));    
+                columns.Add(le_time1);
+                param.Add(le_time1Param(model.DBNull_le_time1 ? System.Convert.DBNull : model.le_time1));    
             }
             if (model.IsAssignment_le_time2)
             {
-                toInsertFlags.Add(le_time2);
-                param.Add(le_time2Param(model.DBNull_le_time2 ? System.Convert.DBNull : (object)model.le_time2));    
+                columns.Add(le_time2);
+                param.Add(le_time2Param(model.DBNull_le_time2 ? System.Convert.DBNull : model.le_time2));    
             }
             if (model.IsAssignment_le_remark)
             {
-                toInsertFlags.Add(le_remark);
+                columns.Add(le_remark);
                 param.Add(le_remarkParam(model.DBNull_le_remark ? System.Convert.DBNull : model.le_remark));    
             }
             if (model.IsAssignment_le_cdate)
             {
-                toInsertFlags.Add(le_cdate);
-                param.Add(le_cdateParam(model.DBNull_le_cdate ? System.Convert.DBNull : (object)model.le_cdate));    
+                columns.Add(le_cdate);
+                param.Add(le_cdateParam(model.DBNull_le_cdate ? System.Convert.DBNull : model.le_cdate));    
             }
             if (model.IsAssignment_le_udate)
             {
-                toInsertFlags.Add(le_udate);
-                param.Add(le_udateParam(model.DBNull_le_udate ? System.Convert.DBNull : (object)model.le_udate));    
+                columns.Add(le_udate);
+                param.Add(le_udateParam(model.DBNull_le_udate ? System.Convert.DBNull : model.le_udate));    
             }
 			
             StringBuilder sb = new StringBuilder();
             sb.Append("INSERT INTO ");
             sb.Append(TableName);
             sb.Append('(');
-            sb.Append(String.Join(",", toInsertFlags.ToArray()));
+            sb.Append(String.Join(",", columns.ToArray()));
             sb.Append(") VALUES (");
-            foreach (string value in toInsertFlags)
+            foreach (string value in columns)
             {
                 sb.Append('@');
                 sb.Append(value);
@@ -266,7 +266,7 @@ namespace Repair_DAL
             if (model.IsAssignment_le_uid)
             {
                 sb.Append(string.Format("{0} = @{0},",le_uid));
-                param.Add(le_uidParam(model.DBNull_le_uid ? System.Convert.DBNull : (object)model.le_uid));
+                param.Add(le_uidParam(model.DBNull_le_uid ? System.Convert.DBNull : model.le_uid));
             }
             if (model.IsAssignment_le_phone)
             {
@@ -281,12 +281,12 @@ namespace Repair_DAL
             if (model.IsAssignment_le_time1)
             {
                 sb.Append(string.Format("{0} = @{0},",le_time1));
-                param.Add(le_time1Param(model.DBNull_le_time1 ? System.Convert.DBNull : (object)model.le_time1));
+                param.Add(le_time1Param(model.DBNull_le_time1 ? System.Convert.DBNull : model.le_time1));
             }
             if (model.IsAssignment_le_time2)
             {
                 sb.Append(string.Format("{0} = @{0},",le_time2));
-                param.Add(le_time2Param(model.DBNull_le_time2 ? System.Convert.DBNull : (object)model.le_time2));
+                param.Add(le_time2Param(model.DBNull_le_time2 ? System.Convert.DBNull : model.le_time2));
             }
             if (model.IsAssignment_le_remark)
             {
@@ -296,12 +296,12 @@ namespace Repair_DAL
             if (model.IsAssignment_le_cdate)
             {
                 sb.Append(string.Format("{0} = @{0},",le_cdate));
-                param.Add(le_cdateParam(model.DBNull_le_cdate ? System.Convert.DBNull : (object)model.le_cdate));
+                param.Add(le_cdateParam(model.DBNull_le_cdate ? System.Convert.DBNull : model.le_cdate));
             }
             if (model.IsAssignment_le_udate)
             {
                 sb.Append(string.Format("{0} = @{0},",le_udate));
-                param.Add(le_udateParam(model.DBNull_le_udate ? System.Convert.DBNull : (object)model.le_udate));
+                param.Add(le_udateParam(model.DBNull_le_udate ? System.Convert.DBNull : model.le_udate));
             }
             sb = sb.Length > 0 ? sb.Remove(sb.Length - 1, 1) : sb;
             sb.Append(" Where le_id=@le_id  ");
@@ -348,8 +348,7 @@ namespace Repair_DAL
         /// <returns></returns>
         public string GetAllColumn()
         {
-			string result = "le_id, le_title, le_uid, le_phone, le_name, le_time1, le_time2, le_remark, le_index, le_cdate, le_udate";
-            return result;
+			return "le_id, le_title, le_uid, le_phone, le_name, le_time1, le_time2, le_remark, le_index, le_cdate, le_udate";
         }
 
         /// <summary>
@@ -363,8 +362,7 @@ namespace Repair_DAL
         /// <returns></returns>
         public DataTable CursorPageingQuery(string execSql, int pageindex, int pagesize, out int pageCount, out int recoredcount)
         {
-            DataTable result = this.CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
-            return result;
+            return this.CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
         }
 
         /// <summary>

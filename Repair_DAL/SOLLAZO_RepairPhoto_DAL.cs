@@ -78,36 +78,36 @@ namespace Repair_DAL
         public bool Add(SOLLAZO_RepairPhoto_Model model, SqlTransaction tran)
         {
             List<SqlParameter> param = new List<SqlParameter>();
-            List<string> toInsertFlags = new List<string>();
+            List<string> columns = new List<string>();
             
             if (model.IsAssignment_rp_id)
             {
-                toInsertFlags.Add(rp_id);
-                param.Add(rp_idParam(model.DBNull_rp_id ? System.Convert.DBNull : (object)model.rp_id));    
+                columns.Add(rp_id);
+                param.Add(rp_idParam(model.DBNull_rp_id ? System.Convert.DBNull : model.rp_id));    
             }
             if (model.IsAssignment_rp_path)
             {
-                toInsertFlags.Add(rp_path);
+                columns.Add(rp_path);
                 param.Add(rp_pathParam(model.DBNull_rp_path ? System.Convert.DBNull : model.rp_path));    
             }
             if (model.IsAssignment_rp_rid)
             {
-                toInsertFlags.Add(rp_rid);
-                param.Add(rp_ridParam(model.DBNull_rp_rid ? System.Convert.DBNull : (object)model.rp_rid));    
+                columns.Add(rp_rid);
+                param.Add(rp_ridParam(model.DBNull_rp_rid ? System.Convert.DBNull : model.rp_rid));    
             }
             if (model.IsAssignment_rp_cdate)
             {
-                toInsertFlags.Add(rp_cdate);
-                param.Add(rp_cdateParam(model.DBNull_rp_cdate ? System.Convert.DBNull : (object)model.rp_cdate));    
+                columns.Add(rp_cdate);
+                param.Add(rp_cdateParam(model.DBNull_rp_cdate ? System.Convert.DBNull : model.rp_cdate));    
             }
 			
             StringBuilder sb = new StringBuilder();
             sb.Append("INSERT INTO ");
             sb.Append(TableName);
             sb.Append('(');
-            sb.Append(String.Join(",", toInsertFlags.ToArray()));
+            sb.Append(String.Join(",", columns.ToArray()));
             sb.Append(") VALUES (");
-            foreach (string value in toInsertFlags)
+            foreach (string value in columns)
             {
                 sb.Append('@');
                 sb.Append(value);
@@ -145,12 +145,12 @@ namespace Repair_DAL
             if (model.IsAssignment_rp_rid)
             {
                 sb.Append(string.Format("{0} = @{0},",rp_rid));
-                param.Add(rp_ridParam(model.DBNull_rp_rid ? System.Convert.DBNull : (object)model.rp_rid));
+                param.Add(rp_ridParam(model.DBNull_rp_rid ? System.Convert.DBNull : model.rp_rid));
             }
             if (model.IsAssignment_rp_cdate)
             {
                 sb.Append(string.Format("{0} = @{0},",rp_cdate));
-                param.Add(rp_cdateParam(model.DBNull_rp_cdate ? System.Convert.DBNull : (object)model.rp_cdate));
+                param.Add(rp_cdateParam(model.DBNull_rp_cdate ? System.Convert.DBNull : model.rp_cdate));
             }
             sb = sb.Length > 0 ? sb.Remove(sb.Length - 1, 1) : sb;
             sb.Append(" Where rp_id=@rp_id  ");
@@ -197,8 +197,7 @@ namespace Repair_DAL
         /// <returns></returns>
         public string GetAllColumn()
         {
-			string result = "rp_id, rp_path, rp_rid, rp_cdate";
-            return result;
+			return "rp_id, rp_path, rp_rid, rp_cdate";
         }
 
         /// <summary>
@@ -212,8 +211,7 @@ namespace Repair_DAL
         /// <returns></returns>
         public DataTable CursorPageingQuery(string execSql, int pageindex, int pagesize, out int pageCount, out int recoredcount)
         {
-            DataTable result = this.CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
-            return result;
+            return this.CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
         }
 
         /// <summary>
