@@ -289,8 +289,7 @@ namespace Repair_DAL
         /// </returns>
         public DataTable CursorPageingQuery(string execSql, int pageindex, int pagesize, out int pageCount, out int recoredcount)
         {
-            DataTable dt = CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
-            return dt;
+            return CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
         }
 
         /// <summary>
