@@ -126,49 +126,49 @@ namespace Repair_DAL
         public bool Add(Repair_Model.SOLLAZO_Reassigned_Model model, SqlTransaction tran)
         {
             List<SqlParameter> p = new List<SqlParameter>();
-            List<string> str = new List<string>();
+            List<string> columns = new List<string>();
             if (model.IsAssignment_rd_id)
             {
-                str.Add(rd_id);
+                columns.Add(rd_id);
                 p.Add(rd_idParam(model.DBNull_rd_id ? DBNull.Value : (object)model.rd_id));
             }
             if (model.IsAssignment_rd_rid)
             {
-                str.Add(rd_rid);
+                columns.Add(rd_rid);
                 p.Add(rd_ridParam(model.DBNull_rd_rid ? DBNull.Value : (object)model.rd_rid));
             }
             if (model.IsAssignment_rd_lid)
             {
-                str.Add(rd_lid);
+                columns.Add(rd_lid);
                 p.Add(rd_lidParam(model.DBNull_rd_lid ? DBNull.Value : (object)model.rd_lid));
             }
             if (model.IsAssignment_rd_state)
             {
-                str.Add(rd_state);
+                columns.Add(rd_state);
                 p.Add(rd_stateParam(model.DBNull_rd_state ? DBNull.Value : (object)model.rd_state));
             }
             if (model.IsAssignment_rd_why)
             {
-                str.Add(rd_why);
+                columns.Add(rd_why);
                 p.Add(rd_whyParam(model.DBNull_rd_why ? DBNull.Value : (object)model.rd_why));
             }
             if (model.IsAssignment_rd_cdate)
             {
-                str.Add(rd_cdate);
+                columns.Add(rd_cdate);
                 p.Add(rd_cdateParam(model.DBNull_rd_cdate ? DBNull.Value : (object)model.rd_cdate));
             }
             if (model.IsAssignment_rd_udate)
             {
-                str.Add(rd_udate);
+                columns.Add(rd_udate);
                 p.Add(rd_udateParam(model.DBNull_rd_udate ? DBNull.Value : (object)model.rd_udate));
             }
             StringBuilder sb = new StringBuilder();
             sb.Append("INSERT INTO ");
             sb.Append(TableName);
             sb.Append('(');
-            sb.Append(string.Join(",", str.ToArray()));
+            sb.Append(string.Join(",", columns.ToArray()));
             sb.Append(") VALUES (");
-            foreach (string item in str)
+            foreach (string item in columns)
             {
                 sb.Append('@');
                 sb.Append(item);
@@ -229,7 +229,7 @@ namespace Repair_DAL
             }
             strSql = strSql.Length > 0 ? strSql.Remove(strSql.Length - 1, 1) : strSql;
             strSql.Append(" Where rd_id=@rd_id  ");
-            p.Add(rd_idParam((object)model.rd_id));
+            p.Add(rd_idParam(model.rd_id));
             int row = 0;
             if (tran != null)
                 row = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, strSql.ToString(), p.ToArray());
@@ -268,8 +268,7 @@ namespace Repair_DAL
         /// </summary>
         public string GetAllColumn()
         {
-            string strField = "rd_id, rd_index, rd_rid, rd_lid, rd_state, rd_why, rd_cdate, rd_udate";
-            return strField;
+            return "rd_id, rd_index, rd_rid, rd_lid, rd_state, rd_why, rd_cdate, rd_udate";
         }
 
         /// <summary>
@@ -283,8 +282,7 @@ namespace Repair_DAL
         /// <returns></returns>
         public DataTable CursorPageingQuery(string execSql, int pageindex, int pagesize, out int pageCount, out int recoredcount)
         {
-            DataTable dt = CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
-            return dt;
+            return CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
         }
 
         /// <summary>
@@ -387,7 +385,7 @@ namespace Repair_DAL
         {
             string Sql = @"Update SOLLAZO_Reassigned Set rd_state=@rd_state Where rd_id=@rd_id";
             SqlParameter state = new SqlParameter("@rd_state", SqlDbType.Int);
-            state.Value = 1;
+            state.Value = (int)ReassignedState.TONG_GUO;
             SqlParameter id = new SqlParameter("@rd_id", SqlDbType.UniqueIdentifier);
             id.Value = rdid;
            int row= SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, Sql, state,id);
@@ -405,11 +403,11 @@ namespace Repair_DAL
         public bool Rejected(Guid key, SqlTransaction tran)
         {
             string Sql = "Update SOLLAZO_Reassigned SET rd_state=@rd_state Where rd_id=@rd_id  ";
-            SqlParameter Pcid = new SqlParameter("@rd_id", SqlDbType.UniqueIdentifier);
-            Pcid.Value = key;
+            SqlParameter Pid = new SqlParameter("@rd_id", SqlDbType.UniqueIdentifier);
+            Pid.Value = key;
             SqlParameter Pstate = new SqlParameter("@rd_state", SqlDbType.Int);
             Pstate.Value = ReassignedState.WEI_TONG_GUO;
-            int row = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, Sql, Pstate, Pcid);
+            int row = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, Sql, Pstate, Pid);
             return row > 0;
         }
 
