@@ -170,77 +170,77 @@ namespace Repair_DAL
             if (model.IsAssignment_l_id)
             {
                 listFields.Add(l_id);
-                listParams.Add(l_idParam(model.DBNull_l_id ? (object)Convert.DBNull : model.l_id));
+                listParams.Add(l_idParam(model.DBNull_l_id ? Convert.DBNull : model.l_id));
             }
             if (model.IsAssignment_l_number)
             {
                 listFields.Add(l_number);
-                listParams.Add(l_numberParam(model.DBNull_l_number ? (object)Convert.DBNull : model.l_number));
+                listParams.Add(l_numberParam(model.DBNull_l_number ? Convert.DBNull : model.l_number));
             }
             if (model.IsAssignment_l_name)
             {
                 listFields.Add(l_name);
-                listParams.Add(l_nameParam(model.DBNull_l_name ? (object)Convert.DBNull : model.l_name));
+                listParams.Add(l_nameParam(model.DBNull_l_name ? Convert.DBNull : model.l_name));
             }
             if (model.IsAssignment_l_user)
             {
                 listFields.Add(l_user);
-                listParams.Add(l_userParam(model.DBNull_l_user ? (object)Convert.DBNull : model.l_user));
+                listParams.Add(l_userParam(model.DBNull_l_user ? Convert.DBNull : model.l_user));
             }
             if (model.IsAssignment_l_pass)
             {
                 listFields.Add(l_pass);
-                listParams.Add(l_passParam(model.DBNull_l_pass ? (object)Convert.DBNull : model.l_pass));
+                listParams.Add(l_passParam(model.DBNull_l_pass ? Convert.DBNull : model.l_pass));
             }
             if (model.IsAssignment_l_sex)
             {
                 listFields.Add(l_sex);
-                listParams.Add(l_sexParam(model.DBNull_l_sex ? (object)Convert.DBNull : model.l_sex));
+                listParams.Add(l_sexParam(model.DBNull_l_sex ? Convert.DBNull : model.l_sex));
             }
             if (model.IsAssignment_l_beginDate)
             {
                 listFields.Add(l_beginDate);
-                listParams.Add(l_beginDateParam(model.DBNull_l_beginDate ? (object)Convert.DBNull : model.l_beginDate));
+                listParams.Add(l_beginDateParam(model.DBNull_l_beginDate ? Convert.DBNull : model.l_beginDate));
             }
             if (model.IsAssignment_l_phone)
             {
                 listFields.Add(l_phone);
-                listParams.Add(l_phoneParam(model.DBNull_l_phone ? (object)Convert.DBNull : model.l_phone));
+                listParams.Add(l_phoneParam(model.DBNull_l_phone ? Convert.DBNull : model.l_phone));
             }
             if (model.IsAssignment_l_idNumber)
             {
                 listFields.Add(l_idNumber);
-                listParams.Add(l_idNumberParam(model.DBNull_l_idNumber ? (object)Convert.DBNull : model.l_idNumber));
+                listParams.Add(l_idNumberParam(model.DBNull_l_idNumber ? Convert.DBNull : model.l_idNumber));
             }
             if (model.IsAssignment_l_address)
             {
                 listFields.Add(l_address);
-                listParams.Add(l_addressParam(model.DBNull_l_address ? (object)Convert.DBNull : model.l_address));
+                listParams.Add(l_addressParam(model.DBNull_l_address ? Convert.DBNull : model.l_address));
             }
             if (model.IsAssignment_l_email)
             {
                 listFields.Add(l_email);
-                listParams.Add(l_emailParam(model.DBNull_l_email ? (object)Convert.DBNull : model.l_email));
+                listParams.Add(l_emailParam(model.DBNull_l_email ? Convert.DBNull : model.l_email));
             }
             if (model.IsAssignment_l_specialty)
             {
                 listFields.Add(l_specialty);
-                listParams.Add(l_specialtyParam(model.DBNull_l_specialty ? (object)Convert.DBNull : model.l_specialty));
+                listParams.Add(l_specialtyParam(model.DBNull_l_specialty ? Convert.DBNull : model.l_specialty));
             }
             if (model.IsAssignment_l_note)
             {
                 listFields.Add(l_note);
-                listParams.Add(l_noteParam(model.DBNull_l_note ? (object)Convert.DBNull : model.l_note));
+                listParams.Add(l_noteParam(model.DBNull_l_note ? Convert.DBNull : model.l_note));
             }
             if (model.IsAssignment_l_cdate)
             {
                 listFields.Add(l_cdate);
-                listParams.Add(l_cdateParam(model.DBNull_l_cdate ? (object)Convert.DBNull : model.l_cdate));
+                listParams.Add(l_cdateParam(model.DBNull_l_cdate ? Convert.DBNull : model.l_cdate));
             }
             if (model.IsAssignment_l_udate)
             {
                 listFields.Add(l_udate);
-                listParams.Add(l_udateParam(model.DBNull_l_udate ? (object)Convert.DBNull : model.l_udate));
+                listParams.Add(l_udateParam(model.DBNull_l_udate ? Convert.DBNull : model.l_udate));
             }
 
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -282,72 +282,72 @@ namespace Repair_DAL
             if (model.IsAssignment_l_number)
             {
                 sb.Append(string.Format("{0} = @{0},", l_number));
-                parameters.Add(l_numberParam(model.DBNull_l_number ? (object)Convert.DBNull : model.l_number));
+                parameters.Add(l_numberParam(model.DBNull_l_number ? Convert.DBNull : model.l_number));
             }
             if (model.IsAssignment_l_name)
             {
                 sb.Append(string.Format("{0} = @{0},", l_name));
-                parameters.Add(l_nameParam(model.DBNull_l_name ? (object)Convert.DBNull : model.l_name));
+                parameters.Add(l_nameParam(model.DBNull_l_name ? Convert.DBNull : model.l_name));
             }
             if (model.IsAssignment_l_user)
             {
                 sb.Append(string.Format("{0} = @{0},", l_user));
-                parameters.Add(l_userParam(model.DBNull_l_user ? (object)Convert.DBNull : model.l_user));
+                parameters.Add(l_userParam(model.DBNull_l_user ? Convert.DBNull : model.l_user));
             }
             if (model.IsAssignment_l_pass)
             {
                 sb.Append(string.Format("{0} = @{0},", l_pass));
-                parameters.Add(l_passParam(model.DBNull_l_pass ? (object)Convert.DBNull : model.l_pass));
+                parameters.Add(l_passParam(model.DBNull_l_pass ? Convert.DBNull : model.l_pass));
             }
             if (model.IsAssignment_l_sex)
             {
                 sb.Append(string.Format("{0} = @{0},", l_sex));
-                parameters.Add(l_sexParam(model.DBNull_l_sex ? (object)Convert.DBNull : model.l_sex));
+                parameters.Add(l_sexParam(model.DBNull_l_sex ? Convert.DBNull : model.l_sex));
             }
             if (model.IsAssignment_l_beginDate)
             {
                 sb.Append(string.Format("{0} = @{0},", l_beginDate));
-                parameters.Add(l_beginDateParam(model.DBNull_l_beginDate ? (object)Convert.DBNull : model.l_beginDate));
+                parameters.Add(l_beginDateParam(model.DBNull_l_beginDate ? Convert.DBNull : model.l_beginDate));
             }
             if (model.IsAssignment_l_phone)
             {
                 sb.Append(string.Format("{0} = @{0},", l_phone));
-                parameters.Add(l_phoneParam(model.DBNull_l_phone ? (object)Convert.DBNull : model.l_phone));
+                parameters.Add(l_phoneParam(model.DBNull_l_phone ? Convert.DBNull : model.l_phone));
             }
             if (model.IsAssignment_l_idNumber)
             {
                 sb.Append(string.Format("{0} = @{0},", l_idNumber));
-                parameters.Add(l_idNumberParam(model.DBNull_l_idNumber ? (object)Convert.DBNull : model.l_idNumber));
+                parameters.Add(l_idNumberParam(model.DBNull_l_idNumber ? Convert.DBNull : model.l_idNumber));
             }
             if (model.IsAssignment_l_address)
             {
                 sb.Append(string.Format("{0} = @{0},", l_address));
-                parameters.Add(l_addressParam(model.DBNull_l_address ? (object)Convert.DBNull : model.l_address));
+                parameters.Add(l_addressParam(model.DBNull_l_address ? Convert.DBNull : model.l_address));
             }
             if (model.IsAssignment_l_email)
             {
                 sb.Append(string.Format("{0} = @{0},", l_email));
-                parameters.Add(l_emailParam(model.DBNull_l_email ? (object)Convert.DBNull : model.l_email));
+                parameters.Add(l_emailParam(model.DBNull_l_email ? Convert.DBNull : model.l_email));
             }
             if (model.IsAssignment_l_specialty)
             {
                 sb.Append(string.Format("{0} = @{0},", l_specialty));
-                parameters.Add(l_specialtyParam(model.DBNull_l_specialty ? (object)Convert.DBNull : model.l_specialty));
+                parameters.Add(l_specialtyParam(model.DBNull_l_specialty ? Convert.DBNull : model.l_specialty));
             }
             if (model.IsAssignment_l_note)
             {
                 sb.Append(string.Format("{0} = @{0},", l_note));
-                parameters.Add(l_noteParam(model.DBNull_l_note ? (object)Convert.DBNull : model.l_note));
+                parameters.Add(l_noteParam(model.DBNull_l_note ? Convert.DBNull : model.l_note));
             }
             if (model.IsAssignment_l_cdate)
             {
                 sb.Append(string.Format("{0} = @{0},", l_cdate));
-                parameters.Add(l_cdateParam(model.DBNull_l_cdate ? (object)Convert.DBNull : model.l_cdate));
+                parameters.Add(l_cdateParam(model.DBNull_l_cdate ? Convert.DBNull : model.l_cdate));
             }
             if (model.IsAssignment_l_udate)
             {
                 sb.Append(string.Format("{0} = @{0},", l_udate));
-                parameters.Add(l_udateParam(model.DBNull_l_udate ? (object)Convert.DBNull : model.l_udate));
+                parameters.Add(l_udateParam(model.DBNull_l_udate ? Convert.DBNull : model.l_udate));
             }
 
             sb = sb.Length > 0 ? sb.Remove(sb.Length - 1, 1) : sb;
@@ -395,14 +395,12 @@ namespace Repair_DAL
 
         public string GetAllColumn()
         {
-            string allColumn = "l_id, l_index, l_number, l_name, l_user, l_pass, l_sex, l_beginDate, l_phone, l_idNumber, l_address, l_email, l_specialty, l_note, l_cdate, l_udate";
-            return allColumn;
+            return "l_id, l_index, l_number, l_name, l_user, l_pass, l_sex, l_beginDate, l_phone, l_idNumber, l_address, l_email, l_specialty, l_note, l_cdate, l_udate";
         }
 
         public DataTable CursorPageingQuery(string execSql, int pageindex, int pagesize, out int pageCount, out int recoredcount)
         {
-            DataTable dt = CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
-            return dt;
+            return CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
 
         }
 
@@ -414,8 +412,7 @@ namespace Repair_DAL
             {
                 return new DataTable();
             }
-            DataTable dt = RowNumberPaging(WebConnection.ConnectionString, Column, From, Where, Order, param, pageStart, pageEnd);
-            return dt;
+            return RowNumberPaging(WebConnection.ConnectionString, Column, From, Where, Order, param, pageStart, pageEnd);
         }
 
 
@@ -546,8 +543,7 @@ namespace Repair_DAL
             string strsql = "Select l_id, l_number, l_name  From SOLLAZO_Leader where  l_name like @l_name OR l_number like @l_number ";
             SqlParameter param = new SqlParameter("@l_name", SqlDbType.NVarChar); param.Value = string.Format("%{0}%", query);
             SqlParameter param2 = new SqlParameter("@l_number", SqlDbType.NVarChar); param2.Value = string.Format("%{0}%", query);
-            DataTable dt = SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, strsql, param,param2);
-            return dt;
+            return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, strsql, param,param2);
         }
         /// <summary>
         /// 登录时, 根据用户名密码返回记录.
@@ -567,14 +563,14 @@ namespace Repair_DAL
         public bool UpdateUserAndPass(Guid lid, string newUser, string newPass)
         {
             string strsql = "Update  SOLLAZO_Leader SET  l_user=@l_user,l_pass=@l_pass  Where l_id=@l_id ";
-            SqlParameter param = new SqlParameter("@"+l_pass,SqlDbType.NVarChar);
-            param.Value =newPass;
-            SqlParameter param22 = new SqlParameter("@" + l_user, SqlDbType.NVarChar);
-            param22.Value = newUser;
-            SqlParameter param23 = new SqlParameter("@" + l_id,SqlDbType.UniqueIdentifier);
-            param23.Value = lid;
+            SqlParameter passParam = new SqlParameter("@"+l_pass,SqlDbType.NVarChar);
+            passParam.Value =newPass;
+            SqlParameter userParam = new SqlParameter("@" + l_user, SqlDbType.NVarChar);
+            userParam.Value = newUser;
+            SqlParameter idParam = new SqlParameter("@" + l_id,SqlDbType.UniqueIdentifier);
+            idParam.Value = lid;
 
-            int rowaffected = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, strsql, param23, param, param22);
+            int rowaffected = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, strsql, idParam, passParam, userParam);
             if (rowaffected > 0)
             {
                 return true;
