@@ -212,7 +212,7 @@ public bool Add(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         columnList.Add(p_id);
 
-        paramList.Add(p_idParam(model.DBNull_p_id == true ? System.Convert.DBNull : (object)(model.p_id)));
+        paramList.Add(p_idParam(model.DBNull_p_id == true ? System.Convert.DBNull : model.p_id));
 
     }
 
@@ -222,7 +222,7 @@ public bool Add(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         columnList.Add(p_rid);
 
-        paramList.Add(p_ridParam(model.DBNull_p_rid == true ? System.Convert.DBNull : (object)(model.p_rid)));
+        paramList.Add(p_ridParam(model.DBNull_p_rid == true ? System.Convert.DBNull : model.p_rid));
 
     }
 
@@ -232,7 +232,7 @@ public bool Add(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         columnList.Add(p_process);
 
-        paramList.Add(p_processParam(model.DBNull_p_process == true ? System.Convert.DBNull : (object)(model.p_process)));
+        paramList.Add(p_processParam(model.DBNull_p_process == true ? System.Convert.DBNull : model.p_process));
 
     }
 
@@ -242,7 +242,7 @@ public bool Add(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         columnList.Add(p_discription);
 
-        paramList.Add(p_discriptionParam(model.DBNull_p_discription == true ? System.Convert.DBNull : (object)(model.p_discription)));
+        paramList.Add(p_discriptionParam(model.DBNull_p_discription == true ? System.Convert.DBNull : model.p_discription));
 
     }
 
@@ -252,7 +252,7 @@ public bool Add(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         columnList.Add(p_cdate);
 
-        paramList.Add(p_cdateParam(model.DBNull_p_cdate == true ? System.Convert.DBNull : (object)(model.p_cdate)));
+        paramList.Add(p_cdateParam(model.DBNull_p_cdate == true ? System.Convert.DBNull : model.p_cdate));
 
     }
 
@@ -262,7 +262,7 @@ public bool Add(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         columnList.Add(p_udate);
 
-        paramList.Add(p_udateParam(model.DBNull_p_udate == true ? System.Convert.DBNull : (object)(model.p_udate)));
+        paramList.Add(p_udateParam(model.DBNull_p_udate == true ? System.Convert.DBNull : model.p_udate));
 
     }
 
@@ -331,7 +331,7 @@ public bool Update(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",p_rid));
 
-        paramList.Add(p_ridParam(model.DBNull_p_rid == true ? System.Convert.DBNull : (object)(model.p_rid)));
+        paramList.Add(p_ridParam(model.DBNull_p_rid == true ? System.Convert.DBNull : model.p_rid));
 
     }
 
@@ -341,7 +341,7 @@ public bool Update(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",p_process));
 
-        paramList.Add(p_processParam(model.DBNull_p_process == true ? System.Convert.DBNull : (object)(model.p_process)));
+        paramList.Add(p_processParam(model.DBNull_p_process == true ? System.Convert.DBNull : model.p_process));
 
     }
 
@@ -351,7 +351,7 @@ public bool Update(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",p_discription));
 
-        paramList.Add(p_discriptionParam(model.DBNull_p_discription == true ? System.Convert.DBNull : (object)(model.p_discription)));
+        paramList.Add(p_discriptionParam(model.DBNull_p_discription == true ? System.Convert.DBNull : model.p_discription));
 
     }
 
@@ -361,7 +361,7 @@ public bool Update(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",p_cdate));
 
-        paramList.Add(p_cdateParam(model.DBNull_p_cdate == true ? System.Convert.DBNull : (object)(model.p_cdate)));
+        paramList.Add(p_cdateParam(model.DBNull_p_cdate == true ? System.Convert.DBNull : model.p_cdate));
 
     }
 
@@ -371,7 +371,7 @@ public bool Update(SOLLAZO_Process_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",p_udate));
 
-        paramList.Add(p_udateParam(model.DBNull_p_udate == true ? System.Convert.DBNull : (object)(model.p_udate)));
+        paramList.Add(p_udateParam(model.DBNull_p_udate == true ? System.Convert.DBNull : model.p_udate));
 
     }
 
@@ -381,18 +381,18 @@ public bool Update(SOLLAZO_Process_Model model, SqlTransaction tran)
 
     paramList.Add(p_idParam(model.p_id));
 
-    int i = 0;
+    int result = 0;
 
     if (tran!=null)
 
-    i = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, builder.ToString(), paramList.ToArray());
+    result = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, builder.ToString(), paramList.ToArray());
 
     else 
 
-    i = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, builder.ToString(), paramList.ToArray());
+    result = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, builder.ToString(), paramList.ToArray());
 
 
-    if (i > 0)
+    if (result > 0)
 
     {
 
@@ -468,9 +468,7 @@ public string GetAllColumn()
 
 {
 
-    string colstr = @"p_id, p_index, p_rid, p_process, p_discription, p_cdate, p_udate";
-
-    return colstr;
+    return @"p_id, p_index, p_rid, p_process, p_discription, p_cdate, p_udate";
 
 }
 
@@ -494,9 +492,7 @@ public  DataTable CursorPageingQuery(string execSql, int pageindex, int pagesize
 
 {
 
-    DataTable wo = CursorPageInfo(Repair_DBUtility.WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount); 
-
-    return  wo;
+    return CursorPageInfo(Repair_DBUtility.WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount); 
 
 }
 
@@ -653,8 +649,7 @@ public DataTable GetData(string Column,string  From, string where, string Order,
             string sql = "Select p_process,p_discription,p_cdate From SOLLAZO_Process Where p_rid=@p_rid Order by p_index ";
             SqlParameter  paramRid = new SqlParameter("@p_rid", SqlDbType.UniqueIdentifier);
             paramRid.Value=rid;
-            DataTable dt= Repair_DBUtility.SQLServerHelper.DataTable(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, sql, paramRid);
-            return dt;
+            return Repair_DBUtility.SQLServerHelper.DataTable(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, sql, paramRid);
         }
     
 
