@@ -234,7 +234,7 @@ public bool Add(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         columnList.Add(sa_id);
 
-        paramList.Add(sa_idParam(model.DBNull_sa_id == true ? System.Convert.DBNull : (object)(model.sa_id)));
+        paramList.Add(sa_idParam(model.DBNull_sa_id == true ? System.Convert.DBNull : model.sa_id));
 
     }
 
@@ -244,7 +244,7 @@ public bool Add(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         columnList.Add(sa_name);
 
-        paramList.Add(sa_nameParam(model.DBNull_sa_name == true ? System.Convert.DBNull : (object)(model.sa_name)));
+        paramList.Add(sa_nameParam(model.DBNull_sa_name == true ? System.Convert.DBNull : model.sa_name));
 
     }
 
@@ -254,7 +254,7 @@ public bool Add(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         columnList.Add(sa_user);
 
-        paramList.Add(sa_userParam(model.DBNull_sa_user == true ? System.Convert.DBNull : (object)(model.sa_user)));
+        paramList.Add(sa_userParam(model.DBNull_sa_user == true ? System.Convert.DBNull : model.sa_user));
 
     }
 
@@ -264,7 +264,7 @@ public bool Add(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         columnList.Add(sa_pass);
 
-        paramList.Add(sa_passParam(model.DBNull_sa_pass == true ? System.Convert.DBNull : (object)(model.sa_pass)));
+        paramList.Add(sa_passParam(model.DBNull_sa_pass == true ? System.Convert.DBNull : model.sa_pass));
 
     }
 
@@ -274,7 +274,7 @@ public bool Add(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         columnList.Add(sa_cdate);
 
-        paramList.Add(sa_cdateParam(model.DBNull_sa_cdate == true ? System.Convert.DBNull : (object)(model.sa_cdate)));
+        paramList.Add(sa_cdateParam(model.DBNull_sa_cdate == true ? System.Convert.DBNull : model.sa_cdate));
 
     }
 
@@ -284,7 +284,7 @@ public bool Add(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         columnList.Add(sa_udate);
 
-        paramList.Add(sa_udateParam(model.DBNull_sa_udate == true ? System.Convert.DBNull : (object)(model.sa_udate)));
+        paramList.Add(sa_udateParam(model.DBNull_sa_udate == true ? System.Convert.DBNull : model.sa_udate));
 
     }
 
@@ -294,7 +294,7 @@ public bool Add(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         columnList.Add(sa_note);
 
-        paramList.Add(sa_noteParam(model.DBNull_sa_note == true ? System.Convert.DBNull : (object)(model.sa_note)));
+        paramList.Add(sa_noteParam(model.DBNull_sa_note == true ? System.Convert.DBNull : model.sa_note));
 
     }
 
@@ -363,7 +363,7 @@ public bool Update(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",sa_name));
 
-        paramList.Add(sa_nameParam(model.DBNull_sa_name == true ? System.Convert.DBNull : (object)(model.sa_name)));
+        paramList.Add(sa_nameParam(model.DBNull_sa_name == true ? System.Convert.DBNull : model.sa_name));
 
     }
 
@@ -373,7 +373,7 @@ public bool Update(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",sa_user));
 
-        paramList.Add(sa_userParam(model.DBNull_sa_user == true ? System.Convert.DBNull : (object)(model.sa_user)));
+        paramList.Add(sa_userParam(model.DBNull_sa_user == true ? System.Convert.DBNull : model.sa_user));
 
     }
 
@@ -383,7 +383,7 @@ public bool Update(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",sa_pass));
 
-        paramList.Add(sa_passParam(model.DBNull_sa_pass == true ? System.Convert.DBNull : (object)(model.sa_pass)));
+        paramList.Add(sa_passParam(model.DBNull_sa_pass == true ? System.Convert.DBNull : model.sa_pass));
 
     }
 
@@ -393,7 +393,7 @@ public bool Update(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",sa_cdate));
 
-        paramList.Add(sa_cdateParam(model.DBNull_sa_cdate == true ? System.Convert.DBNull : (object)(model.sa_cdate)));
+        paramList.Add(sa_cdateParam(model.DBNull_sa_cdate == true ? System.Convert.DBNull : model.sa_cdate));
 
     }
 
@@ -403,7 +403,7 @@ public bool Update(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",sa_udate));
 
-        paramList.Add(sa_udateParam(model.DBNull_sa_udate == true ? System.Convert.DBNull : (object)(model.sa_udate)));
+        paramList.Add(sa_udateParam(model.DBNull_sa_udate == true ? System.Convert.DBNull : model.sa_udate));
 
     }
 
@@ -413,7 +413,7 @@ public bool Update(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
         builder.Append(string.Format("{0} = @{0},",sa_note));
 
-        paramList.Add(sa_noteParam(model.DBNull_sa_note == true ? System.Convert.DBNull : (object)(model.sa_note)));
+        paramList.Add(sa_noteParam(model.DBNull_sa_note == true ? System.Convert.DBNull : model.sa_note));
 
     }
 
@@ -423,18 +423,18 @@ public bool Update(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
 
     paramList.Add(sa_idParam(model.sa_id));
 
-    int i = 0;
+    int result = 0;
 
     if (tran!=null)
 
-    i = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, builder.ToString(), paramList.ToArray());
+    result = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, builder.ToString(), paramList.ToArray());
 
     else 
 
-    i = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, builder.ToString(), paramList.ToArray());
+    result = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, builder.ToString(), paramList.ToArray());
 
 
-    if (i > 0)
+    if (result > 0)
 
     {
 
@@ -510,9 +510,7 @@ public string GetAllColumn()
 
 {
 
-    string colstr = @"sa_id, sa_index, sa_name, sa_user, sa_pass, sa_cdate, sa_udate, sa_note";
-
-    return colstr;
+    return @"sa_id, sa_index, sa_name, sa_user, sa_pass, sa_cdate, sa_udate, sa_note";
 
 }
 
@@ -536,9 +534,7 @@ public  DataTable CursorPageingQuery(string execSql, int pageindex, int pagesize
 
 {
 
-    DataTable wo = CursorPageInfo(Repair_DBUtility.WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount); 
-
-    return  wo;
+    return CursorPageInfo(Repair_DBUtility.WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount); 
 
 }
 
@@ -695,13 +691,13 @@ public DataTable GetData(string Column,string  From, string where, string Order,
         public DataRow LoginModel(string user,string pass)
         {
             string sql = string.Format("Select {0}  From SOLLAZO_SystemAdmin Where sa_user=@sa_user AND sa_pass=@sa_pass", GetAllColumn());
-            SqlParameter ParamSau = new SqlParameter("@sa_user", SqlDbType.NVarChar);
-            ParamSau.Value=user;
-            SqlParameter ParamSap = new SqlParameter("@sa_pass", SqlDbType.NVarChar);
-            ParamSap.Value=pass;
+            SqlParameter paramUser = new SqlParameter("@sa_user", SqlDbType.NVarChar);
+            paramUser.Value=user;
+            SqlParameter paramPass = new SqlParameter("@sa_pass", SqlDbType.NVarChar);
+            paramPass.Value=pass;
             
            
-            return Repair_DBUtility.SQLServerHelper.DataRow(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, sql, ParamSau,ParamSap);           
+            return Repair_DBUtility.SQLServerHelper.DataRow(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, sql, paramUser,paramPass);           
         }
 
         /// <summary>
@@ -710,13 +706,13 @@ public DataTable GetData(string Column,string  From, string where, string Order,
         public bool UpdateUserAndPass(Guid said, string newUser,string newPass)
         {
             string sql = "Update  SOLLAZO_SystemAdmin SET  sa_user=@sa_user,sa_pass=@sa_pass  Where sa_id=@sa_id ";
-            SqlParameter paramSaid = new SqlParameter("@sa_id", SqlDbType.UniqueIdentifier);
-            paramSaid.Value = said;
-            SqlParameter ParamSaep = new SqlParameter("@sa_pass", SqlDbType.NVarChar);
-            ParamSaep.Value = newPass;
-            SqlParameter ParamSaeu = new SqlParameter("@sa_user", SqlDbType.NVarChar);
-            ParamSaeu.Value = newUser;
-            int result = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, sql, paramSaid, ParamSaep, ParamSaeu);
+            SqlParameter paramId = new SqlParameter("@sa_id", SqlDbType.UniqueIdentifier);
+            paramId.Value = said;
+            SqlParameter paramPass = new SqlParameter("@sa_pass", SqlDbType.NVarChar);
+            paramPass.Value = newPass;
+            SqlParameter paramUser = new SqlParameter("@sa_user", SqlDbType.NVarChar);
+            paramUser.Value = newUser;
+            int result = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, sql, paramId, paramPass, paramUser);
             if(result>0)
             {
                 return true;
@@ -753,8 +749,8 @@ public DataTable GetData(string Column,string  From, string where, string Order,
                                   new SqlParameter("user",user),
                                   new SqlParameter("note",note)
                               };
-            int a = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, sql, sqlp);
-            if (a > 0)
+            int result = Repair_DBUtility.SQLServerHelper.ExecuteNonQuery(Repair_DBUtility.WebConnection.ConnectionString, CommandType.Text, sql, sqlp);
+            if (result > 0)
                 return true;
             else
                 return false;   
