@@ -142,72 +142,72 @@ namespace Repair_DAL
             if (model.IsAssignment_u_id) 
             {
                 columnList.Add(u_id);
-                @params.Add(u_idParam(model.DBNull_u_id ? (object)System.Convert.DBNull : (object)model.u_id)); 
+                @params.Add(u_idParam(model.DBNull_u_id ? System.Convert.DBNull : model.u_id)); 
             }
             if (model.IsAssignment_u_name) 
             {
                 columnList.Add(u_name);
-                @params.Add(u_nameParam(model.DBNull_u_name ? (object)System.Convert.DBNull : (object)model.u_name)); 
+                @params.Add(u_nameParam(model.DBNull_u_name ? System.Convert.DBNull : model.u_name)); 
             }
             if (model.IsAssignment_u_user) 
             {
                 columnList.Add(u_user);
-                @params.Add(u_userParam(model.DBNull_u_user ? (object)System.Convert.DBNull : (object)model.u_user)); 
+                @params.Add(u_userParam(model.DBNull_u_user ? System.Convert.DBNull : model.u_user)); 
             }
             if (model.IsAssignment_u_pass) 
             {
                 columnList.Add(u_pass);
-                @params.Add(u_passParam(model.DBNull_u_pass ? (object)System.Convert.DBNull : (object)model.u_pass)); 
+                @params.Add(u_passParam(model.DBNull_u_pass ? System.Convert.DBNull : model.u_pass)); 
             }
             if (model.IsAssignment_u_sex) 
             {
                 columnList.Add(u_sex);
-                @params.Add(u_sexParam(model.DBNull_u_sex ? (object)System.Convert.DBNull : (object)model.u_sex)); 
+                @params.Add(u_sexParam(model.DBNull_u_sex ? System.Convert.DBNull : model.u_sex)); 
             }
             if (model.IsAssignment_u_beiginDate) 
             {
                 columnList.Add(u_beiginDate);
-                @params.Add(u_beiginDateParam(model.DBNull_u_beiginDate ? (object)System.Convert.DBNull : (object)model.u_beiginDate)); 
+                @params.Add(u_beiginDateParam(model.DBNull_u_beiginDate ? System.Convert.DBNull : model.u_beiginDate)); 
             }
             if (model.IsAssignment_u_phone) 
             {
                 columnList.Add(u_phone);
-                @params.Add(u_phoneParam(model.DBNull_u_phone ? (object)System.Convert.DBNull : (object)model.u_phone)); 
+                @params.Add(u_phoneParam(model.DBNull_u_phone ? System.Convert.DBNull : model.u_phone)); 
             }
             if (model.IsAssignment_u_email) 
             {
                 columnList.Add(u_email);
-                @params.Add(u_emailParam(model.DBNull_u_email ? (object)System.Convert.DBNull : (object)model.u_email)); 
+                @params.Add(u_emailParam(model.DBNull_u_email ? System.Convert.DBNull : model.u_email)); 
             }
             if (model.IsAssignment_u_idNumber) 
             {
                 columnList.Add(u_idNumber);
-                @params.Add(u_idNumberParam(model.DBNull_u_idNumber ? (object)System.Convert.DBNull : (object)model.u_idNumber)); 
+                @params.Add(u_idNumberParam(model.DBNull_u_idNumber ? System.Convert.DBNull : model.u_idNumber)); 
             }
             if (model.IsAssignment_u_address) 
             {
                 columnList.Add(u_address);
-                @params.Add(u_addressParam(model.DBNull_u_address ? (object)System.Convert.DBNull : (object)model.u_address)); 
+                @params.Add(u_addressParam(model.DBNull_u_address ? System.Convert.DBNull : model.u_address)); 
             }
             if (model.IsAssignment_u_verify) 
             {
                 columnList.Add(u_verify);
-                @params.Add(u_verifyParam(model.DBNull_u_verify ? (object)System.Convert.DBNull : (object)model.u_verify)); 
+                @params.Add(u_verifyParam(model.DBNull_u_verify ? System.Convert.DBNull : model.u_verify)); 
             }
             if (model.IsAssignment_u_islogin) 
             {
                 columnList.Add(u_islogin);
-                @params.Add(u_isloginParam(model.DBNull_u_islogin ? (object)System.Convert.DBNull : (object)model.u_islogin)); 
+                @params.Add(u_isloginParam(model.DBNull_u_islogin ? System.Convert.DBNull : model.u_islogin)); 
             }
             if (model.IsAssignment_u_cdate) 
             {
                 columnList.Add(u_cdate);
-                @params.Add(u_cdateParam(model.DBNull_u_cdate ? (object)System.Convert.DBNull : (object)model.u_cdate)); 
+                @params.Add(u_cdateParam(model.DBNull_u_cdate ? System.Convert.DBNull : model.u_cdate)); 
             }
             if (model.IsAssignment_u_udate) 
             {
                 columnList.Add(u_udate);
-                @params.Add(u_udateParam(model.DBNull_u_udate ? (object)System.Convert.DBNull : (object)model.u_udate)); 
+                @params.Add(u_udateParam(model.DBNull_u_udate ? System.Convert.DBNull : model.u_udate)); 
             }
             StringBuilder sb = new StringBuilder();
             sb.Append(@"INSERT INTO "); sb.Append(TableName); sb.Append(@"(");           
@@ -237,67 +237,67 @@ namespace Repair_DAL
             if (model.IsAssignment_u_name) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_name));
-                @params.Add(u_nameParam(model.DBNull_u_name ? (object)System.Convert.DBNull : (object)model.u_name));
+                @params.Add(u_nameParam(model.DBNull_u_name ? System.Convert.DBNull : model.u_name));
             }
             if (model.IsAssignment_u_user) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_user));
-                @params.Add(u_userParam(model.DBNull_u_user ? (object)System.Convert.DBNull : (object)model.u_user));
+                @params.Add(u_userParam(model.DBNull_u_user ? System.Convert.DBNull : model.u_user));
             }
             if (model.IsAssignment_u_pass) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_pass));
-                @params.Add(u_passParam(model.DBNull_u_pass ? (object)System.Convert.DBNull : (object)model.u_pass));
+                @params.Add(u_passParam(model.DBNull_u_pass ? System.Convert.DBNull : model.u_pass));
             }
             if (model.IsAssignment_u_sex) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_sex));
-                @params.Add(u_sexParam(model.DBNull_u_sex ? (object)System.Convert.DBNull : (object)model.u_sex));
+                @params.Add(u_sexParam(model.DBNull_u_sex ? System.Convert.DBNull : model.u_sex));
             }
             if (model.IsAssignment_u_beiginDate) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_beiginDate));
-                @params.Add(u_beiginDateParam(model.DBNull_u_beiginDate ? (object)System.Convert.DBNull : (object)model.u_beiginDate));
+                @params.Add(u_beiginDateParam(model.DBNull_u_beiginDate ? System.Convert.DBNull : model.u_beiginDate));
             }
             if (model.IsAssignment_u_phone) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_phone));
-                @params.Add(u_phoneParam(model.DBNull_u_phone ? (object)System.Convert.DBNull : (object)model.u_phone));
+                @params.Add(u_phoneParam(model.DBNull_u_phone ? System.Convert.DBNull : model.u_phone));
             }
             if (model.IsAssignment_u_email) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_email));
-                @params.Add(u_emailParam(model.DBNull_u_email ? (object)System.Convert.DBNull : (object)model.u_email));
+                @params.Add(u_emailParam(model.DBNull_u_email ? System.Convert.DBNull : model.u_email));
             }
             if (model.IsAssignment_u_idNumber) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_idNumber));
-                @params.Add(u_idNumberParam(model.DBNull_u_idNumber ? (object)System.Convert.DBNull : (object)model.u_idNumber));
+                @params.Add(u_idNumberParam(model.DBNull_u_idNumber ? System.Convert.DBNull : model.u_idNumber));
             }
             if (model.IsAssignment_u_address) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_address));
-                @params.Add(u_addressParam(model.DBNull_u_address ? (object)System.Convert.DBNull : (object)model.u_address));
+                @params.Add(u_addressParam(model.DBNull_u_address ? System.Convert.DBNull : model.u_address));
             }
             if (model.IsAssignment_u_verify) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_verify));
-                @params.Add(u_verifyParam(model.DBNull_u_verify ? (object)System.Convert.DBNull : (object)model.u_verify));
+                @params.Add(u_verifyParam(model.DBNull_u_verify ? System.Convert.DBNull : model.u_verify));
             }
             if (model.IsAssignment_u_islogin) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_islogin));
-                @params.Add(u_isloginParam(model.DBNull_u_islogin ? (object)System.Convert.DBNull : (object)model.u_islogin));
+                @params.Add(u_isloginParam(model.DBNull_u_islogin ? System.Convert.DBNull : model.u_islogin));
             }
             if (model.IsAssignment_u_cdate) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_cdate));
-                @params.Add(u_cdateParam(model.DBNull_u_cdate ? (object)System.Convert.DBNull : (object)model.u_cdate));
+                @params.Add(u_cdateParam(model.DBNull_u_cdate ? System.Convert.DBNull : model.u_cdate));
             }
             if (model.IsAssignment_u_udate) 
             {
                 sb.Append(string.Format("{0} = @{0},",u_udate));
-                @params.Add(u_udateParam(model.DBNull_u_udate ? (object)System.Convert.DBNull : (object)model.u_udate));
+                @params.Add(u_udateParam(model.DBNull_u_udate ? System.Convert.DBNull : model.u_udate));
             }            
             sb=sb.Length > 0 ? sb.Remove(sb.Length - 1, 1) : sb;
             sb.Append(" Where u_id=@u_id  ");
@@ -337,16 +337,14 @@ namespace Repair_DAL
         
         public string  GetAllColumn()
         {                      
-            string strColumns= "u_id, u_index, u_name, u_user, u_pass, u_sex, u_beiginDate, u_phone, u_email, u_idNumber, u_address, u_verify, u_islogin, u_cdate, u_udate";            
-            return strColumns;
+            return "u_id, u_index, u_name, u_user, u_pass, u_sex, u_beiginDate, u_phone, u_email, u_idNumber, u_address, u_verify, u_islogin, u_cdate, u_udate";            
         }
         
         
         
         public DataTable CursorPageingQuery(string execSql, int pageindex, int pagesize, out int pageCount, out int recoredcount)
         {           
-            DataTable dt = base.CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
-            return dt;
+            return base.CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
         }
         
         
@@ -476,8 +474,8 @@ namespace Repair_DAL
             para2.Value = newPass;
             SqlParameter para3 = new SqlParameter("@u_id", SqlDbType.UniqueIdentifier);
             para3.Value = userid;
-            int resule = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, sql, para3, para, para2);
-            return resule > 0 ? true : false;
+            int result = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, sql, para3, para, para2);
+            return result > 0 ? true : false;
         }
         
         public DataTable VerifyGroupNumber()
