@@ -184,8 +184,7 @@ namespace Repair_DAL
         /// <returns></returns>
         public string GetAllColumn()
         {
-            string columns = "r_id, r_uid, r_index, r_title, r_priority, r_linkMan, r_phone, r_address, r_description, r_lid, r_state, r_evaluation, r_speed, r_attitude, r_quality, r_eContent, r_edate, r_cdate, r_udate";
-            return columns;
+            return "r_id, r_uid, r_index, r_title, r_priority, r_linkMan, r_phone, r_address, r_description, r_lid, r_state, r_evaluation, r_speed, r_attitude, r_quality, r_eContent, r_edate, r_cdate, r_udate";
         }
         #endregion
 
@@ -201,8 +200,7 @@ namespace Repair_DAL
         /// <returns></returns>
         public DataTable CursorPageingQuery(string execSql, int pageindex, int pagesize, out int pageCount, out int recoredcount)
         {
-            DataTable list = CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
-            return list;
+            return CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex, pagesize, out pageCount, out recoredcount);
         }
 
         /// <summary>
@@ -345,8 +343,8 @@ namespace Repair_DAL
             SqlParameter idParams = new SqlParameter("@r_id", SqlDbType.UniqueIdentifier);
             idParams.Value = r_id;
 
-            int tmp = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, leaderParams, assignParams, idParams);
-            if (tmp > 0)
+            int rows = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, leaderParams, assignParams, idParams);
+            if (rows > 0)
                 return true;
             return false;
         }
@@ -368,8 +366,8 @@ namespace Repair_DAL
             SqlParameter ridParams = new SqlParameter("@r_id", SqlDbType.UniqueIdentifier);
             ridParams.Value = rid;
 
-            int tmp = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, stateParams, ridParams);
-            return (tmp > 0 ? true : false);
+            int rows = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, stateParams, ridParams);
+            return (rows > 0 ? true : false);
         }
 
         /// <summary>
@@ -414,9 +412,9 @@ namespace Repair_DAL
             SqlParameter edateParams = new SqlParameter("@r_edate", SqlDbType.DateTime);
             edateParams.Value = DateTime.Now;
 
-            int tmp = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, evParams, speParams, atParams, quParams, noteParams, idParams, completeParams, evaluationParams, edateParams);
+            int rows = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, evParams, speParams, atParams, quParams, noteParams, idParams, completeParams, evaluationParams, edateParams);
 
-            if (tmp > 0)
+            if (rows > 0)
                 return true;
             return false;
         }
@@ -470,18 +468,18 @@ namespace Repair_DAL
         /// <summary>
         /// 获取指定组长的待维修记录总数
         /// </summary>
-        /// <param name="rid"></param>
+        /// <param name="lid"></param>
         /// <returns></returns>
-        public int GetStatePendingNumber(Guid rid)
+        public int GetStatePendingNumber(Guid lid)
         {
             string sqlString = @"Select Count(*) From SOLLAZO_Repair Where  r_lid=@r_lid AND r_state=@r_state ";
             SqlParameter stateParams = new SqlParameter("@r_state", SqlDbType.Int);
             stateParams.Value = (int)RepairState.PENGDING;
 
-            SqlParameter ridParams = new SqlParameter("@r_lid", SqlDbType.UniqueIdentifier);
-            ridParams.Value = rid;
+            SqlParameter leaderParams = new SqlParameter("@r_lid", SqlDbType.UniqueIdentifier);
+            leaderParams.Value = lid;
 
-            return Convert.ToInt32(SQLServerHelper.ExecuteScalar(WebConnection.ConnectionString, CommandType.Text, sqlString, stateParams, ridParams));
+            return Convert.ToInt32(SQLServerHelper.ExecuteScalar(WebConnection.ConnectionString, CommandType.Text, sqlString, stateParams, leaderParams));
         }
         #endregion
 
@@ -519,8 +517,8 @@ namespace Repair_DAL
             SqlParameter ridParams = new SqlParameter("@r_id", SqlDbType.UniqueIdentifier);
             ridParams.Value = rid;
 
-            int tmp = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, leaderParams, pendingParams, ridParams);
-            if (tmp > 0)
+            int rows = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, leaderParams, pendingParams, ridParams);
+            if (rows > 0)
                 return true;
             return false;
         }
@@ -541,8 +539,8 @@ namespace Repair_DAL
             SqlParameter waitParams = new SqlParameter("@r_state", SqlDbType.Int);
             waitParams.Value = RepairState.NOTASSIGNED;
 
-            int tmp = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, sqlString, ridParams, waitParams);
-            return (tmp > 0 ? true : false);
+            int rows = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, sqlString, ridParams, waitParams);
+            return (rows > 0 ? true : false);
         }
 
         public bool CancelRepair(Guid rid, SqlTransaction tran)
@@ -554,8 +552,8 @@ namespace Repair_DAL
             SqlParameter waitParams = new SqlParameter("@r_state", SqlDbType.Int);
             waitParams.Value = RepairState.NOTASSIGNED;
 
-            int tmp = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, ridParams, waitParams);
-            return (tmp > 0 ? true : false);
+            int rows = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, ridParams, waitParams);
+            return (rows > 0 ? true : false);
         }
         #endregion
 
@@ -715,8 +713,8 @@ namespace Repair_DAL
             SqlParameter ridParams = new SqlParameter("@r_id", SqlDbType.UniqueIdentifier);
             ridParams.Value = rid;
 
-            int tmp = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, ridParams);
-            return (tmp > 0 ? true : false);
+            int rows = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, sqlString, ridParams);
+            return (rows > 0 ? true : false);
         }
 
         public bool DeleteRepair(Guid rid)
@@ -725,8 +723,8 @@ namespace Repair_DAL
             SqlParameter ridParams = new SqlParameter("@r_id", SqlDbType.UniqueIdentifier);
             ridParams.Value = rid;
 
-            int tmp = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, sqlString, ridParams);
-            return (tmp > 0 ? true : false);
+            int rows = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, sqlString, ridParams);
+            return (rows > 0 ? true : false);
         }
         #endregion
 
