@@ -64,35 +64,35 @@ public partial class sysadmin_MainHeader : System.Web.UI.UserControl
             request.AllowAutoRedirect = false;
             request.ContentLength = 0;
 
-            System.Net.WebResponse Result = null;
+            System.Net.WebResponse response = null;
             string results = null;
 
-            Result = request.GetResponse();
-            if (Result != null)
+            response = request.GetResponse();
+            if (response != null)
             {
-                System.IO.StreamReader reader = new System.IO.StreamReader(Result.GetResponseStream(), System.Text.Encoding.UTF8);
+                System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
                 results = reader.ReadToEnd();
                 reader.Close();
             }
             Jayrock.Json.JsonReader rd = new Jayrock.Json.JsonTextReader(new System.IO.StringReader(results));
             Jayrock.Json.JsonObject jo = new Jayrock.Json.JsonObject();
             jo.Import(rd);
-            string j = jo["data"].ToString();
+            string data = jo["data"].ToString();
 
             System.Web.Script.Serialization.JavaScriptSerializer converter = new System.Web.Script.Serialization.JavaScriptSerializer();
-            List<Repair_Model.SysType> User_List = converter.Deserialize<List<Repair_Model.SysType>>(j);
-            string ss = "";
-            for (int i = 0; i < User_List.Count(); i++)
+            List<Repair_Model.SysType> productList = converter.Deserialize<List<Repair_Model.SysType>>(data);
+            string html = "";
+            for (int i = 0; i < productList.Count(); i++)
             {
-                ss += "<li><a href='" + User_List[i].SysLink + "' target='_blank'>" + User_List[i].SysTypeName + "</a></li>";
+                html += "<li><a href='" + productList[i].SysLink + "' target='_blank'>" + productList[i].SysTypeName + "</a></li>";
             }
-            Lit_Product1.Text = ss;
-            ss = "";
-            for (int i = 0; i < User_List.Count(); i++)
+            Lit_Product1.Text = html;
+            html = "";
+            for (int i = 0; i < productList.Count(); i++)
             {
-                ss += "<li><a href='" + User_List[i].SysLink + "' target='_blank' style='float:left;width:180px'>" + User_List[i].SysTypeName + "</a><button onclick='location.href=&quot;http://products.example/Admin/DownLoad.ashx?SysID=" + User_List[i].ID + "&quot;' style='float:left;width:40px;margin-top:8px' class='btn btn-info btn-xs'>下载</button></li>";
+                html += "<li><a href='" + productList[i].SysLink + "' target='_blank' style='float:left;width:180px'>" + productList[i].SysTypeName + "</a><button onclick='location.href=&quot;http://products.example/Admin/DownLoad.ashx?SysID=" + productList[i].ID + "&quot;' style='float:left;width:40px;margin-top:8px' class='btn btn-info btn-xs'>下载</button></li>";
             }
-            Lit_Product.Text = ss;
+            Lit_Product.Text = html;
         }
         catch (Exception ex)
         {

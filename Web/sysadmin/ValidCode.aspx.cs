@@ -13,7 +13,7 @@ public partial class Order_admin_index_ValidCode : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         //创建随机数字符串
-        string str = string.Empty;
+        string checkCode = string.Empty;
 
         string[] fontFamilys = {
         "仿宋", "华文中宋", "华文仿宋", "华文宋体", "华文彩云", 
@@ -34,7 +34,7 @@ public partial class Order_admin_index_ValidCode : System.Web.UI.Page
             for (int i = 0; i < 4; i++)
             {
                 rng.GetBytes(buffer);
-                str = str + chars[BitConverter.ToUInt32(buffer, 0) % (uint)chars.Length];
+                checkCode = checkCode + chars[BitConverter.ToUInt32(buffer, 0) % (uint)chars.Length];
             }
         }
 
@@ -56,16 +56,16 @@ public partial class Order_admin_index_ValidCode : System.Web.UI.Page
         }
 
         int familyCount = fontFamilys.Length;
-        for (int i = 0; i < str.Length; i++)
+        for (int i = 0; i < checkCode.Length; i++)
         {
             string fontFamily = fontFamilys[random.Next(familyCount)];
-            using (Font fontFamily1 = new Font(fontFamily, 30))  //字体号
+            using (Font font = new Font(fontFamily, 30))  //字体号
             {
                 Color clr = colors[random.Next(colors.Length)];
                 using (SolidBrush brush = new SolidBrush(clr))
                 {
-                    g.DrawString(str[i].ToString(), //字符串
-                    fontFamily1,//字体
+                    g.DrawString(checkCode[i].ToString(), //字符串
+                    font,//字体
                     brush,//填充色
                     i * 80 + 8, 3);//坐标位置
                 }
@@ -103,6 +103,6 @@ public partial class Order_admin_index_ValidCode : System.Web.UI.Page
             image.Dispose();
             g.Dispose();
         }
-        Session["sysCheckCode"] = str;
+        Session["sysCheckCode"] = checkCode;
     }
 }
