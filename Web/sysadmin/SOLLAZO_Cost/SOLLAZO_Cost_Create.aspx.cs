@@ -54,7 +54,7 @@ public class Leader_SOLLAZO_Cost_SOLLAZO_Cost_Create : System.Web.UI.Page
         litphone.Text = rModel.r_phone;
         litaddress.Text = rModel.r_address;
         litDetails.Text = rModel.r_description;
-        if (rModel.r_state != -1)
+        if (rModel.r_state != (int)RepairState.NOTASSIGNED)
         {
             SOLLAZO_Leader_BLL lBll = new SOLLAZO_Leader_BLL();
             SOLLAZO_Leader_Model lmodel = lBll.GetModel(rModel.r_lid);
@@ -75,7 +75,7 @@ public class Leader_SOLLAZO_Cost_SOLLAZO_Cost_Create : System.Web.UI.Page
         DataTable dt=cBll.GetRepairCost(id);
         foreach (DataRow row in dt.Rows)
         {
-            sumAmount += Convert.ToDecimal((decimal)row["c_amounts"]);
+            sumAmount += (decimal)row["c_amounts"];
         }
         rptCost.DataSource=dt;
         rptCost.DataBind();
