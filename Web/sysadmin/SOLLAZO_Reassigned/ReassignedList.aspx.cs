@@ -23,9 +23,9 @@ public class sysadmin_SOLLAZO_Reassigned_ReassignedList : System.Web.UI.Page {
         System.Data.DataTable table = reassignedBll.ReassignedStateNumber();
         foreach (System.Data.DataRow row in table.Rows) {
             switch ((int)row["rd_state"]) {
-            case -1: litState_1.Text = row["stateNumber"].ToString(); break;
-            case 0: litState0.Text = row["stateNumber"].ToString(); break;
-            case 1: litState1.Text = row["stateNumber"].ToString(); break;
+            case (int)global::Repair_Model.ReassignedState.WEI_CHA_KAN: litState_1.Text = row["stateNumber"].ToString(); break;
+            case (int)global::Repair_Model.ReassignedState.WEI_TONG_GUO: litState0.Text = row["stateNumber"].ToString(); break;
+            case (int)global::Repair_Model.ReassignedState.TONG_GUO: litState1.Text = row["stateNumber"].ToString(); break;
             }
         }
     }

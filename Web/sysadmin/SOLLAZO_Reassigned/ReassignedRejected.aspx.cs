@@ -60,8 +60,8 @@ public class sysadmin_SOLLAZO_ReassignedRejected_ReassignedRejected : System.Web
     {
         Guid key = new Guid(ViewState["key"].ToString());
         string why = txtWhy.Text.ToString();
-        Repair_BLL.SOLLAZO_Reassigned_BLL model = new Repair_BLL.SOLLAZO_Reassigned_BLL();
-        bool result = model.ReassignedRejected(key, why);
+        Repair_BLL.SOLLAZO_Reassigned_BLL bll = new Repair_BLL.SOLLAZO_Reassigned_BLL();
+        bool result = bll.ReassignedRejected(key, why);
         if (result == true)
         {
             Response.Redirect("ReassignedList.aspx?state=0", true);
