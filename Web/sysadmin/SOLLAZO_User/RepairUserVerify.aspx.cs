@@ -36,7 +36,7 @@ public partial class sysadmin_SOLLAZO_User_RepairUserVerify : System.Web.UI.Page
         SOLLAZO_User_Model updataModel = new SOLLAZO_User_Model();
 
         updataModel.u_id = userId;
-        updataModel.u_verify = 1;
+        updataModel.u_verify = (int)UserVerify.VERIFY_OK;
 
         bool flag = updataBll.Update(updataModel);
 
@@ -59,7 +59,7 @@ public partial class sysadmin_SOLLAZO_User_RepairUserVerify : System.Web.UI.Page
         SOLLAZO_User_Model updataModel = new SOLLAZO_User_Model();
 
         updataModel.u_id = userId;
-        updataModel.u_verify = 0;
+        updataModel.u_verify = (int)UserVerify.VERIFY_NO;
 
         bool flag = updataBll.Update(updataModel);
 
