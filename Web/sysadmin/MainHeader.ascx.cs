@@ -31,16 +31,16 @@ public class sysadmin_MainHeader : System.Web.UI.UserControl
     private void StateNumber()
     {
         SOLLAZO_Repair_BLL oBLL = new SOLLAZO_Repair_BLL();
-        int strCount = oBLL.GetStateNotAssignedNumber();
-        litstate_1.Text = strCount.ToString();
+        int count = oBLL.GetStateNotAssignedNumber();
+        litstate_1.Text = count.ToString();
         litstate.Text = litstate_1.Text;
     }
 
     private void ReassignedNumber()
     {
         SOLLAZO_Reassigned_BLL oBLL = new SOLLAZO_Reassigned_BLL();
-        int strCount = oBLL.GetReassignedNotLookNumber();
-        litReassignedNumber.Text = strCount.ToString();
+        int count = oBLL.GetReassignedNotLookNumber();
+        litReassignedNumber.Text = count.ToString();
     }
 
     public void NotValidRegister()
