@@ -33,16 +33,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
             int priority = (int)row["r_priority"];
             switch (priority)
             {
-                case (int)Priority.LetItGo:
+                case (int)Priority.LI_KE:
                     litLiKE.Text = row["number"].ToString();
                     break;
-                case (int)Priority.Urgent:
+                case (int)Priority.YOU_XIAN:
                     litYouXian.Text = row["number"].ToString();
                     break;
-                case (int)Priority.Normal:
+                case (int)Priority.PU_TONG:
                     litPuTong.Text = row["number"].ToString();
                     break;
-                case (int)Priority.Immediately:
+                case (int)Priority.ZHAN_HUAN:
                     litZhanHuan.Text = row["number"].ToString();
                     break;
 
@@ -88,16 +88,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
             sumNumber += stateNumber;
             switch (priority)
             {
-                case (int)Priority.LetItGo:
+                case (int)Priority.LI_KE:
                     unAssignedSumNumber += stateNumber;
                     break;
-                case (int)Priority.Urgent:
+                case (int)Priority.YOU_XIAN:
                     nodealSumNumber += stateNumber;
                     break;
-                case (int)Priority.Normal:
+                case (int)Priority.PU_TONG:
                     dealSumNumber += stateNumber;
                     break;
-                case (int)Priority.Immediately:
+                case (int)Priority.ZHAN_HUAN:
                     completeSumNumber += stateNumber;
                     break;
                 default:
@@ -111,16 +111,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
            float stateNumber = (int)row["stateNumber"];
            switch (priority)
            {
-               case (int)Priority.LetItGo:
+               case (int)Priority.LI_KE:
                    FillStateNameValue(row, sumNumber, stateNumber, unAssignedStateNameList,unAssignedStateValueList);
                    break;
-               case (int)Priority.Urgent:
+               case (int)Priority.YOU_XIAN:
                    FillStateNameValue(row,sumNumber,stateNumber,nodealStateNameList,nodealStateValueList);
                    break;
-               case (int)Priority.Normal:
+               case (int)Priority.PU_TONG:
                    FillStateNameValue(row, sumNumber, stateNumber, dealStateNameList,dealStateValueList);
                    break;
-               case (int)Priority.Immediately:
+               case (int)Priority.ZHAN_HUAN:
                    FillStateNameValue(row, sumNumber, stateNumber, completeStateNameList,completeStateValueList);
                    break;
                default:
@@ -200,37 +200,37 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         switch (state)
         {
                 //未指派
-            case RepairState.UnDeal:
+            case RepairState.NOTASSIGNED:
                 name.Add("'未指派'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //已经完成未评价
-            case RepairState.Complete:
+            case RepairState.COMPLETE:
                 name.Add("'维修完成(未评价)'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //已经完成已评价
-            case RepairState.CompleteAndEvaluation:
+            case RepairState.COMPLETE_EVALUATION:
                 name.Add("'维修完成(已评价)'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //新建待处理
-            case RepairState.Create:
+            case RepairState.PENGDING:
                 name.Add("'待处理'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //正在处理
-            case RepairState.Doing:
+            case RepairState.PROCESSING:
                 name.Add("'处理中'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //申请驳回
-            case RepairState.Reject:
+            case RepairState.REJECT:
                 name.Add("'申请驳回'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //申请改派
-            case RepairState.Cancel:
+            case RepairState.REASSIGNMENT:
                 name.Add("'申请改派'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
