@@ -63,21 +63,21 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         Repair_BLL.SOLLAZO_Repair_BLL bll = new Repair_BLL.SOLLAZO_Repair_BLL();
         DateTime beginDate = DateTime.Now.AddDays(-30);
         DataTable dt = bll.RepairStateGroupNumber(beginDate, DateTime.Now);
-        float unAssignedSumNumber = 0;
-        List<string> unAssignedStateNameList = new List<string>();
-        List<string> unAssignedStateValueList = new List<string>();
+        float liKeSumNumber = 0;
+        List<string> liKeStateNameList = new List<string>();
+        List<string> liKeStateValueList = new List<string>();
 
-        float nodealSumNumber = 0;
-        List<string> nodealStateNameList = new List<string>();
-        List<string> nodealStateValueList = new List<string>();
+        float youXianSumNumber = 0;
+        List<string> youXianStateNameList = new List<string>();
+        List<string> youXianStateValueList = new List<string>();
 
-        float dealSumNumber = 0;
-        List<string> dealStateNameList = new List<string>();
-        List<string> dealStateValueList = new List<string>();
+        float puTongSumNumber = 0;
+        List<string> puTongStateNameList = new List<string>();
+        List<string> puTongStateValueList = new List<string>();
 
-        float completeSumNumber = 0;
-        List<string> completeStateNameList = new List<string>();
-        List<string> completeStateValueList = new List<string>();
+        float zhanHuanSumNumber = 0;
+        List<string> zhanHuanStateNameList = new List<string>();
+        List<string> zhanHuanStateValueList = new List<string>();
 
         float sumNumber = 0;
         // 循环所有请求
@@ -89,16 +89,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
             switch (priority)
             {
                 case (int)Priority.LI_KE:
-                    unAssignedSumNumber += stateNumber;
+                    liKeSumNumber += stateNumber;
                     break;
                 case (int)Priority.YOU_XIAN:
-                    nodealSumNumber += stateNumber;
+                    youXianSumNumber += stateNumber;
                     break;
                 case (int)Priority.PU_TONG:
-                    dealSumNumber += stateNumber;
+                    puTongSumNumber += stateNumber;
                     break;
                 case (int)Priority.ZHAN_HUAN:
-                    completeSumNumber += stateNumber;
+                    zhanHuanSumNumber += stateNumber;
                     break;
                 default:
                     break;
@@ -112,16 +112,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
            switch (priority)
            {
                case (int)Priority.LI_KE:
-                   FillStateNameValue(row, sumNumber, stateNumber, unAssignedStateNameList,unAssignedStateValueList);
+                   FillStateNameValue(row, sumNumber, stateNumber, liKeStateNameList,liKeStateValueList);
                    break;
                case (int)Priority.YOU_XIAN:
-                   FillStateNameValue(row,sumNumber,stateNumber,nodealStateNameList,nodealStateValueList);
+                   FillStateNameValue(row,sumNumber,stateNumber,youXianStateNameList,youXianStateValueList);
                    break;
                case (int)Priority.PU_TONG:
-                   FillStateNameValue(row, sumNumber, stateNumber, dealStateNameList,dealStateValueList);
+                   FillStateNameValue(row, sumNumber, stateNumber, puTongStateNameList,puTongStateValueList);
                    break;
                case (int)Priority.ZHAN_HUAN:
-                   FillStateNameValue(row, sumNumber, stateNumber, completeStateNameList,completeStateValueList);
+                   FillStateNameValue(row, sumNumber, stateNumber, zhanHuanStateNameList,zhanHuanStateValueList);
                    break;
                default:
                    break;
@@ -131,7 +131,7 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         //拼接成数据
         StringBuilder sb = new StringBuilder();
         sb.Append("[");
-        if (unAssignedSumNumber!=0)
+        if (liKeSumNumber!=0)
         {
             sb.Append(string.Format(@"{{
                 y: {0},
@@ -142,10 +142,10 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                     data: [{2}]
 
                 }}
-            }},", (unAssignedSumNumber / sumNumber*100).ToString("0.00"), string.Join(",", unAssignedStateNameList.ToArray()), string.Join(",", unAssignedStateValueList.ToArray())));
+            }},", (liKeSumNumber / sumNumber*100).ToString("0.00"), string.Join(",", liKeStateNameList.ToArray()), string.Join(",", liKeStateValueList.ToArray())));
             
         }
-        if (nodealSumNumber != 0)
+        if (youXianSumNumber != 0)
         {
             sb.Append(string.Format(@"{{
                 y: {0},
@@ -156,10 +156,10 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                     data: [{2}]
 
                 }}
-            }},", (nodealSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", nodealStateNameList.ToArray()), string.Join(",", nodealStateValueList.ToArray())));
+            }},", (youXianSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", youXianStateNameList.ToArray()), string.Join(",", youXianStateValueList.ToArray())));
         }
 
-        if (dealSumNumber != 0)
+        if (puTongSumNumber != 0)
         {
             sb.Append(string.Format(@"{{
                 y: {0},
@@ -170,10 +170,10 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                     data: [{2}]
 
                 }}
-            }},", (dealSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", dealStateNameList.ToArray()), string.Join(",", dealStateValueList.ToArray())));
+            }},", (puTongSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", puTongStateNameList.ToArray()), string.Join(",", puTongStateValueList.ToArray())));
         }
 
-        if (completeSumNumber != 0)
+        if (zhanHuanSumNumber != 0)
         {
             sb.Append(string.Format(@"{{
                 y: {0},
@@ -184,7 +184,7 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                     data: [{2}]
 
                 }}
-            }},", (completeSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", completeStateNameList.ToArray()), string.Join(",", completeStateValueList.ToArray())));
+            }},", (zhanHuanSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", zhanHuanStateNameList.ToArray()), string.Join(",", zhanHuanStateValueList.ToArray())));
         }
         //去除最后一个,
         sb = sb.Length > 1 ? sb.Remove(sb.Length - 1, 1) : sb;
