@@ -32,7 +32,7 @@ public partial class sysadmin_LeaveList : System.Web.UI.Page
         if (!string.IsNullOrEmpty(Request["title"])) { where.Add("le_title", Request["title"], OperType.Contains); }
         if (!string.IsNullOrEmpty(Request["name"])) { where.Add("u_name", Request["name"], OperType.Contains); }
 
-        int nowPage = 0;
+        int total = 0;
 
         int beginSize = ((page - 1) * size) + 1;
         int endSize = page * size;
@@ -45,12 +45,12 @@ public partial class sysadmin_LeaveList : System.Web.UI.Page
             where.ToParameter(),
             beginSize,
             endSize,
-             out nowPage);
+             out total);
 
         this.rptData.DataSource = dt;
         this.rptData.DataBind();
 
         //分页使用
-        Repair_Common.StaticOper.markPageNav(this, this.litPage,nowPage, page, size, 4, 5);
+        Repair_Common.StaticOper.markPageNav(this, this.litPage,total, page, size, 4, 5);
     }
 }
