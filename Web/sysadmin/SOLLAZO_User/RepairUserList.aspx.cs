@@ -50,8 +50,8 @@ public class sysadmin_SOLLAZO_User_RepairUserList : System.Web.UI.Page
 
     private void VerifyGruopNumber()
     {
-        SOLLAZO_User_BLL SOLLAZO_User_BLL = new SOLLAZO_User_BLL();
-        DataTable dataTable = SOLLAZO_User_BLL.VerifyGruopNumber();
+        SOLLAZO_User_BLL userBll = new SOLLAZO_User_BLL();
+        DataTable dataTable = userBll.VerifyGruopNumber();
         foreach (DataRow dataRow in dataTable.Rows)
         {
             Repair_Model.UserVerify verify = (Repair_Model.UserVerify)(int)dataRow["u_verify"];
@@ -82,52 +82,52 @@ public class sysadmin_SOLLAZO_User_RepairUserList : System.Web.UI.Page
 
     private void Delete(string did)
     {
-        SOLLAZO_User_BLL SOLLAZO_User_BLL = new SOLLAZO_User_BLL();
-        JsonObject Out = new JsonObject();
+        SOLLAZO_User_BLL userBll = new SOLLAZO_User_BLL();
+        JsonObject json = new JsonObject();
 
         try
         {
-            if (SOLLAZO_User_BLL.Delete(new Guid(did)))
+            if (userBll.Delete(new Guid(did)))
             {
-                Out.Accumulate("state", 1);
-                Out.Accumulate("data", "已成功删除该项！");
+                json.Accumulate("state", 1);
+                json.Accumulate("data", "已成功删除该项！");
             }
             else
             {
-                Out.Accumulate("state", -1);
-                Out.Accumulate("data", "失败！删除操作失败，该项可能已被删除，请刷新！");
+                json.Accumulate("state", -1);
+                json.Accumulate("data", "失败！删除操作失败，该项可能已被删除，请刷新！");
             }
         }
         catch (Exception)
         {
-            Out.Accumulate("state", -1);
-            Out.Accumulate("data", "删除失败，查看是否存在关联的报修申请！");
-            Response.Write(Out);
+            json.Accumulate("state", -1);
+            json.Accumulate("data", "删除失败，查看是否存在关联的报修申请！");
+            Response.Write(json);
             Response.End();
         }
-        Response.Write(Out);
+        Response.Write(json);
         Response.End();
     }
 
     private void Delete(string[] list)
     {
-        SOLLAZO_User_BLL SOLLAZO_User_BLL = new SOLLAZO_User_BLL();
-        JsonObject Out = new JsonObject();
+        SOLLAZO_User_BLL userBll = new SOLLAZO_User_BLL();
+        JsonObject json = new JsonObject();
         int result =0;
         try
         {
-            result = SOLLAZO_User_BLL.Delete(list);
+            result = userBll.Delete(list);
         }
         catch (Exception)
         {
-            Out.Accumulate("state", -1);
-            Out.Accumulate("data", "删除失败，查看是否存在关联的报修申请！");
-            Response.Write(Out);
+            json.Accumulate("state", -1);
+            json.Accumulate("data", "删除失败，查看是否存在关联的报修申请！");
+            Response.Write(json);
             Response.End();
         }
-        Out.Accumulate("state", 1);
-        Out.Accumulate("data", string.Format("共删除{0}项！", result));
-        Response.Write(Out);
+        json.Accumulate("state", 1);
+        json.Accumulate("data", string.Format("共删除{0}项！", result));
+        Response.Write(json);
         Response.End();
     }
 
@@ -146,18 +146,18 @@ public class sysadmin_SOLLAZO_User_RepairUserList : System.Web.UI.Page
             int.TryParse(Request["rows"], out pageSize);
         }
 
-        SOLLAZO_User_BLL SOLLAZO_User_BLL = new SOLLAZO_User_BLL();
+        SOLLAZO_User_BLL userBll = new SOLLAZO_User_BLL();
         SqlColumn sqlColumn = BuilderColumn();
         SqlFrom sqlFrom = BuilderFrom();
         SqlWhere sqlWhere = BuilderWhere();
         SqlOrder sqlOrder = BuilderOrder();
 
-        int pageCount = 0;
+        int total = 0;
 
         int pageIndexFrom = pageIndex == 1 ? 1 : (pageIndex - 1) * pageSize + 1;
         int pageIndexTo = pageIndexFrom == 1 ? pageSize : pageIndexFrom + pageSize - 1;
 
-        DataTable dataTable = SOLLAZO_User_BLL.Pageing(
+        DataTable dataTable = userBll.Pageing(
           sqlColumn.ToColumn(),
           sqlFrom.ToFrom(),
           sqlWhere.ToWhere(),
@@ -165,21 +165,21 @@ public class sysadmin_SOLLAZO_User_RepairUserList : System.Web.UI.Page
           sqlWhere.ToParameter(),
           pageIndexFrom,
           pageIndexTo,
-          out pageCount
+          out total
         );
 
         rptData.DataSource = dataTable;
         rptData.DataBind();
 
         Repair_Common.StaticOper.markPageNav(this.Page, litPage,
-          pageCount,
+          total,
           pageIndex,
           pageSize,
           4,
           5
         );
 
-        litNotValid.Text = SOLLAZO_User_BLL.GetNotValidCount().ToString();
+        litNotValid.Text = userBll.GetNotValidCount().ToString();
     }
 
     private SqlColumn BuilderColumn()
