@@ -95,19 +95,19 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         DataTable dtResult = bllrepair.RepairStateGroupNumber(fromTime, DateTime.Now);
         //不同优先级的总数
         float liKeNumber = 0;
-        List<string> liKeNstateNames = new List<string>();
+        List<string> liKeStateNames = new List<string>();
         List<string> liKeValues = new List<string>();
 
         float youXianNumber = 0;
-        List<string> youXianNstateNames = new List<string>();
+        List<string> youXianStateNames = new List<string>();
         List<string> youXianValues = new List<string>();
 
         float puTongNumber = 0;
-        List<string> puTongNstateNames = new List<string>();
+        List<string> puTongStateNames = new List<string>();
         List<string> puTongValues = new List<string>();
 
         float zhanHuanNumber = 0;
-        List<string> zhanHuanNstateNames = new List<string>();
+        List<string> zhanHuanStateNames = new List<string>();
         List<string> zhanHuanValues = new List<string>();
 
         //总数
@@ -116,21 +116,21 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         foreach (DataRow drSum in dtResult.Rows)
         {
             int priority = (int)drSum["r_priority"];
-            int stateNumber1 = (int)drSum["stateNumber"];
-            sumNumber += stateNumber1;
+            int stateNumber = (int)drSum["stateNumber"];
+            sumNumber += stateNumber;
             switch ((Priority)priority)
             {
                 case Priority.LI_KE:
-                    liKeNumber += stateNumber1;
+                    liKeNumber += stateNumber;
                     break;
                 case Priority.YOU_XIAN:
-                    youXianNumber += stateNumber1;
+                    youXianNumber += stateNumber;
                     break;
                 case Priority.PU_TONG:
-                    puTongNumber += stateNumber1;
+                    puTongNumber += stateNumber;
                     break;
                 case Priority.ZHAN_HUAN:
-                    zhanHuanNumber += stateNumber1;
+                    zhanHuanNumber += stateNumber;
                     break;
             }
 
@@ -144,16 +144,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
             switch ((Priority)priority)
             {
                 case Priority.LI_KE:
-                    FillStateNameValue(dr, sumNumber, stateNumber, liKeNstateNames, liKeValues);
+                    FillStateNameValue(dr, sumNumber, stateNumber, liKeStateNames, liKeValues);
                     break;
                 case Priority.YOU_XIAN:
-                    FillStateNameValue(dr, sumNumber, stateNumber, youXianNstateNames, youXianValues);
+                    FillStateNameValue(dr, sumNumber, stateNumber, youXianStateNames, youXianValues);
                     break;
                 case Priority.PU_TONG:
-                    FillStateNameValue(dr, sumNumber, stateNumber, puTongNstateNames, puTongValues);
+                    FillStateNameValue(dr, sumNumber, stateNumber, puTongStateNames, puTongValues);
                     break;
                 case Priority.ZHAN_HUAN:
-                    FillStateNameValue(dr, sumNumber, stateNumber, zhanHuanNstateNames, zhanHuanValues);
+                    FillStateNameValue(dr, sumNumber, stateNumber, zhanHuanStateNames, zhanHuanValues);
                     break;
             }
         }
@@ -177,7 +177,7 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                 }}
             }},",
                      (liKeNumber / sumNumber * 100).ToString("0.00"),
-                      string.Join(",", liKeNstateNames.ToArray()),
+                      string.Join(",", liKeStateNames.ToArray()),
                       string.Join(",", liKeValues.ToArray())
                     )
                   );
@@ -197,7 +197,7 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                 }}
             }},",
                      (youXianNumber / sumNumber * 100).ToString("0.00"),
-                      string.Join(",", youXianNstateNames.ToArray()),
+                      string.Join(",", youXianStateNames.ToArray()),
                       string.Join(",", youXianValues.ToArray())
                     )
                   );
@@ -217,7 +217,7 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                 }}
             }},",
                      (puTongNumber / sumNumber * 100).ToString("0.00"),
-                      string.Join(",", puTongNstateNames.ToArray()),
+                      string.Join(",", puTongStateNames.ToArray()),
                       string.Join(",", puTongValues.ToArray())
                     )
                   );
@@ -237,7 +237,7 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                 }}
             }},",
                          (zhanHuanNumber / sumNumber * 100).ToString("0.00"),
-                          string.Join(",", zhanHuanNstateNames.ToArray()),
+                          string.Join(",", zhanHuanStateNames.ToArray()),
                           string.Join(",", zhanHuanValues.ToArray())
                         )
                  );
@@ -263,39 +263,39 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
     private void FillStateNameValue(DataRow row, float sumNumber, float stateNumber, List<string> name, List<string> value)
     {
         RepairState repairState = (RepairState)(int)row["r_state"];
-        float samllSpan = 100.0F;
+        float percent = 100.0F;
         switch (repairState)
         {
             case RepairState.NOTASSIGNED:
                 name.Add("'未指派'");
-                value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
 
             case RepairState.COMPLETE:
                 name.Add("'维修完成(未评价)'");
-                value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             case RepairState.COMPLETE_EVALUATION:
                 name.Add("'维修完成(已评价)'");
-                value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
 
             case RepairState.PENGDING:
                 name.Add("'待处理'");
-                value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             case RepairState.PROCESSING:
                 name.Add("'处理中'");
-                value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             case RepairState.REJECT:
                 name.Add("'申请驳回'");
-                value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
 
             case RepairState.REASSIGNMENT:
                 name.Add("'申请改派'");
-                value.Add((stateNumber / sumNumber * samllSpan).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
         }
     }
@@ -320,8 +320,8 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         foreach (DataRow dr in dt.Rows)
         {
 
-            var dateTime = Convert.ToDateTime(dr["date"]).ToString("MM/dd");
-            nameArray[itemPosition] = string.Format("'{0}'", dateTime);
+            var day = Convert.ToDateTime(dr["date"]).ToString("MM/dd");
+            nameArray[itemPosition] = string.Format("'{0}'", day);
             valueArray[itemPosition] = dr["createNumber"].ToString();
 
             itemPosition++;
