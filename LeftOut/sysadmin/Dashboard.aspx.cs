@@ -33,16 +33,16 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
             int priority = (int)row["r_priority"];
             switch (priority)
             {
-                case (int)Priority.LetItGo:
+                case (int)Priority.LI_KE:
                     litLiKE.Text = row["number"].ToString();
                     break;
-                case (int)Priority.Urgent:
+                case (int)Priority.YOU_XIAN:
                     litYouXian.Text = row["number"].ToString();
                     break;
-                case (int)Priority.Normal:
+                case (int)Priority.PU_TONG:
                     litPuTong.Text = row["number"].ToString();
                     break;
-                case (int)Priority.Immediately:
+                case (int)Priority.ZHAN_HUAN:
                     litZhanHuan.Text = row["number"].ToString();
                     break;
 
@@ -63,21 +63,21 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         Repair_BLL.SOLLAZO_Repair_BLL bll = new Repair_BLL.SOLLAZO_Repair_BLL();
         DateTime beginDate = DateTime.Now.AddDays(-30);
         DataTable dt = bll.RepairStateGroupNumber(beginDate, DateTime.Now);
-        float unAssignedSumNumber = 0;
-        List<string> unAssignedStateNameList = new List<string>();
-        List<string> unAssignedStateValueList = new List<string>();
+        float liKeSumNumber = 0;
+        List<string> liKeStateNameList = new List<string>();
+        List<string> liKeStateValueList = new List<string>();
 
-        float nodealSumNumber = 0;
-        List<string> nodealStateNameList = new List<string>();
-        List<string> nodealStateValueList = new List<string>();
+        float youXianSumNumber = 0;
+        List<string> youXianStateNameList = new List<string>();
+        List<string> youXianStateValueList = new List<string>();
 
-        float dealSumNumber = 0;
-        List<string> dealStateNameList = new List<string>();
-        List<string> dealStateValueList = new List<string>();
+        float puTongSumNumber = 0;
+        List<string> puTongStateNameList = new List<string>();
+        List<string> puTongStateValueList = new List<string>();
 
-        float completeSumNumber = 0;
-        List<string> completeStateNameList = new List<string>();
-        List<string> completeStateValueList = new List<string>();
+        float zhanHuanSumNumber = 0;
+        List<string> zhanHuanStateNameList = new List<string>();
+        List<string> zhanHuanStateValueList = new List<string>();
 
         float sumNumber = 0;
         // 循环所有请求
@@ -88,17 +88,17 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
             sumNumber += stateNumber;
             switch (priority)
             {
-                case (int)Priority.LetItGo:
-                    unAssignedSumNumber += stateNumber;
+                case (int)Priority.LI_KE:
+                    liKeSumNumber += stateNumber;
                     break;
-                case (int)Priority.Urgent:
-                    nodealSumNumber += stateNumber;
+                case (int)Priority.YOU_XIAN:
+                    youXianSumNumber += stateNumber;
                     break;
-                case (int)Priority.Normal:
-                    dealSumNumber += stateNumber;
+                case (int)Priority.PU_TONG:
+                    puTongSumNumber += stateNumber;
                     break;
-                case (int)Priority.Immediately:
-                    completeSumNumber += stateNumber;
+                case (int)Priority.ZHAN_HUAN:
+                    zhanHuanSumNumber += stateNumber;
                     break;
                 default:
                     break;
@@ -111,17 +111,17 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
            float stateNumber = (int)row["stateNumber"];
            switch (priority)
            {
-               case (int)Priority.LetItGo:
-                   FillStateNameValue(row, sumNumber, stateNumber, unAssignedStateNameList,unAssignedStateValueList);
+               case (int)Priority.LI_KE:
+                   FillStateNameValue(row, sumNumber, stateNumber, liKeStateNameList,liKeStateValueList);
                    break;
-               case (int)Priority.Urgent:
-                   FillStateNameValue(row,sumNumber,stateNumber,nodealStateNameList,nodealStateValueList);
+               case (int)Priority.YOU_XIAN:
+                   FillStateNameValue(row,sumNumber,stateNumber,youXianStateNameList,youXianStateValueList);
                    break;
-               case (int)Priority.Normal:
-                   FillStateNameValue(row, sumNumber, stateNumber, dealStateNameList,dealStateValueList);
+               case (int)Priority.PU_TONG:
+                   FillStateNameValue(row, sumNumber, stateNumber, puTongStateNameList,puTongStateValueList);
                    break;
-               case (int)Priority.Immediately:
-                   FillStateNameValue(row, sumNumber, stateNumber, completeStateNameList,completeStateValueList);
+               case (int)Priority.ZHAN_HUAN:
+                   FillStateNameValue(row, sumNumber, stateNumber, zhanHuanStateNameList,zhanHuanStateValueList);
                    break;
                default:
                    break;
@@ -131,7 +131,7 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         //拼接成数据
         StringBuilder sb = new StringBuilder();
         sb.Append("[");
-        if (unAssignedSumNumber!=0)
+        if (liKeSumNumber!=0)
         {
             sb.Append(string.Format(@"{{
                 y: {0},
@@ -142,10 +142,10 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                     data: [{2}]
 
                 }}
-            }},", (unAssignedSumNumber / sumNumber*100).ToString("0.00"), string.Join(",", unAssignedStateNameList.ToArray()), string.Join(",", unAssignedStateValueList.ToArray())));
+            }},", (liKeSumNumber / sumNumber*100).ToString("0.00"), string.Join(",", liKeStateNameList.ToArray()), string.Join(",", liKeStateValueList.ToArray())));
             
         }
-        if (nodealSumNumber != 0)
+        if (youXianSumNumber != 0)
         {
             sb.Append(string.Format(@"{{
                 y: {0},
@@ -156,10 +156,10 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                     data: [{2}]
 
                 }}
-            }},", (nodealSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", nodealStateNameList.ToArray()), string.Join(",", nodealStateValueList.ToArray())));
+            }},", (youXianSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", youXianStateNameList.ToArray()), string.Join(",", youXianStateValueList.ToArray())));
         }
 
-        if (dealSumNumber != 0)
+        if (puTongSumNumber != 0)
         {
             sb.Append(string.Format(@"{{
                 y: {0},
@@ -170,10 +170,10 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                     data: [{2}]
 
                 }}
-            }},", (dealSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", dealStateNameList.ToArray()), string.Join(",", dealStateValueList.ToArray())));
+            }},", (puTongSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", puTongStateNameList.ToArray()), string.Join(",", puTongStateValueList.ToArray())));
         }
 
-        if (completeSumNumber != 0)
+        if (zhanHuanSumNumber != 0)
         {
             sb.Append(string.Format(@"{{
                 y: {0},
@@ -184,7 +184,7 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
                     data: [{2}]
 
                 }}
-            }},", (completeSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", completeStateNameList.ToArray()), string.Join(",", completeStateValueList.ToArray())));
+            }},", (zhanHuanSumNumber / sumNumber * 100).ToString("0.00"), string.Join(",", zhanHuanStateNameList.ToArray()), string.Join(",", zhanHuanStateValueList.ToArray())));
         }
         //去除最后一个,
         sb = sb.Length > 1 ? sb.Remove(sb.Length - 1, 1) : sb;
@@ -200,37 +200,37 @@ public partial class sysadmin_Dashboard : System.Web.UI.Page
         switch (state)
         {
                 //未指派
-            case RepairState.UnDeal:
+            case RepairState.NOTASSIGNED:
                 name.Add("'未指派'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //已经完成未评价
-            case RepairState.Complete:
+            case RepairState.COMPLETE:
                 name.Add("'维修完成(未评价)'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //已经完成已评价
-            case RepairState.CompleteAndEvaluation:
+            case RepairState.COMPLETE_EVALUATION:
                 name.Add("'维修完成(已评价)'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //新建待处理
-            case RepairState.Create:
+            case RepairState.PENGDING:
                 name.Add("'待处理'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //正在处理
-            case RepairState.Doing:
+            case RepairState.PROCESSING:
                 name.Add("'处理中'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //申请驳回
-            case RepairState.Reject:
+            case RepairState.REJECT:
                 name.Add("'申请驳回'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
                 //申请改派
-            case RepairState.Cancel:
+            case RepairState.REASSIGNMENT:
                 name.Add("'申请改派'");
                 value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
