@@ -189,7 +189,7 @@ public class Leader_SOLLAZO_Reassigned_ReassignedCreate : System.Web.UI.Page, Sy
         reassigned.rd_rid = repairId;
         reassigned.rd_cdate = System.DateTime.Now;
         reassigned.rd_udate = System.DateTime.Now;
-        reassigned.rd_state = -1;
+        reassigned.rd_state = (int)global::Repair_Model.ReassignedState.WEI_CHA_KAN;
         reassigned.rd_why = why;
         reassigned.rd_lid = repair.r_lid;
         bool success = reassignedBll.ReReassignedRequest(reassigned);

@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 
 /// <summary>
-/// sysadmin_SOLLAZO_Reassigned_Reassigned_List 的类
+/// Leader_SOLLAZO_Reassigned_ReassignedList 的类
 /// </summary>
 public class Leader_SOLLAZO_Reassigned_ReassignedList : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
     
@@ -100,13 +100,13 @@ public class Leader_SOLLAZO_Reassigned_ReassignedList : System.Web.UI.Page, Syst
         foreach (System.Data.DataRow row in table.Rows) {
             int stateValue = (int)row["rd_state"];
             switch (stateValue) {
-            case -1:
+            case (int)global::Repair_Model.ReassignedState.WEI_CHA_KAN:
                 litState_1.Text = row["stateNumber"].ToString();
                 break;
-            case 0:
+            case (int)global::Repair_Model.ReassignedState.WEI_TONG_GUO:
                 litState0.Text = row["stateNumber"].ToString();
                 break;
-            case 1:
+            case (int)global::Repair_Model.ReassignedState.TONG_GUO:
                 litState1.Text = row["stateNumber"].ToString();
                 break;
             }
