@@ -65,7 +65,6 @@ public partial class sysadmin_SOLLAZO_Repair_BadEvaluation : System.Web.UI.Page
         SqlFrom from = BuilderFrom();
         SqlWhere where = BuilderWhere();
         SqlOrder order = BuilderOrder();
-        JsonObject json = new JsonObject();
         int count = 0;
         int startRow = page == 1 ? 1 : (page - 1) * rows + 1;   //第一页从第一行开始
         int lastRow = startRow == 1 ? rows : startRow + rows - 1;
@@ -124,10 +123,10 @@ public partial class sysadmin_SOLLAZO_Repair_BadEvaluation : System.Web.UI.Page
         where.Add("r_state", RepairState.COMPLETE_EVALUATION, OperType.Equals);
         if (NotEmptyAndNull(Request["state"]))
         {
-            int test=0;
-            if (int.TryParse(Request["state"].ToString(),out test))
+            int stateValue=0;
+            if (int.TryParse(Request["state"].ToString(),out stateValue))
             {
-                state = test.ToString();
+                state = stateValue.ToString();
                 where.Add("r_evaluation", Convert.ToInt32(Request["state"].ToString().Trim()), OperType.Equals);
             }
         }
@@ -154,7 +153,7 @@ public partial class sysadmin_SOLLAZO_Repair_BadEvaluation : System.Web.UI.Page
             && Regex.IsMatch(Request["sort"].ToString(), @"^[A-Za-z_][A-Za-z0-9_]*$"))
         {
             string sort = Request["sort"].ToString();
-            bool isDesc = Request["order"].ToString().ToLower() == "desc" ? true : false;
+            bool isDesc = Request["order"].ToString().ToLower() == "desc";
             order.Add(sort, isDesc);
             order.Add("r_index", false);
         }

@@ -38,7 +38,7 @@ public partial class sysadmin_RepairAssigned : System.Web.UI.Page
             SOLLAZO_RepairPhoto_BLL photo = new SOLLAZO_RepairPhoto_BLL();
             rptPhoto.DataSource = photo.RepairPhoto(repairModel.r_id);
             rptPhoto.DataBind();
-            if (repairModel.r_state != -1)//不是新申请的需要显示当前的负责人
+            if (repairModel.r_state != (int)RepairState.NOTASSIGNED)//不是新申请的需要显示当前的负责人
             {
                 SOLLAZO_Leader_BLL leader = new SOLLAZO_Leader_BLL();
                 SOLLAZO_Leader_Model leaderModel = leader.GetModel(repairModel.r_lid);

@@ -62,7 +62,7 @@ public partial class sysadmin_RepairDetails : System.Web.UI.Page
                 rptPhoto.DataSource = photo.RepairPhoto(model.r_id);
                 rptPhoto.DataBind();
 
-                if (model.r_state != -1)
+                if (model.r_state != (int)RepairState.NOTASSIGNED)
                 {
                     SOLLAZO_Leader_BLL leader = new SOLLAZO_Leader_BLL();
                     SOLLAZO_Leader_Model leaderModel = leader.GetModel(model.r_lid);

@@ -118,11 +118,11 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
             Literal litEvaluation = (Literal)e.Item.FindControl("litEvaluation");    //用户评价控件
             DataRowView drv = (DataRowView)e.Item.DataItem;
             int state = (int)drv["r_state"];
-            if (state == 3)          //已完成未评状态
+            if (state == (int)RepairState.COMPLETE)          //已完成未评状态
             {
                 litEvaluation.Text = "未评价";
             }
-            else if (state == 4)     //评价报表后的状态
+            else if (state == (int)RepairState.COMPLETE_EVALUATION)     //评价报表后的状态
             {
                 int evaluation = (int)drv["r_evaluation"];
                 litEvaluation.Text = SOLLAZO_Repair_BLL.GetEvaluationHtmlLabel(evaluation);
@@ -152,7 +152,6 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
         SqlFrom from = BuilderFrom();
         SqlWhere where = BuilderWhere();
         SqlOrder order = BuilderOrder();
-        JsonObject json = new JsonObject();
         int count = 0;
         int startRow = page == 1 ? 1 : (page - 1) * rows + 1;   //第一页从第一行开始
         int lastRow = startRow == 1 ? rows : startRow + rows - 1;
@@ -213,8 +212,8 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
         #region 获取查询条件
         if (NotEmptyAndNull(Request["r_index"]))
         {
-            int test = 0;
-            if (int.TryParse(Request["r_index"].ToString(), out test))
+            int index = 0;
+            if (int.TryParse(Request["r_index"].ToString(), out index))
             {
                 where.Add("r_index", Convert.ToInt32(Request["r_index"].ToString().Trim()), OperType.Equals);
             } 
@@ -226,8 +225,8 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
         #region 优先级
         if (NotEmptyAndNull(Request["priority"]))
         {
-            int test = 0;
-            if (int.TryParse(Request["priority"].ToString(), out test))
+            int priority = 0;
+            if (int.TryParse(Request["priority"].ToString(), out priority))
             {
                 where.Add("r_priority", Convert.ToInt32(Request["priority"].ToString().Trim()), OperType.Equals);
             }
@@ -240,11 +239,11 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
         #region 状态查询条件
         if (NotEmptyAndNull(Request["state"]))
         {
-            int test = -1;
-            if (int.TryParse(Request["state"].ToString(), out test))
+            int stateValue = -1;
+            if (int.TryParse(Request["state"].ToString(), out stateValue))
             {
-                state = test.ToString();
-                where.Add("r_state", test, OperType.Equals);
+                state = stateValue.ToString();
+                where.Add("r_state", stateValue, OperType.Equals);
             }
         }
         #endregion
@@ -274,7 +273,7 @@ public partial class sysadmin_SOLLAZO_Repair_RepairList : System.Web.UI.Page
             && Regex.IsMatch(Request["sort"].ToString(), @"^[A-Za-z_][A-Za-z0-9_]*$"))
         {
             string sort = Request["sort"].ToString();
-            bool isDesc = Request["order"].ToString().ToLower() == "desc" ? true : false;
+            bool isDesc = Request["order"].ToString().ToLower() == "desc";
             order.Add(sort, isDesc);
             order.Add("r_index", false);
         }

@@ -38,7 +38,7 @@ public partial class sysadmin_SOLLAZO_Repair_RepairState : System.Web.UI.Page
             /*
              *显示当前的负责人...
              */
-            if (repairModel.r_state != -1)
+            if (repairModel.r_state != (int)RepairState.NOTASSIGNED)
             {
                 SOLLAZO_Leader_BLL leader = new SOLLAZO_Leader_BLL();
                 SOLLAZO_Leader_Model leaderModel = leader.GetModel(repairModel.r_lid);
