@@ -22,9 +22,9 @@ public class leader_MainHeader : System.Web.UI.UserControl
 
             //绑定banner
             Repair_BLL.SOLLAZO_Config_BLL bll = new Repair_BLL.SOLLAZO_Config_BLL();
-            Repair_Model.SOLLAZO_Config_Model dr = bll.GetModel(Repair_BLL.SOLLAZO_Config_BLL.BANNER);
+            Repair_Model.SOLLAZO_Config_Model model = bll.GetModel(Repair_BLL.SOLLAZO_Config_BLL.BANNER);
 
-            imgBanner.ImageUrl = dr.cg_content;
+            imgBanner.ImageUrl = model.cg_content;
         }
     }
 
