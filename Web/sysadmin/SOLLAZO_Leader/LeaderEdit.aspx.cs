@@ -21,27 +21,27 @@ public partial class sysadmin_LeaderEdit : System.Web.UI.Page
             if (Request["id"] != null)
             {
                 ViewState["key"] = Request["id"].ToString();
-                LeaderBll model = new LeaderBll();
-                var m = model.GetModel(new Guid(ViewState["key"].ToString()));
-                this.txtl_idNumber.Text = m.DBNull_l_idNumber ? string.Empty : m.l_idNumber;
+                LeaderBll bll = new LeaderBll();
+                var model = bll.GetModel(new Guid(ViewState["key"].ToString()));
+                this.txtl_idNumber.Text = model.DBNull_l_idNumber ? string.Empty : model.l_idNumber;
 
-                this.txtl_address.Text = m.DBNull_l_address ? string.Empty : m.l_address;
+                this.txtl_address.Text = model.DBNull_l_address ? string.Empty : model.l_address;
 
-                this.txtl_email.Text = m.DBNull_l_email ? string.Empty : m.l_email;
+                this.txtl_email.Text = model.DBNull_l_email ? string.Empty : model.l_email;
 
-                this.txtl_specialty.Text = m.DBNull_l_specialty ? string.Empty : m.l_specialty;
+                this.txtl_specialty.Text = model.DBNull_l_specialty ? string.Empty : model.l_specialty;
 
-                this.txtl_note.Text = m.DBNull_l_note ? string.Empty : m.l_note;
+                this.txtl_note.Text = model.DBNull_l_note ? string.Empty : model.l_note;
 
-                this.txtl_number.Text = m.DBNull_l_number ? string.Empty : m.l_number;
+                this.txtl_number.Text = model.DBNull_l_number ? string.Empty : model.l_number;
 
-                this.txtl_name.Text = m.DBNull_l_name ? string.Empty : m.l_name;
+                this.txtl_name.Text = model.DBNull_l_name ? string.Empty : model.l_name;
 
-                this.txtl_user.Text = m.DBNull_l_user ? string.Empty : m.l_user;
+                this.txtl_user.Text = model.DBNull_l_user ? string.Empty : model.l_user;
 
-                this.txtl_pass.Text = m.DBNull_l_pass ? string.Empty : m.l_pass;
+                this.txtl_pass.Text = model.DBNull_l_pass ? string.Empty : model.l_pass;
 
-                string sex = m.DBNull_l_sex ? string.Empty : m.l_sex;
+                string sex = model.DBNull_l_sex ? string.Empty : model.l_sex;
                 if (sex == "男")
                 {
                     rbNan.Checked = true;
@@ -51,9 +51,9 @@ public partial class sysadmin_LeaderEdit : System.Web.UI.Page
                     rbNv.Checked = true;
                 }
 
-                this.txtl_beginDate.Text = m.DBNull_l_beginDate ? string.Empty : m.l_beginDate.ToString("yyyy-MM-dd");
+                this.txtl_beginDate.Text = model.DBNull_l_beginDate ? string.Empty : model.l_beginDate.ToString("yyyy-MM-dd");
 
-                this.txtl_phone.Text = m.DBNull_l_phone ? string.Empty : m.l_phone;
+                this.txtl_phone.Text = model.DBNull_l_phone ? string.Empty : model.l_phone;
 
             }
             else

@@ -123,7 +123,6 @@ public partial class sysadmin_LeaderList : System.Web.UI.Page
         var tbs = BuilderFrom();
         var where = BuilderWhere();
         var order = BuilderOrder();
-        JsonObject objListResult = new JsonObject();
         int count = 0; //总记录数
         int firstIndex = pageIndex == 1 ? 1 : (pageIndex - 1) * pageSize + 1;
         int lastIndex = firstIndex == 1 ? pageSize : firstIndex + pageSize - 1;
@@ -208,7 +207,7 @@ public partial class sysadmin_LeaderList : System.Web.UI.Page
             && SortableColumns.Contains(Request["sort"].ToString(), StringComparer.OrdinalIgnoreCase))
         {
             string filed = Request["sort"].ToString();//排序字段  
-            bool isDesc = Request["order"].ToString().ToLower() == "desc" ? true : false;//是否降序  
+            bool isDesc = Request["order"].ToString().ToLower() == "desc";//是否降序  
 
             order.Add(filed, isDesc); //获取排序
             order.Add("l_index", false); //获取排序
