@@ -9,33 +9,33 @@ public partial class sysadmin_SOLLAZO_Config_SOLLAZO_Config_SetRCode : System.We
 {
     protected void btnUpdate_Click(object sender, EventArgs e)
     {
-        SOLLAZO_Config_BLL n_bll = new SOLLAZO_Config_BLL();
+        SOLLAZO_Config_BLL bll = new SOLLAZO_Config_BLL();
         if (this.fuImg.HasFile)
         {
             string extension = System.IO.Path.GetExtension(this.fuImg.FileName).ToLower();
             if (SOLLAZO_Config_BLL.allowImgList.Contains(extension))
             {
-                SOLLAZO_Config_Model model = n_bll.GetModel(SOLLAZO_Config_BLL.RCODE);
-                string str2 = string.Empty;
+                SOLLAZO_Config_Model model = bll.GetModel(SOLLAZO_Config_BLL.RCODE);
+                string oldFile = string.Empty;
                 try
                 {
-                    str2 = string.Format(base.Server.MapPath(string.Format("~{0}", model.cg_content)), new object[0]);
+                    oldFile = string.Format(base.Server.MapPath(string.Format("~{0}", model.cg_content)), new object[0]);
                 }
                 catch (Exception)
                 {
                 }
-                string str3 = string.Format("/control/upload/rcode/{0}{1}", Guid.NewGuid(), extension);
-                string filename = base.Server.MapPath(string.Format("~{0}", str3));
-                SOLLAZO_Config_Model n_model2 = new SOLLAZO_Config_Model();
-                n_model2.cg_id = SOLLAZO_Config_BLL.RCODE;
-                n_model2.cg_content = str3;
-                n_model2.cg_udate = DateTime.Now;
-                if (n_bll.Update(n_model2))
+                string imgPath = string.Format("/control/upload/rcode/{0}{1}", Guid.NewGuid(), extension);
+                string filename = base.Server.MapPath(string.Format("~{0}", imgPath));
+                SOLLAZO_Config_Model newModel = new SOLLAZO_Config_Model();
+                newModel.cg_id = SOLLAZO_Config_BLL.RCODE;
+                newModel.cg_content = imgPath;
+                newModel.cg_udate = DateTime.Now;
+                if (bll.Update(newModel))
                 {
                     this.fuImg.SaveAs(filename);
-                    if (System.IO.File.Exists(str2))
+                    if (System.IO.File.Exists(oldFile))
                     {
-                        System.IO.File.Delete(str2);
+                        System.IO.File.Delete(oldFile);
                     }
                     this.ShowImg();
                 }
@@ -61,8 +61,8 @@ public partial class sysadmin_SOLLAZO_Config_SOLLAZO_Config_SetRCode : System.We
 
     private void ShowImg()
     {
-        SOLLAZO_Config_BLL n_bll = new SOLLAZO_Config_BLL();
-        SOLLAZO_Config_Model model = n_bll.GetModel(SOLLAZO_Config_BLL.RCODE);
+        SOLLAZO_Config_BLL bll = new SOLLAZO_Config_BLL();
+        SOLLAZO_Config_Model model = bll.GetModel(SOLLAZO_Config_BLL.RCODE);
         this.imgRCODE.ImageUrl = model.cg_content;
     }
 }
