@@ -25,11 +25,11 @@ public class Order_admin_index_Login : System.Web.UI.Page, System.Web.SessionSta
     protected void btnLogin_Click(object sender, EventArgs e)
     {
 
-        string temppass = txtPassword.Text.Trim();
+        string password = txtPassword.Text.Trim();
         string username = txtUsername.Text.Trim();//写入数据库中的管理员用户名
         SOLLAZO_Leader_BLL bll = new SOLLAZO_Leader_BLL();
        
-        if (username == string.Empty || temppass == string.Empty)
+        if (username == string.Empty || password == string.Empty)
         {
             MessageBox.Show(this, "用户名和密码不能为空！");
             return;
@@ -44,7 +44,7 @@ public class Order_admin_index_Login : System.Web.UI.Page, System.Web.SessionSta
         else
 
         {
-            SOLLAZO_Leader_Model leaderModel = bll.LoginModel(username, temppass);
+            SOLLAZO_Leader_Model leaderModel = bll.LoginModel(username, password);
             if (leaderModel != null)
             {
                 //将用户信息保存到当前session
