@@ -71,11 +71,11 @@ public partial class Leader_SOLLAZO_Repair_RepairList : System.Web.UI.Page
         {
             where.Add("r_title", Request["title"], OperType.Contains);
         }
-        int test = 0;
-        if (Request["state"] != null && int.TryParse(Request["state"], out test))
+        int stateValue = 0;
+        if (Request["state"] != null && int.TryParse(Request["state"], out stateValue))
         {
-            state = test.ToString();
-            where.Add("r_state", test, OperType.Equals);
+            state = stateValue.ToString();
+            where.Add("r_state", stateValue, OperType.Equals);
         }
 
         SqlOrder order = new SqlOrder();
