@@ -50,17 +50,17 @@ public class ValidCode : System.Web.UI.Page
             }
         }
 
-        int fsl = fonts.Length;
+        int fontCount = fonts.Length;
         //画验证字符
         for (int i = 0; i < checkCode.Length; i++)
         {
 
-            string fToU = fonts[random.Next(fsl)];
+            string fontName = fonts[random.Next(fontCount)];
             Color c = baseColors[random.Next(baseColors.Length)];
-            using (Font font = new Font(fToU, 30))
+            using (Font font = new Font(fontName, 30))
             using (SolidBrush brush = new SolidBrush(c))
             {
-                graph.DrawString(checkCode[i].ToString(), font, brush, (float)i * 80 + 8, 3);
+                graph.DrawString(checkCode[i].ToString(), font, brush, i * 80 + 8, 3);
             }
         }
 

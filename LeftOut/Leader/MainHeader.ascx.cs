@@ -26,8 +26,8 @@ public class sysadmin_MainHeader : System.Web.UI.UserControl
     private void StateNumber()
     {
         SOLLAZO_Repair_BLL bll = new SOLLAZO_Repair_BLL();
-        Int32 st = bll.GetStatePendingNumber(SOLLAZO_Leader_BLL.GetLoginKey());
-        this.litState_1.Text = st.ToString();
+        Int32 number = bll.GetStatePendingNumber(SOLLAZO_Leader_BLL.GetLoginKey());
+        this.litState_1.Text = number.ToString();
         this.litState.Text = this.litState_1.Text;
     }
 }
