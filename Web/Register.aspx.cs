@@ -113,7 +113,7 @@ public partial class Register : System.Web.UI.Page, System.Web.SessionState.IReq
         model.u_beiginDate = beginDate;
         model.u_phone = phone;
         model.u_email = email;
-        model.u_verify = -1;
+        model.u_verify = (int)UserVerify.NOT_VERRIFY;
 
         bool saved = userBll.Add(model);
         if (!saved)
