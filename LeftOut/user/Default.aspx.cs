@@ -5,21 +5,12 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using DA= System.Data.DataRow;
-using DT= System.Data.DataTable;
-using LST= System.Collections.Generic.List<string>;
-using SB= System.Text.StringBuilder;
-using RBLL= Repair_BLL.SOLLAZO_Repair_BLL;
-using UBLL= Repair_BLL.SOLLAZO_User_BLL;
-using DDD= Repair_Common.StaticOper;
-using RD= Repair_Model.RepairState;
-using SQ= Repair_DBUtility.SqlColumn;
-using SF= Repair_DBUtility.SqlFrom;
-using SW= Repair_DBUtility.SqlWhere;
-using SA2= Repair_DBUtility.OperType;
-using SO= Repair_DBUtility.SqlOrder;
-using RDD= Repair_DAL.SOLLAZO_Repair_DAL;
-using LDD= Repair_DAL.SOLLAZO_Leader_DAL;
+using System.Text;
+using Repair_BLL;
+using Repair_Common;
+using Repair_Model;
+using Repair_DBUtility;
+using Repair_DAL;
 public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected RepairPerson_MyHeader MyHeader1;
@@ -48,7 +39,7 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
     public string dayValueString = string.Empty;
     protected void Page_Load(object sender, EventArgs e)
     {
-        UBLL.NotLoginBack();
+        SOLLAZO_User_BLL.NotLoginBack();
         GetPageInfo();
         StateNumber();
         RepeirCreateAndComplete();
@@ -56,32 +47,32 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
     //获取状态数量
     private void StateNumber()
     {
-        RBLL B = new RBLL();
-        DT dt = B.GetStateNumber(UBLL.GetLoginKey());
-        foreach (DA row in dt.Rows)
+        SOLLAZO_Repair_BLL repairBll = new SOLLAZO_Repair_BLL();
+        DataTable dt = repairBll.GetStateNumber(SOLLAZO_User_BLL.GetLoginKey());
+        foreach (DataRow row in dt.Rows)
         {
-            RD stateKey = (RD)(int)row["r_state"];
+            RepairState stateKey = (RepairState)(int)row["r_state"];
             switch (stateKey)
             {
-                case RD.已取消申请:
+                case RepairState.已取消申请:
                     litstate_2.Text= row["stateNumber"].ToString();
                     break;
-                case RD.已驳回申请:
+                case RepairState.已驳回申请:
                     litstate_1.Text = row["stateNumber"].ToString();
                     break;
-                case RD.申请保存_待处理:
+                case RepairState.申请保存_待处理:
                     litstate0.Text = row["stateNumber"].ToString();
                     break;
-                case RD.正在执行_处理中:
+                case RepairState.正在执行_处理中:
                     litstate1.Text = row["stateNumber"].ToString();
                     break;
-                case RD.维修完成_待审核:
+                case RepairState.维修完成_待审核:
                     litstate2.Text = row["stateNumber"].ToString();
                     break;
-                case RD.报修申请完结_待评价:
+                case RepairState.报修申请完结_待评价:
                     litstate3.Text = row["stateNumber"].ToString();
                     break;
-                case RD.报修申请完完结_已评价:
+                case RepairState.报修申请完完结_已评价:
                     litstate4.Text = row["stateNumber"].ToString();
                     break;
                 default:
@@ -106,25 +97,25 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
             int.TryParse(Request["rows"], out rows);
         }
 
-        RBLL R = new RBLL();
-        SQ sqlColumn = BuilderColumn();//查询列族
-        SF sqlFrom = BuilderFrom();//查询表族
-        SW sqlWhere = BuilderWhere();//bulider条件
-        SO sqlOrder = BuilderOrder();//bulider排序
+        SOLLAZO_Repair_BLL repairBll = new SOLLAZO_Repair_BLL();
+        SqlColumn sqlColumn = BuilderColumn();//查询列族
+        SqlFrom sqlFrom = BuilderFrom();//查询表族
+        SqlWhere sqlWhere = BuilderWhere();//bulider条件
+        SqlOrder sqlOrder = BuilderOrder();//bulider排序
         int totalCount = 0; //记录数
 
         int fromNumber=(page==1 ? 1 : (page - 1) * rows + 1);
         int toNumber=(fromNumber == 1 ? rows : fromNumber + rows - 1);
-        DT dt = R.Pageing(sqlColumn.ToColumn(),sqlFrom.ToFrom(), sqlWhere.ToWhere(), sqlOrder.ToOrder(), sqlWhere.ToParameter(),fromNumber,toNumber, out totalCount);
+        DataTable dt = repairBll.Pageing(sqlColumn.ToColumn(),sqlFrom.ToFrom(), sqlWhere.ToWhere(), sqlOrder.ToOrder(), sqlWhere.ToParameter(),fromNumber,toNumber, out totalCount);
         rptRepair.DataSource = dt;
         rptRepair.DataBind();
 
-        DDD.markPageNav(this.Page,litPage,totalCount,page,rows,4,5);
+        StaticOper.markPageNav(this.Page,litPage,totalCount,page,rows,4,5);
 
     }
-    private SQ BuilderColumn()
+    private SqlColumn BuilderColumn()
     {
-        SQ sqlcolumn = new SQ();
+        SqlColumn sqlcolumn = new SqlColumn();
         sqlcolumn.Add("r_id", "id");
         sqlcolumn.Add("r_uid");
         sqlcolumn.Add("r_index");
@@ -147,20 +138,20 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
         return sqlcolumn;
 
     }
-    private SF BuilderFrom()
+    private SqlFrom BuilderFrom()
     {
-        SF sqlFrom = new SF(RDD.TableName);
-        sqlFrom.LeftOutJoin(RDD.TableName, LDD.TableName, "r_lid", "l_id");
+        SqlFrom sqlFrom = new SqlFrom(SOLLAZO_Repair_DAL.TableName);
+        sqlFrom.LeftOutJoin(SOLLAZO_Repair_DAL.TableName, SOLLAZO_Leader_DAL.TableName, "r_lid", "l_id");
         return sqlFrom;
     }
-    private SW BuilderWhere()
+    private SqlWhere BuilderWhere()
     {
-        SW sqlWhere = new SW();
+        SqlWhere sqlWhere = new SqlWhere();
         
-        sqlWhere.Add("r_uid",UBLL.GetLoginKey(),SA2.等于,false);
+        sqlWhere.Add("r_uid",SOLLAZO_User_BLL.GetLoginKey(),OperType.等于,false);
         if(NotEmptyAndNull(Request["title"]))
         {
-            sqlWhere.Add("r_title", Request["title"].ToString(), SA2.模糊查询,false);
+            sqlWhere.Add("r_title", Request["title"].ToString(), OperType.模糊查询,false);
         }
         if(NotEmptyAndNull(Request["state"]))
         {
@@ -169,7 +160,7 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
             {
                 //始终维持的状态
                 state = stateKey.ToString();
-                sqlWhere.Add("r_state", stateKey, SA2.等于,false);
+                sqlWhere.Add("r_state", stateKey, OperType.等于,false);
             }
         }
         return sqlWhere;
@@ -182,9 +173,9 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
         }
         return false;
     }
-    private SO BuilderOrder()
+    private SqlOrder BuilderOrder()
     {
-        SO sqlOrder = new SO();
+        SqlOrder sqlOrder = new SqlOrder();
         if (Request["sort"] != null && Request["order"] != null && Request["sort"].ToString() != string.Empty && SortableColumns.Contains(Request["sort"].ToString()))
         {
             string sort = Request["sort"].ToString();
@@ -207,18 +198,18 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
             DataRowView drv= (DataRowView)e.Item.DataItem;
             //状态为3的时候可以评价
             int state = (int)drv["r_state"];
-            if (state==(int)RD.维修完成_待审核)
+            if (state==(int)RepairState.维修完成_待审核)
             {
                 litEvaluation.Text = string.Format("<a href='Evaluation.aspx?id={0}' class='btn btn-default btn-xs'><span class='glyphicon glyphicon-star'aria-hidden='true'></span>评价 </a>",drv["id"].ToString());
             }
             //状态为4的时候显示评分级别
-            else if (state==(int)RD.报修申请完完结_已评价)
+            else if (state==(int)RepairState.报修申请完完结_已评价)
             {
-                int Evaluation = (int)drv["r_evaluation"];
-                litEvaluation.Text = RBLL.GetEvaluationHtmlLabel(Evaluation);
+                int evaluation = (int)drv["r_evaluation"];
+                litEvaluation.Text = SOLLAZO_Repair_BLL.GetEvaluationHtmlLabel(evaluation);
             }
             //状态为-1的时候显示取消报修
-            else if (state == (int)RD.已取消申请)
+            else if (state == (int)RepairState.已取消申请)
             {
                 litEvaluation.Text = string.Format("<a href='RepairDelete.aspx?id={0}' class='btn btn-default btn-xs'><span class='glyphicon glyphicon-remove'aria-hidden='true'></span>取消报修 </a>", drv["id"].ToString());
             }
@@ -227,33 +218,33 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
     //报修优先程度配置图表
     public string RepairChart()
     {
-        RBLL B = new RBLL();
-        DateTime now = DateTime.Now.AddDays(-30);
-        DT dt = B.RepairStateGroupNumber(now, DateTime.Now);
+        SOLLAZO_Repair_BLL repairBll = new SOLLAZO_Repair_BLL();
+        DateTime startTime = DateTime.Now.AddDays(-30);
+        DataTable dt = repairBll.RepairStateGroupNumber(startTime, DateTime.Now);
        
         #region 统计数据 图表数据
 
         //求和
         float stateNameAll1 = 0;//一级优先
-        LST listNameAll1 = new LST();
-        LST listValueAll1 = new LST();
+        List<string> listNameAll1 = new List<string>();
+        List<string> listValueAll1 = new List<string>();
 
         float stateNameAll2 = 0;//二级优先
-        LST listNameAll2 = new LST();
-        LST listValueAll2 = new LST();
+        List<string> listNameAll2 = new List<string>();
+        List<string> listValueAll2 = new List<string>();
 
         float stateNameAll3 = 0;//三级优先
-        LST listNameAll3 = new LST();
-        LST listValueAll3 = new LST();
+        List<string> listNameAll3 = new List<string>();
+        List<string> listValueAll3 = new List<string>();
 
         float stateNameAll4 = 0;//四级优先
-        LST listNameAll4 = new LST();
-        LST listValueAll4 = new LST();
+        List<string> listNameAll4 = new List<string>();
+        List<string> listValueAll4 = new List<string>();
 
         //总数量
         float dataSumAll = 0;
         //统计
-        foreach (DA row in dt.Rows)
+        foreach (DataRow row in dt.Rows)
         {
             var priorityKey = (int)row["r_priority"];
             var stateNumber = (int)row["stateNumber"];
@@ -278,7 +269,7 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
             }
         }
         //启动优先总和查询报修chart
-        foreach (DA row in dt.Rows)
+        foreach (DataRow row in dt.Rows)
         {
             var priorityKey = (int)row["r_priority"];
             var stateNumber = (int)row["stateNumber"];
@@ -305,7 +296,7 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
         #endregion
         #region 生成图表 options
         //图表数据
-        SB sbMy = new SB();
+        StringBuilder sbMy = new StringBuilder();
         sbMy.Append("[");
         if (stateNameAll1 != 0)
         {
@@ -365,41 +356,41 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
         #endregion
     }
     //填充stateName和stateValue
-    private void FillStateNameValue(DA row, float sumNumber,float stateNumber, LST name, LST value)
+    private void FillStateNameValue(DataRow row, float sumNumber,float stateNumber, List<string> name, List<string> value)
     {
-        RD state = (RD)(int)row["r_state"];
-        float divisor = 100;
+        RepairState state = (RepairState)(int)row["r_state"];
+        float percent = 100;
         switch (state)
         {
-            case RD.已取消申请:
+            case RepairState.已取消申请:
                 name.Add("'未指派'");
-                value.Add((stateNumber / sumNumber * divisor).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
-            case RD.维修完成_待审核:
+            case RepairState.维修完成_待审核:
                 name.Add("'维修完成(未评价)'");
-                value.Add((stateNumber / sumNumber * divisor).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
-            case RD.报修申请完完结_已评价:
+            case RepairState.报修申请完完结_已评价:
                 name.Add("'维修完成(已评价)'");
-                value.Add((stateNumber / sumNumber * divisor).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
-            case RD.申请保存_待处理:
+            case RepairState.申请保存_待处理:
                 name.Add("'待处理'");
-                value.Add((stateNumber / sumNumber * divisor).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
-            case RD.正在执行_处理中:
+            case RepairState.正在执行_处理中:
 
                 name.Add("'处理中'");
-                value.Add((stateNumber / sumNumber * divisor).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
-            case RD.已驳回申请:
+            case RepairState.已驳回申请:
                 name.Add("'申请驳回'");
-                value.Add((stateNumber / sumNumber * divisor).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             
-            case RD.申请改派:
+            case RepairState.申请改派:
                 name.Add("'申请改派'");
-                value.Add((stateNumber / sumNumber * divisor).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             default:
                 break;
@@ -408,9 +399,9 @@ public class RepairPerson_Default:System.Web.UI.Page, System.Web.SessionState.IR
     //发起报修Mychart
     private void RepeirCreateAndComplete()
     {
-        RBLL B = new RBLL();
-        DateTime now = DateTime.Now.AddDays(-7);
-        DT dt = B.RepairCreateNumber(now, DateTime.Now);
+        SOLLAZO_Repair_BLL repairBll = new SOLLAZO_Repair_BLL();
+        DateTime startTime = DateTime.Now.AddDays(-7);
+        DataTable dt = repairBll.RepairCreateNumber(startTime, DateTime.Now);
         string[] Days = new string[dt.Rows.Count];
         string[] Values = new string[dt.Rows.Count];
 
