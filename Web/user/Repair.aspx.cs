@@ -46,12 +46,12 @@ public class user_Repair : System.Web.UI.Page
 
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        int state = this.Save();
-        if (state == 1)
+        int result = this.Save();
+        if (result == 1)
         {
             Response.Redirect("/user/Default.aspx?state=-1");
         }
-        else if (state == 2)
+        else if (result == 2)
         {
             MessageBox.Show(this, "错误！保存失败");
         }
@@ -102,7 +102,7 @@ public class user_Repair : System.Web.UI.Page
         SOLLAZO_Repair_BLL repairBLL = new SOLLAZO_Repair_BLL();
 
         repairModel.r_id = Guid.NewGuid();
-        repairModel.r_state = -1;
+        repairModel.r_state = (int)RepairState.NOTASSIGNED;
         repairModel.r_cdate = cdate;
         repairModel.r_udate = udate;
         repairModel.r_uid = uid;
@@ -138,13 +138,13 @@ public class user_Repair : System.Web.UI.Page
                 SOLLAZO_RepairPhoto_BLL rpBLL = new SOLLAZO_RepairPhoto_BLL();
                 Guid rpid = Guid.NewGuid();
                 string saveDir = rpBLL.GetSaveDir();
-                string saveDir2 = Server.MapPath(string.Format("~/{0}", saveDir));
-                if (!System.IO.Directory.Exists(saveDir2))
+                string physicalDir = Server.MapPath(string.Format("~/{0}", saveDir));
+                if (!System.IO.Directory.Exists(physicalDir))
                 {
-                    System.IO.Directory.CreateDirectory(saveDir2);
+                    System.IO.Directory.CreateDirectory(physicalDir);
                 }
-                string savePath2 = string.Format("{0}/{1}{2}", saveDir2, rpid, fileType);
-                httpImgFile.SaveAs(savePath2);
+                string physicalPath = string.Format("{0}/{1}{2}", physicalDir, rpid, fileType);
+                httpImgFile.SaveAs(physicalPath);
                 string savePath = string.Format("{0}/{1}{2}", saveDir, rpid, fileType);
 
                 SOLLAZO_RepairPhoto_Model repairPhoto = new SOLLAZO_RepairPhoto_Model();
@@ -163,10 +163,10 @@ public class user_Repair : System.Web.UI.Page
                 //回滚文件
                 foreach (SOLLAZO_RepairPhoto_Model repairPhoto in repairPhotoList)
                 {
-                    string savePath2 = Server.MapPath(string.Format("~/{0}", repairPhoto.rp_path));
-                    if (System.IO.File.Exists(savePath2))
+                    string physicalPath = Server.MapPath(string.Format("~/{0}", repairPhoto.rp_path));
+                    if (System.IO.File.Exists(physicalPath))
                     {
-                        System.IO.File.Delete(savePath2);
+                        System.IO.File.Delete(physicalPath);
                     }
                 }
             }
