@@ -23,8 +23,8 @@ public class leader_MyFooter : System.Web.UI.UserControl
         if (!IsPostBack)
         {
             SOLLAZO_Config_BLL sollazo_config_bll = new SOLLAZO_Config_BLL();
-            SOLLAZO_Config_Model mode = sollazo_config_bll.GetModel(SOLLAZO_Config_BLL.FOOTER_INFO);
-            litFooter.Text = mode.cg_content;
+            SOLLAZO_Config_Model model = sollazo_config_bll.GetModel(SOLLAZO_Config_BLL.FOOTER_INFO);
+            litFooter.Text = model.cg_content;
             litCompany.Text = "<a href='http://www.vendor.example/'  target='_blank'>示例科技提供技术支持</a>";
         }
     }
