@@ -24,13 +24,13 @@ public class user_RepairDelete : System.Web.UI.Page, System.Web.SessionState.IRe
 		}
 	}
     //取消报修
-    private void Delete(string did)
+    private void Delete(string id)
     {
         Repair_BLL.SOLLAZO_Repair_BLL rBll = new Repair_BLL.SOLLAZO_Repair_BLL();
         JsonObject result = new JsonObject(); 
         Repair_BLL.SOLLAZO_User_BLL.NotLoginBack();
         System.Guid rid;
-        Repair_Model.SOLLAZO_Repair_Model repair = System.Guid.TryParse(did, out rid) ? rBll.GetModel(rid) : null;
+        Repair_Model.SOLLAZO_Repair_Model repair = System.Guid.TryParse(id, out rid) ? rBll.GetModel(rid) : null;
         //只能取消自己的报修
         if(repair != null && repair.r_uid == Repair_BLL.SOLLAZO_User_BLL.GetLoginKey() && rBll.CancelRepair(rid))
         {
