@@ -32,33 +32,33 @@ public partial class RepairPerson_Default : System.Web.UI.Page
     private void StateNumber()
     {
         SOLLAZO_Repair_BLL repairBll = new SOLLAZO_Repair_BLL();
-        DataTable state = repairBll.GetStateNumber(SOLLAZO_User_BLL.GetLoginKey());
+        DataTable stateTable = repairBll.GetStateNumber(SOLLAZO_User_BLL.GetLoginKey());
         RepairState myState;
-        foreach (DataRow d in state.Rows)
+        foreach (DataRow row in stateTable.Rows)
         {
-            myState = (RepairState)(int)d["r_state"];
+            myState = (RepairState)(int)row["r_state"];
             switch (myState)
             {
                 case RepairState.REASSIGNMENT:
-                    litstate_2.Text = d["stateNumber"].ToString();
+                    litstate_2.Text = row["stateNumber"].ToString();
                     break;
                 case RepairState.NOTASSIGNED:
-                    litstate_1.Text = d["stateNumber"].ToString();
+                    litstate_1.Text = row["stateNumber"].ToString();
                     break;
                 case RepairState.PENGDING:
-                    litstate0.Text = d["stateNumber"].ToString();
+                    litstate0.Text = row["stateNumber"].ToString();
                     break;
                 case RepairState.PROCESSING:
-                    litstate1.Text = d["stateNumber"].ToString();
+                    litstate1.Text = row["stateNumber"].ToString();
                     break;
                 case RepairState.REJECT:
-                    litstate2.Text = d["stateNumber"].ToString();
+                    litstate2.Text = row["stateNumber"].ToString();
                     break;
                 case RepairState.COMPLETE:
-                    litstate3.Text = d["stateNumber"].ToString();
+                    litstate3.Text = row["stateNumber"].ToString();
                     break;
                 case RepairState.COMPLETE_EVALUATION:
-                    litstate4.Text = d["stateNumber"].ToString();
+                    litstate4.Text = row["stateNumber"].ToString();
                     break;
                 default:
                     break;
@@ -86,8 +86,8 @@ public partial class RepairPerson_Default : System.Web.UI.Page
 
 
         SqlColumn myColumn = this.BuilderColumn();
-        SqlFrom myForm = BuilderFrom();
-        SqlWhere SqlWhere = this.BuilderWhere();
+        SqlFrom sqlFrom = BuilderFrom();
+        SqlWhere sqlWhere = this.BuilderWhere();
         SqlOrder order = this.BuilderOrder();
         int startIndex = 0;
         int endIndex = 0;
@@ -95,7 +95,7 @@ public partial class RepairPerson_Default : System.Web.UI.Page
         startIndex = page == 1 ? 1 : (page - 1) * rows + 1;
         endIndex = startIndex == 1 ? rows : startIndex + rows - 1;
         int recordCount = 0;
-        DataTable repairTable = repairBll.Pageing(myColumn.ToColumn(), myForm.ToFrom(), SqlWhere.ToWhere(), order.ToOrder(), SqlWhere.ToParameter(), startIndex, endIndex, out recordCount);
+        DataTable repairTable = repairBll.Pageing(myColumn.ToColumn(), sqlFrom.ToFrom(), sqlWhere.ToWhere(), order.ToOrder(), sqlWhere.ToParameter(), startIndex, endIndex, out recordCount);
         rptRepair.DataSource = repairTable;
         rptRepair.DataBind();
         StaticOper.markPageNav(this.Page, litPage, recordCount, page, rows, 4, 5);
@@ -127,33 +127,33 @@ public partial class RepairPerson_Default : System.Web.UI.Page
     }
     private SqlFrom BuilderFrom()
     {
-        SqlFrom myForm = new SqlFrom(Repair_DAL.SOLLAZO_Repair_DAL.TableName);
-        myForm.LeftOutJoin(Repair_DAL.SOLLAZO_Repair_DAL.TableName, Repair_DAL.SOLLAZO_Leader_DAL.TableName, "r_lid", "l_id");
-        return myForm;
+        SqlFrom sqlFrom = new SqlFrom(Repair_DAL.SOLLAZO_Repair_DAL.TableName);
+        sqlFrom.LeftOutJoin(Repair_DAL.SOLLAZO_Repair_DAL.TableName, Repair_DAL.SOLLAZO_Leader_DAL.TableName, "r_lid", "l_id");
+        return sqlFrom;
     }
 
     private SqlWhere BuilderWhere()
     {
-        SqlWhere SqlWhere = new SqlWhere();
-        SqlWhere.Add("r_uid", SOLLAZO_User_BLL.GetLoginKey(), OperType.Equals, false);
+        SqlWhere sqlWhere = new SqlWhere();
+        sqlWhere.Add("r_uid", SOLLAZO_User_BLL.GetLoginKey(), OperType.Equals, false);
         if (NotEmptyAndNull(Request["title"]))
         {
-            SqlWhere.Add("r_title", Request["title"].ToString(), OperType.Contains, false);
+            sqlWhere.Add("r_title", Request["title"].ToString(), OperType.Contains, false);
         }
 
         if (NotEmptyAndNull(Request["state"]))
         {
-            int temp = -1;
-            if (int.TryParse(Request["state"].ToString(), out temp))
+            int stateKey = -1;
+            if (int.TryParse(Request["state"].ToString(), out stateKey))
             {
-                state = temp.ToString();
-                SqlWhere.Add("r_state", temp, OperType.Equals, false);
+                state = stateKey.ToString();
+                sqlWhere.Add("r_state", stateKey, OperType.Equals, false);
             }
 
         }
 
 
-        return SqlWhere;
+        return sqlWhere;
 
     }
     private bool NotEmptyAndNull(object value)
@@ -184,20 +184,20 @@ public partial class RepairPerson_Default : System.Web.UI.Page
         if (e.Item.ItemType == ListItemType.AlternatingItem || e.Item.ItemType == ListItemType.Item)
         {
             Literal litEvaluation = (Literal)e.Item.FindControl("litEvaluation");
-            DataRowView be = (DataRowView)e.Item.DataItem;
-            int r_state = (int)be["r_state"];
+            DataRowView rowView = (DataRowView)e.Item.DataItem;
+            int r_state = (int)rowView["r_state"];
             if (r_state == (int)Repair_Model.RepairState.COMPLETE)
             {
-                litEvaluation.Text = string.Format("<a href='Evaluation.aspx?id={0}' class='btn btn-default btn-xs'><span class='glyphicon glyphicon-star'aria-hidden='true'></span>评价 </a>", be["id"].ToString());
+                litEvaluation.Text = string.Format("<a href='Evaluation.aspx?id={0}' class='btn btn-default btn-xs'><span class='glyphicon glyphicon-star'aria-hidden='true'></span>评价 </a>", rowView["id"].ToString());
             }
             else if (r_state == (int)Repair_Model.RepairState.COMPLETE_EVALUATION)
             {
-                int r_evaluation = (int)be["r_evaluation"];
+                int r_evaluation = (int)rowView["r_evaluation"];
                 litEvaluation.Text = SOLLAZO_Repair_BLL.GetEvaluationHtmlLabel(r_evaluation);
             }
             else if (r_state == (int)Repair_Model.RepairState.NOTASSIGNED)
             {
-                litEvaluation.Text = string.Format("<a href='RepairDelete.aspx?id={0}' class='btn btn-default btn-xs'><span class='glyphicon glyphicon-remove'aria-hidden='true'></span>取消报修 </a>", be["id"].ToString());
+                litEvaluation.Text = string.Format("<a href='RepairDelete.aspx?id={0}' class='btn btn-default btn-xs'><span class='glyphicon glyphicon-remove'aria-hidden='true'></span>取消报修 </a>", rowView["id"].ToString());
             }
 
 
@@ -257,9 +257,9 @@ public partial class RepairPerson_Default : System.Web.UI.Page
         //状态数量
         foreach (DataRow row in dt.Rows)
         {
-            //步骤一：获取行的优先级
+            //获取行的优先级
             int priority = (int)row["r_priority"];
-            //步骤三：获取行的状态数量
+            //获取行的状态数量
             float number = (int)row["stateNumber"];
             switch ((Priority)priority)
             {
@@ -345,36 +345,36 @@ public partial class RepairPerson_Default : System.Web.UI.Page
     private void FillStateNameValue(DataRow row, float sumNumber, float stateNumber, List<string> name, List<string> value)
     {
         RepairState state = (RepairState)(int)row["r_state"];
-        float red = 100F;
+        float percent = 100F;
         switch (state)
         {
             case RepairState.NOTASSIGNED:
                 name.Add("'未指派'");
-                value.Add((stateNumber / sumNumber * red).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             case RepairState.COMPLETE:
                 name.Add("'维修完成(未评价)'");
-                value.Add((stateNumber / sumNumber * red).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             case RepairState.COMPLETE_EVALUATION:
                 name.Add("'维修完成(已评价)'");
-                value.Add((stateNumber / sumNumber * red).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             case RepairState.PENGDING:
                 name.Add("'待处理'");
-                value.Add((stateNumber / sumNumber * red).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             case RepairState.PROCESSING:
                 name.Add("'处理中'");
-                value.Add((stateNumber / sumNumber * red).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             case RepairState.REJECT:
                 name.Add("'申请驳回'");
-                value.Add((stateNumber / sumNumber * red).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
             case RepairState.REASSIGNMENT:
                 name.Add("'申请改派'");
-                value.Add((stateNumber / sumNumber * red).ToString("0.00"));
+                value.Add((stateNumber / sumNumber * percent).ToString("0.00"));
                 break;
 
 
@@ -393,11 +393,11 @@ public partial class RepairPerson_Default : System.Web.UI.Page
         string[] valueArray = new string[dt.Rows.Count];
         //将每天的日期拼接起来用于显示的
         int index = 0;
-        foreach (DataRow d in dt.Rows)
+        foreach (DataRow row in dt.Rows)
         {
-            string day = Convert.ToDateTime(d["date"]).ToString("MM/dd");
+            string day = Convert.ToDateTime(row["date"]).ToString("MM/dd");
             dayArray[index] = string.Format("'{0}'", day);
-            valueArray[index] = d["createNumber"].ToString();
+            valueArray[index] = row["createNumber"].ToString();
             index++;
         }
 
