@@ -37,9 +37,9 @@ public partial class user_Evaluation : System.Web.UI.Page
     }
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        Guid token = new Guid(this.ViewState["key"].ToString());
+        Guid repairId = new Guid(this.ViewState["key"].ToString());
         string content = PageValidate.InputText(txtContent.Text, 255);
-        int evaluation = 1;
+        int evaluation = (int)Repair_Model.Evaluation.HaoPing;
 
         int speedValue = 0;
         int attitudeValue = 0;
@@ -47,15 +47,15 @@ public partial class user_Evaluation : System.Web.UI.Page
 
         if (rbHaoPing.Checked)
         {
-            evaluation = 1;
+            evaluation = (int)Repair_Model.Evaluation.HaoPing;
         }
         if (rbZhongPing.Checked)
         {
-            evaluation = 0;
+            evaluation = (int)Repair_Model.Evaluation.ZhongPing;
         }
         if (rbChaPing.Checked)
         {
-            evaluation = -1;
+            evaluation = (int)Repair_Model.Evaluation.ChaPing;
         }
         string[] scoreArray = Request["score"].ToString().Split(',');
         speedValue = Convert.ToInt32(scoreArray[0]);
@@ -64,7 +64,7 @@ public partial class user_Evaluation : System.Web.UI.Page
 
         SOLLAZO_Repair_BLL repairBll = new SOLLAZO_Repair_BLL();
 
-        if (repairBll.RepairEvaluation(token, evaluation, speedValue, attitudeValue, qualityValue, content))
+        if (repairBll.RepairEvaluation(repairId, evaluation, speedValue, attitudeValue, qualityValue, content))
         {
             Response.Redirect("EvaluationComplete.aspx", true);
         }
