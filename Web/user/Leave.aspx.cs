@@ -76,7 +76,7 @@ public partial class user_Leave : System.Web.UI.Page
         }
 
         DateTime currentDt = DateTime.Now;
-        DateTime djsj = DateTime.Now;
+        DateTime updateDt = DateTime.Now;
         string title = PageValidate.InputText(txtle_title.Text, 50);
 
         // 获得登录用户信息作为请假人
@@ -94,7 +94,7 @@ public partial class user_Leave : System.Web.UI.Page
 
         model.le_id = Guid.NewGuid();
         model.le_cdate = currentDt;
-        model.le_udate = djsj;
+        model.le_udate = updateDt;
         model.le_title = title;
         model.le_uid = uid;
         model.le_phone = phone;
