@@ -27,15 +27,15 @@ public partial class user_Repair : System.Web.UI.Page
         if (!IsPostBack)
         {
             // 输出注意事项
-            SOLLAZO_Config_BLL cbll = new SOLLAZO_Config_BLL();
-            SOLLAZO_Config_Model cm = cbll.GetModel(SOLLAZO_Config_BLL.BAO_XIU_XU_ZHI);
-            litRepairNote.Text = cm.cg_content;
+            SOLLAZO_Config_BLL configBll = new SOLLAZO_Config_BLL();
+            SOLLAZO_Config_Model configModel = configBll.GetModel(SOLLAZO_Config_BLL.BAO_XIU_XU_ZHI);
+            litRepairNote.Text = configModel.cg_content;
 
             // 如果登录则自动填写联系人与电话
-            SOLLAZO_User_BLL uBLL = new SOLLAZO_User_BLL();
-            SOLLAZO_User_Model uMdl = uBLL.GetModel(SOLLAZO_User_BLL.GetLoginKey());
-            txtr_linkMan.Text = uMdl.u_name;
-            txtr_phone.Text = uMdl.u_phone;
+            SOLLAZO_User_BLL userBll = new SOLLAZO_User_BLL();
+            SOLLAZO_User_Model userModel = userBll.GetModel(SOLLAZO_User_BLL.GetLoginKey());
+            txtr_linkMan.Text = userModel.u_name;
+            txtr_phone.Text = userModel.u_phone;
         }
     }
 
@@ -88,7 +88,7 @@ public partial class user_Repair : System.Web.UI.Page
         }
 
         DateTime currentDt = DateTime.Now;
-        DateTime djsj = DateTime.Now;
+        DateTime updateDt = DateTime.Now;
 
         // 获得登录用户信息作为报修人
         Guid uid = SOLLAZO_User_BLL.GetLoginKey();
@@ -104,9 +104,9 @@ public partial class user_Repair : System.Web.UI.Page
         SOLLAZO_Repair_BLL bll = new SOLLAZO_Repair_BLL();
 
         model.r_id = Guid.NewGuid();
-        model.r_state = -1;     // 未提交状态
+        model.r_state = (int)RepairState.NOTASSIGNED;     // 未提交状态
         model.r_cdate = currentDt;
-        model.r_udate = djsj;
+        model.r_udate = updateDt;
         model.r_uid = uid;
         model.r_title = title;
         model.r_priority = priority;
@@ -119,16 +119,16 @@ public partial class user_Repair : System.Web.UI.Page
         string[] findex = Convert.ToString(Request["findex"]).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         if (findex.Length > 0)
         {
-            List<SOLLAZO_RepairPhoto_Model> phpLst = new List<SOLLAZO_RepairPhoto_Model>();
+            List<SOLLAZO_RepairPhoto_Model> photoList = new List<SOLLAZO_RepairPhoto_Model>();
             foreach (string index in findex)
             {
-                HttpPostedFile f = Request.Files["file" + index];
+                HttpPostedFile file = Request.Files["file" + index];
 
-                string extension = System.IO.Path.GetExtension(f.FileName).Trim().ToLower();
+                string extension = System.IO.Path.GetExtension(file.FileName).Trim().ToLower();
                 if (!SOLLAZO_RepairPhoto_BLL.IsAllowImg(extension))
                 {
                     // 删除已保存的图片
-                    foreach (SOLLAZO_RepairPhoto_Model saved in phpLst)
+                    foreach (SOLLAZO_RepairPhoto_Model saved in photoList)
                     {
                         System.IO.File.Delete(Server.MapPath(string.Format("~/{0}", saved.rp_path)));
                     }
@@ -136,10 +136,10 @@ public partial class user_Repair : System.Web.UI.Page
                     return 3;
                 }
 
-                SOLLAZO_RepairPhoto_BLL pbll = new SOLLAZO_RepairPhoto_BLL();
+                SOLLAZO_RepairPhoto_BLL photoBll = new SOLLAZO_RepairPhoto_BLL();
 
                 Guid photoGuid = Guid.NewGuid();
-                string dir = pbll.GetSaveDir();
+                string dir = photoBll.GetSaveDir();
 
                 // 组合物理目录 Ex.D:/...../upload
                 string physicalDir = Server.MapPath(string.Format("~/{0}", dir));
@@ -152,28 +152,28 @@ public partial class user_Repair : System.Web.UI.Page
 
                 // d98e20ef-f84a-4296-9edc-ea3b5ed30ab3.jpg
                 string newFileName = string.Format("{0}/{1}{2}", physicalDir, photoGuid, extension);
-                f.SaveAs(newFileName);
+                file.SaveAs(newFileName);
 
                 // 构建图片表添加实例
                 string webDir = string.Format("{0}/{1}{2}", dir, photoGuid, extension);
-                SOLLAZO_RepairPhoto_Model pm = new SOLLAZO_RepairPhoto_Model();
-                pm.rp_id = photoGuid;
-                pm.rp_rid = model.r_id;
-                pm.rp_path = webDir;
-                pm.rp_cdate = DateTime.Now;
+                SOLLAZO_RepairPhoto_Model photo = new SOLLAZO_RepairPhoto_Model();
+                photo.rp_id = photoGuid;
+                photo.rp_rid = model.r_id;
+                photo.rp_path = webDir;
+                photo.rp_cdate = DateTime.Now;
 
-                phpLst.Add(pm);             // 放进数组，后面准备添加
+                photoList.Add(photo);             // 放进数组，后面准备添加
             }
 
-            bool result = bll.AddRepair(model, phpLst);     // 添加报修单
+            bool result = bll.AddRepair(model, photoList);     // 添加报修单
             if (!result)
             {
-                foreach (SOLLAZO_RepairPhoto_Model m in phpLst)
+                foreach (SOLLAZO_RepairPhoto_Model photo in photoList)
                 {
-                    string f = Server.MapPath(string.Format("~/{0}", m.rp_path));
-                    if (System.IO.File.Exists(f))
+                    string physicalPath = Server.MapPath(string.Format("~/{0}", photo.rp_path));
+                    if (System.IO.File.Exists(physicalPath))
                     {
-                        System.IO.File.Delete(f);
+                        System.IO.File.Delete(physicalPath);
                     }
                 }
             }
