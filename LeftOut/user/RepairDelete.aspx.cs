@@ -32,15 +32,15 @@ public partial class user_RepairDelete : System.Web.UI.Page
     /// <summary>
     /// 删除报修申请
     /// </summary>
-    /// <param name="did">指定的单 GUID</param>
-    private void Delete(string did)
+    /// <param name="id">指定的单 GUID</param>
+    private void Delete(string id)
     {
         SOLLAZO_Repair_BLL bll = new SOLLAZO_Repair_BLL();
         
         JsonObject jo = new JsonObject();
 
         // 删除单条申请
-        if (bll.CancelRepair(new Guid(did)))
+        if (bll.CancelRepair(new Guid(id)))
         {
             litTitle.Text = "成功取消";
             litContent.Text = "您的报修申请已取消，提示：报修申请如果指派了维修负责人将无法取消。只能联系维修负责人让其驳回申请";
