@@ -12,9 +12,9 @@ public class RepairPerson_MyHeader : System.Web.UI.UserControl
     {
         if (!IsPostBack)
         {
-            SOLLAZO_Config_BLL allinfo = new SOLLAZO_Config_BLL();
-            SOLLAZO_Config_Model all = allinfo.GetModel(SOLLAZO_Config_BLL.BANNER);
-            imgBanner.ImageUrl = all.cg_content;
+            SOLLAZO_Config_BLL configBll = new SOLLAZO_Config_BLL();
+            SOLLAZO_Config_Model configModel = configBll.GetModel(SOLLAZO_Config_BLL.BANNER);
+            imgBanner.ImageUrl = configModel.cg_content;
         }
     }
 }
