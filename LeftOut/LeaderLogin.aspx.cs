@@ -17,8 +17,8 @@ public partial class Order_admin_index_LeaderLogin : System.Web.UI.Page
         if (!IsPostBack)
         {
             //读取cookies
-            string u = CookieEncrypt.GetEncryptedCookieValue("leaderLogin");
-            txtUser.Text = u;
+            string savedUser = CookieEncrypt.GetEncryptedCookieValue("leaderLogin");
+            txtUser.Text = savedUser;
 
             SOLLAZO_Config_BLL cfgbll = new SOLLAZO_Config_BLL();
             SOLLAZO_Config_Model cfgmodel = cfgbll.GetModel(SOLLAZO_Config_BLL.RCODE);
@@ -55,24 +55,24 @@ public partial class Order_admin_index_LeaderLogin : System.Web.UI.Page
         string password = txtPass.Text.Trim();
         string username = txtUser.Text.Trim();
 
-        SOLLAZO_Leader_BLL userLogin = new SOLLAZO_Leader_BLL();
+        SOLLAZO_Leader_BLL leaderBll = new SOLLAZO_Leader_BLL();
         if (password == string.Empty || username == string.Empty)
         {
             MessageBox.Show(this, "用户名和密码不能为空！");
             return;
         }
 
-        SOLLAZO_Leader_Model userModel = userLogin.LoginModel(username, password);
-        if (userModel != null)
+        SOLLAZO_Leader_Model leaderModel = leaderBll.LoginModel(username, password);
+        if (leaderModel != null)
         {
             // 保存用户名到cookies
             if (cbSaveLoginInfo.Checked)
             {
-                DateTime dtnow = DateTime.Now.AddYears(5);
-                CookieEncrypt.SetEncryptedCookie("leaderLogin", userModel.l_user, dtnow);
+                DateTime expires = DateTime.Now.AddYears(5);
+                CookieEncrypt.SetEncryptedCookie("leaderLogin", leaderModel.l_user, expires);
             }
             //写会话
-            Session[SOLLAZO_Leader_BLL.Admin] = userModel.l_id.ToString();
+            Session[SOLLAZO_Leader_BLL.Admin] = leaderModel.l_id.ToString();
             // 跳转至列表页
             Response.Redirect("/Leader/SOLLAZO_Repair/RepairList.aspx", true);
         }
