@@ -15,7 +15,7 @@ public class RepairPerson_MyFooter : System.Web.UI.UserControl
     /// <summary>
     /// Profile属性的强类型实例
     /// </summary>
-    protected System.Web.Profile.DefaultProfile Profile { get { return ((System.Web.Profile.DefaultProfile)(object)this.Context.Profile); } }
+    protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; } }
 
     /// <summary>
     /// ApplicationInstance属性的强类型实例
