@@ -12,8 +12,8 @@ public partial class user_MyFooter : System.Web.UI.UserControl
     {
         if (!IsPostBack)
         {
-            Repair_BLL.SOLLAZO_Config_BLL member_dal = new Repair_BLL.SOLLAZO_Config_BLL();
-            Repair_Model.SOLLAZO_Config_Model config_model = member_dal.GetModel(Repair_BLL.SOLLAZO_Config_BLL.FOOTER_INFO);
+            Repair_BLL.SOLLAZO_Config_BLL configBll = new Repair_BLL.SOLLAZO_Config_BLL();
+            Repair_Model.SOLLAZO_Config_Model config_model = configBll.GetModel(Repair_BLL.SOLLAZO_Config_BLL.FOOTER_INFO);
             litFooter.Text = config_model.cg_content;
             litCompany.Text = "<a href='http://www.vendor.example/'  target='_blank'>示例网络提供技术支持</a>";
         }
